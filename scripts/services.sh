@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# Starts what the programs need: the project's own MariaDB instance (.run/mysql, port 3306 on
+# 127.0.0.1) and the stand-ins of stubs/. Restarts them when they run already.
+set -e
+. "$(dirname "$0")/env.sh"
+mkdir -p "$RUN"
+
+stop() {
+  local pid; pid=$(cat "$1" 2>/dev/null) || return 0
+  kill "$pid" 2>/dev/null && while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+  rm -f "$1"
+}
+
+# MariaDB: initialised once; every start resets root's password and loads the schema (init.sql).
+stop "$RUN/mysqld.pid"
+if [ ! -d "$RUN/mysql/mysql" ]; then
+  mariadb-install-db --user=root --datadir="$RUN/mysql" --auth-root-authentication-method=socket >"$RUN/mysql-install.log" 2>&1
+fi
+mariadbd --no-defaults --user=root --datadir="$RUN/mysql" --socket="$RUN/mysqld.sock" \
+  --pid-file="$RUN/mysqld.pid" --port=3306 --bind-address=127.0.0.1 --lower-case-table-names=1 \
+  --character-set-server=utf8mb4 --collation-server=utf8mb4_turkish_ci \
+  --init-file="$ROOT/scripts/init.sql" --log-error="$RUN/mysqld.log" >/dev/null 2>&1 &
+for i in $(seq 1 60); do
+  mariadb-admin --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD ping >/dev/null 2>&1 && break
+  sleep 0.5
+done
+mariadb-admin --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD ping >/dev/null
+
+# icanhazip.com stand-in
+stop "$RUN/icanhazip.pid"
+/usr/bin/python3 "$ROOT/stubs/icanhazip/icanhazip.py" 8118 >"$RUN/icanhazip.log" 2>&1 & echo $! > "$RUN/icanhazip.pid"

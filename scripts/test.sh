@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Builds everything and runs all tests: installs what is missing, starts MariaDB and the stand-ins.
+set -e
+cd "$(dirname "$0")/.."
+bash scripts/setup.sh
+bash scripts/services.sh
+. scripts/env.sh
+dotnet build -c Debug
+xvfb-run -a dotnet test --no-build -c Debug tests/Enterprise.Tests.csproj "$@"

@@ -1,0 +1,68 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Enterprise.Tests
+{
+    /// <summary>Reaches a form's private controls and runs WinForms work on one STA thread.</summary>
+    static class FormYardimci
+    {
+        public static T Alan<T>(object nesne, string ad)
+        {
+            for (var t = nesne.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(ad, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(nesne);
+            }
+            throw new MissingFieldException(nesne.GetType().Name, ad);
+        }
+
+        public static object Cagir(object nesne, string ad, params object[] args)
+        {
+            var m = nesne.GetType().GetMethod(ad, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            try { return m.Invoke(nesne, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static void Sta(Action is_)
+        {
+            Exception hata = null;
+            var th = new Thread(() => { try { is_(); } catch (Exception e) { hata = e; } });
+            th.SetApartmentState(ApartmentState.STA);
+            th.Start();
+            th.Join();
+            if (hata != null) throw new Exception(hata.Message, hata);
+        }
+
+        /// <summary>Closes the next MessageBox (or other modal form) that opens and returns its text.</summary>
+        public static string MesajiKapat(Action is_)
+        {
+            string metin = null;
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal || f.GetType().Name == "MessageBoxForm")
+                    {
+                        metin = FormMetni(f);
+                        t.Stop();
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            is_();
+            t.Stop();
+            return metin;
+        }
+
+        static string FormMetni(Form f)
+        {
+            var alan = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return alan != null ? (string)alan.GetValue(f) : f.Text;
+        }
+    }
+}
