@@ -1032,48 +1032,7 @@ namespace guncellemeprg_v2
                         versiyonlblayarlar.Text = versiyonlbl.Content.ToString();
                     }
                 }
-                listBox1.Items.Clear();
-                konumlblayarlar.Items.Clear();
-                string[] directories = Directory.GetDirectories("C:\\");
-                foreach (string sunDIR in directories)
-                {
-                    listBox1.Items.Add(sunDIR);
-                    listBox1.Items.Refresh();
-                }
-                for (int i = 0; i < listBox1.Items.Count; i++)
-                {
-                    try
-                    {
-                        if (listBox1.Items[i].ToString() != "C:\\Program Files" && listBox1.Items[i].ToString() != "C:\\Program Files (x86)" && listBox1.Items[i].ToString() != "C:\\ProgramData" && listBox1.Items[i].ToString() != "C:\\Windows" && listBox1.Items[i].ToString() != "C:\\Users" && listBox1.Items[i].ToString() != "C:\\Documents and Settings" && listBox1.Items[i].ToString() != "C:\\System Volume Information" && listBox1.Items[i].ToString() != "C:\\prg1")
-                        {
-                            string[] gurcomexe = Directory.GetFiles(listBox1.Items[i].ToString());
-                            foreach (string files in gurcomexe)
-                            {
-                                if (files.Split('\\').Last() == "evvotia.exe" || files.Split('\\').Last() == "renratia.exe" || files.Split('\\').Last() == "evvotia_tbs.exe")
-                                {
-                                    string a = Path.GetFileName(listBox1.Items[i].ToString());
-                                    konumlblayarlar.Items.Add(a);
-                                    konumlblayarlar.Items.Refresh();
-                                    string[] items = new string[konumlblayarlar.Items.Count];
-                                    konumlblayarlar.Items.CopyTo(items, 0);
-                                    var distinctItems = items.Distinct();
-                                    konumlblayarlar.Items.Clear();
-                                    foreach (var item in distinctItems)
-                                    {
-                                        konumlblayarlar.Items.Add(item);
-                                    }
-
-                                }
-                            }
-                        }
-
-                    }
-                    catch (Exception)
-                    {
-
-                    }
-
-                }
+                klasorleriDoldur(listBox1, konumlblayarlar);
                 konumlblayarlar.SelectedIndex = 0;
                 panel.Visibility = Visibility.Visible;
             }
@@ -1083,23 +1042,74 @@ namespace guncellemeprg_v2
             }
         }
 
+        /// <summary>
+        /// konumlblayarlar'a C:\ altında evvotia.exe, renratia.exe ya da evvotia_tbs.exe bulunan
+        /// klasörleri (sistem klasörleri hariç) bir kez ekler; listBox1 ara listedir.
+        /// </summary>
+        internal static void klasorleriDoldur(ListBox listBox1, ComboBox konumlblayarlar)
+        {
+            listBox1.Items.Clear();
+            konumlblayarlar.Items.Clear();
+            string[] directories = Directory.GetDirectories("C:\\");
+            foreach (string sunDIR in directories)
+            {
+                listBox1.Items.Add(sunDIR);
+                listBox1.Items.Refresh();
+            }
+            for (int i = 0; i < listBox1.Items.Count; i++)
+            {
+                try
+                {
+                    if (listBox1.Items[i].ToString() != "C:\\Program Files" && listBox1.Items[i].ToString() != "C:\\Program Files (x86)" && listBox1.Items[i].ToString() != "C:\\ProgramData" && listBox1.Items[i].ToString() != "C:\\Windows" && listBox1.Items[i].ToString() != "C:\\Users" && listBox1.Items[i].ToString() != "C:\\Documents and Settings" && listBox1.Items[i].ToString() != "C:\\System Volume Information" && listBox1.Items[i].ToString() != "C:\\prg1")
+                    {
+                        string[] gurcomexe = Directory.GetFiles(listBox1.Items[i].ToString());
+                        foreach (string files in gurcomexe)
+                        {
+                            if (files.Split('\\').Last() == "evvotia.exe" || files.Split('\\').Last() == "renratia.exe" || files.Split('\\').Last() == "evvotia_tbs.exe")
+                            {
+                                string a = Path.GetFileName(listBox1.Items[i].ToString());
+                                konumlblayarlar.Items.Add(a);
+                                konumlblayarlar.Items.Refresh();
+                                string[] items = new string[konumlblayarlar.Items.Count];
+                                konumlblayarlar.Items.CopyTo(items, 0);
+                                var distinctItems = items.Distinct();
+                                konumlblayarlar.Items.Clear();
+                                foreach (var item in distinctItems)
+                                {
+                                    konumlblayarlar.Items.Add(item);
+                                }
+
+                            }
+                        }
+                    }
+
+                }
+                catch (Exception)
+                {
+
+                }
+
+            }
+        }
+
+        internal static void versiyonyaz(string versiyon, string konum)
+        {
+            StreamWriter sw = new StreamWriter("c:\\\\prg1\\\\versiyon.txt");
+            sw.Write(versiyon);
+            sw.Write("\n");
+            sw.Write(konum);
+            sw.Close();
+        }
+
         private void ayarlarkaydetBtn_Click(object sender, RoutedEventArgs e)
         {
             if (digersecildi == 1)
             {
-                StreamWriter sw = new StreamWriter("c:\\\\prg1\\\\versiyon.txt");
-                sw.Write(versiyonlblayarlartext.Text);
-                sw.Write("\n");
-                sw.Write(konumlblayarlar.Text);
-                sw.Close();
+                versiyonyaz(versiyonlblayarlartext.Text, konumlblayarlar.Text);
             }
             else
             {
-                StreamWriter sw = new StreamWriter("c:\\\\prg1\\\\versiyon.txt");
-                sw.Write(versiyonlblayarlar.Text);
-                sw.Write("\n");
-                sw.Write(konumlblayarlar.Text);
-                sw.Close();
+                versiyonyaz(versiyonlblayarlar.Text, konumlblayarlar.Text);
             }
 
             panel.Visibility = Visibility.Hidden;

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace guncellemeprg_v2
+{
+    /// <summary>
+    /// App.xaml etkileyen mantık
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}
