@@ -25,6 +25,26 @@ for i in $(seq 1 60); do
   sleep 0.5
 done
 mariadb-admin --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD ping >/dev/null
+mariadb --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD --default-character-set=utf8mb4 < "$ROOT/db/schema.sql"
+
+# The DSN "enterprise" (named in bag.mdb) in Mono's registry (HKCU\Software\ODBC\ODBC.INI), read by
+# 004's MySqlConnectionProvider. Mono lower-cases key names with the current culture: under tr_TR
+# "ODBC.INI" becomes "odbc.ını", so the key is written under both spellings.
+for ini in odbc.ini odbc.ını; do
+  dsn="$HOME/.mono/registry/CurrentUser/software/odbc/$ini/enterprise"
+  mkdir -p "$dsn"
+  cat > "$dsn/values.xml" <<XML
+<values>
+<value name="Driver" type="string">MariaDB Unicode</value>
+<value name="Description" type="string">Enterprise</value>
+<value name="Server" type="string">127.0.0.1</value>
+<value name="PORT" type="string">3306</value>
+<value name="Database" type="string">enterprise</value>
+<value name="UID" type="string">enterprise</value>
+<value name="PWD" type="string">enterprise</value>
+</values>
+XML
+done
 
 # icanhazip.com stand-in
 stop "$RUN/icanhazip.pid"

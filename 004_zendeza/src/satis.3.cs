@@ -586,30 +586,38 @@ namespace zendeza
             }
             else
             {
-                // Setting fisno back to 0 makes the next sold line draw a new receipt number.
-                fisno = 0;
-                // Only the active sales table is cleared. The other receipt is left as it is.
-                if (datatableHangi == "sat")
-                {
-                    fisnosat = 0;
-                    salesTable.Clear();
-                }
-                else
-                {
-                    fisnosat2 = 0;
-                    salesTableTwo.Clear();
-                }
-                // The customer returns to the fixed default customer.
-                musnoLbl.Text = sabitmusno;
-                musteriadiLbl.Text = sabitmusadi;
-                toplamtutarLbl.Text = "0";
-                kayitsayisiLbl.Text = "Kayıt Sayısı: 0";
-                alinanparaTxt.Text = "";
-                paraustuTxt.Text = "";
-                panelFatura.Visible = false;
-                barkodTxt.Text = "";
-                barkodTxt.Focus();
+                fisiKapat();
             }
+        }
+        /// <summary>
+        /// Ends the receipt of the active basket: it is emptied and goes back to the default
+        /// customer.
+        /// </summary>
+        private void fisiKapat()
+        {
+            // Setting fisno back to 0 makes the next sold line draw a new receipt number.
+            fisno = 0;
+            // Only the active sales table is cleared. The other receipt is left as it is.
+            if (datatableHangi == "sat")
+            {
+                fisnosat = 0;
+                salesTable.Clear();
+            }
+            else
+            {
+                fisnosat2 = 0;
+                salesTableTwo.Clear();
+            }
+            // The customer returns to the fixed default customer.
+            musnoLbl.Text = sabitmusno;
+            musteriadiLbl.Text = sabitmusadi;
+            toplamtutarLbl.Text = "0";
+            kayitsayisiLbl.Text = "Kayıt Sayısı: 0";
+            alinanparaTxt.Text = "";
+            paraustuTxt.Text = "";
+            panelFatura.Visible = false;
+            barkodTxt.Text = "";
+            barkodTxt.Focus();
         }
     }
 }

@@ -19,6 +19,7 @@ using System.Management;
 using System.Security.AccessControl;
 using System.Security;
 using Guna.UI2.WinForms;
+using Belrorix;
 
 
 namespace zendeza

@@ -143,6 +143,8 @@ namespace zendeza
         private int firstRunDone = 0;
         private bool portFound = false;
         private string port = "";
+        private string activePort;
+        private static System.Threading.AutoResetEvent dataReceivedEvent = new System.Threading.AutoResetEvent(false);
         private string sabitmusno = "1";
         private string sabitmusadi = "PEŞİN";
         private string sirketadi = "";
