@@ -25,6 +25,13 @@ namespace Enterprise.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
+        /// <summary>Raises a protected On… event method of a control, as a click or key press would.</summary>
+        public static void Olay(Control kontrol, string ad, EventArgs e)
+        {
+            var m = typeof(Control).GetMethod(ad, BindingFlags.Instance | BindingFlags.NonPublic);
+            m.Invoke(kontrol, new object[] { e });
+        }
+
         public static void Sta(Action is_)
         {
             Exception hata = null;

@@ -378,6 +378,10 @@ namespace zendeza
                 else
                 {
                     mno = musnoLbl.Text;
+                    if (baglanti.State == ConnectionState.Closed)
+                    {
+                        baglanti.Open();
+                    }
                     MySqlCommand adir = new MySqlCommand("select musadi from musteri where musno=@musno limit 1", baglanti);
                     adir.Parameters.AddWithValue("@musno", musnoLbl.Text);
                     ad = adir.ExecuteScalar().ToString();

@@ -389,7 +389,7 @@ namespace zendeza
                 {
                     // Regex ile rakamları ve ondalık ayırıcı olan noktayı içeren alt dizeyi çıkar
                     var match = System.Text.RegularExpressions.Regex.Match(data.Trim(), @"\d+(\.\d+)?");
-                    agirlikLbl.Text = Convert.ToDouble(match.Value).ToString("0.000");
+                    agirlikLbl.Text = Convert.ToDouble(match.Value, System.Globalization.CultureInfo.InvariantCulture).ToString("0.000");
                 }));
             }
             catch (Exception ex)
