@@ -6,12 +6,16 @@ USE enterprise;
 
 -- settings (first row only)
 CREATE TABLE IF NOT EXISTS otoyedek (
-  pno VARCHAR(20), aus VARCHAR(5), oyz VARCHAR(5), cpn VARCHAR(5), fysy VARCHAR(5), fak VARCHAR(5)
+  pno VARCHAR(20), aus VARCHAR(5), oyz VARCHAR(5), cpn VARCHAR(5), fysy VARCHAR(5), fak VARCHAR(5),
+  kok VARCHAR(5) DEFAULT '0', tbsadres VARCHAR(255) DEFAULT '', abg INT DEFAULT 30 NOT NULL,
+  azug INT DEFAULT 90 NOT NULL, azu ENUM('-1','0') DEFAULT '-1' NULL
 ) ENGINE=InnoDB;
 INSERT INTO otoyedek (pno, aus, oyz, cpn, fysy, fak)
   SELECT '1', '0', '0', '1', '0', '-1' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM otoyedek);
 
-CREATE TABLE IF NOT EXISTS sirket (siradi VARCHAR(100), bdrm VARCHAR(5)) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS sirket (
+  siradi VARCHAR(100), bdrm VARCHAR(5), drm VARCHAR(5) DEFAULT '', bdi VARCHAR(3) DEFAULT '1' NOT NULL
+) ENGINE=InnoDB;
 INSERT INTO sirket (siradi, bdrm) SELECT 'ÖRNEK GIDA LTD.', '' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM sirket);
 
 -- users and their cash register program
@@ -26,7 +30,8 @@ CREATE TABLE IF NOT EXISTS fatno (fatno VARCHAR(20)) ENGINE=InnoDB;
 -- customers; musno 1 is the default (otoyedek.pno)
 CREATE TABLE IF NOT EXISTS musteri (
   musno VARCHAR(20) PRIMARY KEY, musadi VARCHAR(100), mussoy VARCHAR(100), mussehir VARCHAR(50),
-  musilce VARCHAR(50), musadr VARCHAR(255), vd VARCHAR(100), vno VARCHAR(20)
+  musilce VARCHAR(50), musadr VARCHAR(255), vd VARCHAR(100), vno VARCHAR(20),
+  rehbers VARCHAR(20) DEFAULT '', musbaba VARCHAR(100) DEFAULT '', mustlf VARCHAR(30) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT IGNORE INTO musteri (musno, musadi, mussoy, mussehir, musilce, musadr, vd, vno) VALUES
   ('1', 'PEŞİN', 'MÜŞTERİ', '', '', '', '', ''),
@@ -36,7 +41,11 @@ INSERT IGNORE INTO musteri (musno, musadi, mussoy, mussehir, musilce, musadr, vd
 -- stock cards
 CREATE TABLE IF NOT EXISTS mab (
   malkod VARCHAR(50) PRIMARY KEY, barkod VARCHAR(50), malad VARCHAR(100), s1 DOUBLE, s2 DOUBLE,
-  grub VARCHAR(50), kdv VARCHAR(5), birim1 VARCHAR(20)
+  grub VARCHAR(50), kdv VARCHAR(5), birim1 VARCHAR(20), birim VARCHAR(20) DEFAULT 'ADET',
+  malkody DECIMAL NOT NULL DEFAULT 0, s3 DOUBLE DEFAULT 0, aktif VARCHAR(5) DEFAULT '-1', firma VARCHAR(100) DEFAULT '',
+  fkod VARCHAR(50) DEFAULT '', reyon VARCHAR(50) DEFAULT '', urt VARCHAR(100) DEFAULT '', zar VARCHAR(50) DEFAULT '',
+  bakl VARCHAR(50) DEFAULT '', formul VARCHAR(100) DEFAULT '', krtk VARCHAR(5) DEFAULT '', ksf VARCHAR(5) DEFAULT '',
+  dr VARCHAR(5) DEFAULT '', alfiy DOUBLE DEFAULT 0
 ) ENGINE=InnoDB;
 INSERT IGNORE INTO mab (malkod, barkod, malad, s1, s2, grub, kdv, birim1) VALUES
   ('M001', '8690000000011', 'EKMEK', 10, 12, 'FIRIN', '1', 'ADET'),
@@ -69,7 +78,8 @@ CREATE TABLE IF NOT EXISTS carit (
   cmusno VARCHAR(20), cad VARCHAR(100), csoyad VARCHAR(100), cmalkod VARCHAR(50), cmaladi VARCHAR(100),
   csattarih DATETIME, cbirimf DOUBLE, cmalmiktart DOUBLE, cmaltutar DOUBLE, codsekil VARCHAR(20),
   cvadetar DATETIME, cpesinat DOUBLE, durum VARCHAR(5), csatisno INT, ckadres VARCHAR(255),
-  saat DATETIME, cfiyn VARCHAR(5), ozkod VARCHAR(20), kulkod VARCHAR(20), depo VARCHAR(20)
+  saat DATETIME, cfiyn VARCHAR(5), ozkod VARCHAR(20), kulkod VARCHAR(20), depo VARCHAR(20),
+  cmalmiktar DOUBLE DEFAULT 0
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS kasag (
   kmusno VARCHAR(20), kgmusadi VARCHAR(100), kgmussoy VARCHAR(100), kgtarih DATETIME, kgtutar DOUBLE,
@@ -85,6 +95,67 @@ CREATE TABLE IF NOT EXISTS fatura (
   islemkod VARCHAR(20), miktart DOUBLE, birim VARCHAR(20), vd VARCHAR(100), vno VARCHAR(20),
   kulkod VARCHAR(20), vtarih DATETIME, itarih DATETIME
 ) ENGINE=InnoDB;
+
+-- payments (indexed by 001's olusturz…)
+CREATE TABLE IF NOT EXISTS tahsil (vmusno VARCHAR(20), tahno INT, vadetutar DOUBLE, tahtip VARCHAR(20)) ENGINE=InnoDB;
+
+-- barcode tracking (001_TalmeLin): purchase notifications (albil, albilx) and their lines (albile, albila,
+-- albilaa, albilv, albilst, albily), sales notifications (satbil), firm cards, purchases, counters
+CREATE TABLE IF NOT EXISTS albil (
+  bid VARCHAR(100), gonadi VARCHAR(200), alici VARCHAR(100), gonfirma VARCHAR(100), belgeno VARCHAR(100),
+  btarih DATETIME, biltip VARCHAR(50), sayi INT DEFAULT 0 NOT NULL
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS albilx LIKE albil;
+CREATE TABLE IF NOT EXISTS albile (
+  atarih DATETIME, firma VARCHAR(220) DEFAULT '0', belge VARCHAR(220) DEFAULT '0', ad VARCHAR(200), barkod VARCHAR(50),
+  seri VARCHAR(100), lot VARCHAR(100), urettarih DATE, sontarih DATE, karekod VARCHAR(200), palet VARCHAR(100),
+  koli VARCHAR(100), bid VARCHAR(100), gid VARCHAR(100) DEFAULT '0' NOT NULL, gln VARCHAR(100) DEFAULT '0' NOT NULL,
+  gln1 VARCHAR(100) DEFAULT '', durum VARCHAR(5) DEFAULT '', UNIQUE (karekod)
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS albila (
+  atarih DATETIME NULL, firma VARCHAR(220) DEFAULT '0' NOT NULL, belge VARCHAR(220) DEFAULT '0' NOT NULL,
+  ad VARCHAR(200), malad VARCHAR(200) DEFAULT '', barkod VARCHAR(50), seri VARCHAR(100), lot VARCHAR(100),
+  urettarih DATE, sontarih DATE, karekod VARCHAR(200), palet VARCHAR(100) DEFAULT '', koli VARCHAR(100) DEFAULT '',
+  bid VARCHAR(100) DEFAULT '', gln VARCHAR(100) DEFAULT '0' NOT NULL
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS albilaa (karekod VARCHAR(200)) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS albilv (
+  atarih DATETIME, firma VARCHAR(220), belge VARCHAR(220), ad VARCHAR(200), barkod VARCHAR(50), seri VARCHAR(100),
+  lot VARCHAR(100), urettarih DATE, sontarih DATE, karekod VARCHAR(200), palet VARCHAR(100), koli VARCHAR(100),
+  bid VARCHAR(100), gid VARCHAR(100) DEFAULT '0' NOT NULL
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS albilst (ad VARCHAR(200), barkod VARCHAR(50), karekod VARCHAR(200)) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS albily (ad VARCHAR(200), barkod VARCHAR(50), karekod VARCHAR(200)) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS satbil (
+  starih DATETIME, mno VARCHAR(20), idtaxno VARCHAR(20), mad VARCHAR(100), msoy VARCHAR(100), ad VARCHAR(200),
+  fisno VARCHAR(50), durum VARCHAR(5), barkod VARCHAR(50), seri VARCHAR(100), lot VARCHAR(100), karekod VARCHAR(200),
+  sontarih DATE, palet VARCHAR(100), koli VARCHAR(100), bid VARCHAR(100), pd VARCHAR(50), islemkod VARCHAR(50),
+  hatam VARCHAR(200) DEFAULT '' NOT NULL, gln VARCHAR(20) DEFAULT '' NOT NULL, keyno VARCHAR(70) DEFAULT '' NOT NULL
+) ENGINE=InnoDB;
+INSERT INTO satbil (starih, mno, idtaxno, mad, msoy, ad, fisno, durum, barkod, seri, lot, karekod, sontarih, palet, koli, bid, pd, islemkod, gln, keyno)
+  SELECT * FROM (SELECT '2026-12-01 10:00:00' starih, '2' mno, '12345678901' idtaxno, 'AHMET' mad, 'YILMAZ' msoy, 'ÖRNEK İLAÇ' ad, 'F1' fisno, 'F' durum, '8690000000103' barkod, 'S1' seri, 'L1' lot, 'K-SAT-1' karekod, '2027-06-30' sontarih, '' palet, '' koli, 'SB1' bid, '' pd, '' islemkod, '8680000000002' gln, 'KEY1' keyno UNION ALL
+                 SELECT '2026-12-01 10:00:00', '2', '12345678901', 'AHMET', 'YILMAZ', 'ÖRNEK İLAÇ', 'F1', 'F', '8690000000103', 'S1', 'L1', 'K-SAT-2', '2027-06-30', '', '', 'SB1', '', '', '8680000000002', 'KEY1' UNION ALL
+                 SELECT '2026-12-02 11:00:00', '3', '2345678901', 'AYŞE', 'KAYA', 'ÖRNEK ŞURUP', 'F2', 'B', '8690000000110', 'S2', 'L2', 'K-SAT-3', '2027-03-31', '', '', 'SB2', '', '', '8680000000002', 'KEY2') t
+  WHERE NOT EXISTS (SELECT 1 FROM satbil);
+CREATE TABLE IF NOT EXISTS firmag (
+  firmakod VARCHAR(50), firadi VARCHAR(200), gln VARCHAR(100), rehbers VARCHAR(20), bilgi VARCHAR(150) DEFAULT '0' NOT NULL
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS almal (
+  kcmalkodu VARCHAR(50), kcmaladi VARCHAR(200), kcfiradi VARCHAR(200), kcbirimf DOUBLE, kcmiktart DOUBLE,
+  kcbirim VARCHAR(20), kckdv DOUBLE, kctarih DATETIME, kcmgrno VARCHAR(20), faturano VARCHAR(50), isk1 DOUBLE,
+  isk2 DOUBLE, durum VARCHAR(5), kctutar DOUBLE, mevcutmik DOUBLE, acik VARCHAR(200), vtarih DATETIME,
+  seri VARCHAR(100), kcbarkod VARCHAR(50), fiy1 DOUBLE, fiy2 DOUBLE, fiy3 DOUBLE, kcgrubu VARCHAR(50),
+  sarjn VARCHAR(100) DEFAULT ''
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS malbilg (
+  malkod VARCHAR(50), malad VARCHAR(200), malfirma VARCHAR(200), malbf DOUBLE, maladett DOUBLE, malbirim VARCHAR(20),
+  malkdv DOUBLE, malgt DATETIME, malgrno VARCHAR(20), faturano VARCHAR(50), bdurum VARCHAR(5), malkdvalis DOUBLE,
+  mevcutmikt DOUBLE, acik VARCHAR(200), mavtarih DATETIME, malbarkod VARCHAR(50), mal1fiy DOUBLE, mal2fiy DOUBLE,
+  mal3fiy DOUBLE, malgrubu VARCHAR(50)
+) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS rehbers (rehbers DECIMAL) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS malgrno (malgrno DECIMAL) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS robot (kod VARCHAR(20), tarih DATETIME, onay VARCHAR(5)) ENGINE=InnoDB;
 
 -- the account the programs connect with (through the DSN), not root
 CREATE USER IF NOT EXISTS 'enterprise'@'localhost' IDENTIFIED BY 'enterprise';

@@ -5,6 +5,7 @@ using System.Data.Odbc;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
+using zendeza;
 
 namespace TalmeLin
 {
@@ -448,7 +449,7 @@ namespace TalmeLin
         {
 
             albilstr_dt.Rows.Clear();
-            myComd.CommandText = "delete albile set durum='E' where karekod NOT in (select karekod from (select  albilst.karekod from albilst,albile where albilst.karekod = albile.karekod group by albilst.karekod) as t)";
+            myComd.CommandText = "update albile set durum='E' where karekod NOT in (select karekod from (select  albilst.karekod from albilst,albile where albilst.karekod = albile.karekod group by albilst.karekod) as t)";
       
 
             myAdapt.SelectCommand = myComd;
@@ -1051,7 +1052,7 @@ namespace TalmeLin
         }
         public void gecalbila()
         {
-            myComd.CommandText = "creata  temporary table gecalbila like albila";
+            myComd.CommandText = "create  temporary table gecalbila like albila";
             myCon.Open();
             myComd.ExecuteNonQuery();
             myCon.Close();

@@ -157,6 +157,10 @@ namespace zendeza
         private string seciligrup = "";
         private int fisno = 0;
         private string yenilefiyat = "F5";
+        /// <summary>
+        /// otoyedek.kok: "-1" adds gln and keyno to the grouped sales notification lists of TalmeLin.
+        /// </summary>
+        public static string kok = "0";
         public string veritabani = "";
         public string constring = "";
         public satis()
@@ -416,6 +420,7 @@ namespace zendeza
             }
             birlestir = dataGridViewAYR.Rows[0].Cells["aus"].Value.ToString();
             yazarkasaOnline = dataGridViewAYR.Rows[0].Cells["oyz"].Value.ToString();
+            kok = dataGridViewAYR.Rows[0].Cells["kok"].Value.ToString();
             // Only the value "-1" turns on the cash register path; every other value skips the
             // lookup and the file write.
             if (yazarkasaOnline == "-1")

@@ -45,6 +45,7 @@ namespace Enterprise.Tests.zendeza
             {
                 Assert.Equal("1", Alan<Label>(f, "musnoLbl").Text);
                 Assert.Equal("PEŞİN", Alan<Label>(f, "musteriadiLbl").Text);
+                Assert.Equal("0", global::zendeza.satis.kok);
                 var kutucuk = Kutucuk(f, "flowLayoutPanel2", "EKMEK");
                 Assert.Equal("1", kutucuk.Name);
                 Assert.Equal("EKMEK 10", kutucuk.Controls.OfType<Label>().Single().Text);
