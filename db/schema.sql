@@ -8,7 +8,10 @@ USE enterprise;
 CREATE TABLE IF NOT EXISTS otoyedek (
   pno VARCHAR(20), aus VARCHAR(5), oyz VARCHAR(5), cpn VARCHAR(5), fysy VARCHAR(5), fak VARCHAR(5),
   kok VARCHAR(5) DEFAULT '0', tbsadres VARCHAR(255) DEFAULT '', abg INT DEFAULT 30 NOT NULL,
-  azug INT DEFAULT 90 NOT NULL, azu ENUM('-1','0') DEFAULT '-1' NULL
+  azug INT DEFAULT 90 NOT NULL, azu ENUM('-1','0') DEFAULT '-1' NULL,
+  tuf VARCHAR(5) DEFAULT '0', srk VARCHAR(5) DEFAULT '0', stko VARCHAR(5) DEFAULT '0', shr VARCHAR(5) DEFAULT '0',
+  otv VARCHAR(5) DEFAULT '0', fin VARCHAR(5) DEFAULT '0', efm VARCHAR(5) DEFAULT '0', fcn VARCHAR(5) DEFAULT '0',
+  fny VARCHAR(5) DEFAULT '0', sfdk VARCHAR(5) DEFAULT '0', ofi VARCHAR(5) DEFAULT '0', hbtadres VARCHAR(255) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT INTO otoyedek (pno, aus, oyz, cpn, fysy, fak)
   SELECT '1', '0', '0', '1', '0', '-1' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM otoyedek);
@@ -93,8 +96,60 @@ CREATE TABLE IF NOT EXISTS fatura (
   soyad VARCHAR(100), adres VARCHAR(255), ilce VARCHAR(100), malkod VARCHAR(50), malad VARCHAR(100),
   kdv DOUBLE, bfiyat DOUBLE, tutar DOUBLE, ttut DOUBLE, kdvtop DOUBLE, tktut DOUBLE,
   islemkod VARCHAR(20), miktart DOUBLE, birim VARCHAR(20), vd VARCHAR(100), vno VARCHAR(20),
-  kulkod VARCHAR(20), vtarih DATETIME, itarih DATETIME
+  kulkod VARCHAR(20), vtarih DATETIME, itarih DATETIME,
+  -- e-document state (003_renratia)
+  efat_zarf VARCHAR(100) DEFAULT '0', efat_fat_no VARCHAR(50) DEFAULT '', efat_ears VARCHAR(5) DEFAULT '',
+  ears_iptal VARCHAR(5) DEFAULT '', eirs_irs_no VARCHAR(50) DEFAULT '', eirs_zarf VARCHAR(100) DEFAULT '0',
+  eirs_drm VARCHAR(30) DEFAULT '', irsno VARCHAR(50) DEFAULT '', tc VARCHAR(20) DEFAULT '', kunye VARCHAR(100) DEFAULT '',
+  eposta VARCHAR(100) DEFAULT '', iskonto DOUBLE DEFAULT 0, isk2 DOUBLE DEFAULT 0, isk3 DOUBLE DEFAULT 0,
+  tvk VARCHAR(100) DEFAULT '', byn VARCHAR(100) DEFAULT '', acikla VARCHAR(255) DEFAULT '', onk VARCHAR(20) DEFAULT ''
 ) ENGINE=InnoDB;
+INSERT INTO fatura (fatno, belno, ftarih, mno, mad, soyad, adres, ilce, malkod, malad, kdv, bfiyat, tutar, ttut, kdvtop, tktut, islemkod, miktart, birim, vd, vno, kulkod, vtarih, itarih)
+  SELECT * FROM (SELECT '1' fatno, '1' belno, '2026-12-01 10:00:00' ftarih, '2' mno, 'AHMET' mad, 'YILMAZ' soyad, 'ATATÜRK BLV. 1' adres, 'ÇANKAYA / ANKARA' ilce, 'M001' malkod, 'EKMEK' malad, 1 kdv, 10 bfiyat, 100 tutar, 101 ttut, 1 kdvtop, 101 tktut, '1' islemkod, 10 miktart, 'ADET' birim, 'ÇANKAYA' vd, '12345678901' vno, '1' kulkod, '2026-12-01' vtarih, '2026-12-01' itarih UNION ALL
+                 SELECT '2', '2', '2026-12-02 11:00:00', '3', 'AYŞE', 'KAYA', 'MODA CD. 5', 'KADIKÖY / İSTANBUL', 'M002', 'SÜT 1L', 1, 35, 70, 70.7, 0.7, 70.7, '2', 2, 'ADET', 'KADIKÖY', '2345678901', '1', '2026-12-02', '2026-12-02') t
+  WHERE NOT EXISTS (SELECT 1 FROM fatura);
+
+-- the company's e-document account and settings (003_renratia); the account is the integrator
+-- stand-in's (stubs/entegrator/veri.json)
+CREATE TABLE IF NOT EXISTS efat_sirket (
+  efat_unvan VARCHAR(200), efat_vno VARCHAR(20), efat_vf VARCHAR(100), efat_tel_no VARCHAR(30), efat_fax_no VARCHAR(30),
+  efat_eposta VARCHAR(100), efat_adres VARCHAR(255), efat_il VARCHAR(50), efat_ilce VARCHAR(50), efat_urn VARCHAR(100),
+  efat_irs VARCHAR(100) DEFAULT '', efat_kadi VARCHAR(100), efat_parola VARCHAR(100), efat_website VARCHAR(100),
+  mersis VARCHAR(50), sicil VARCHAR(50), efat_esifre VARCHAR(100), eirs_txt VARCHAR(60) DEFAULT '',
+  efatc ENUM('-1','0') DEFAULT '-1', eirsc ENUM('-1','0') DEFAULT '-1', emuhc ENUM('-1','0') DEFAULT '-1', esmsc ENUM('-1','0') DEFAULT '0'
+) ENGINE=InnoDB;
+INSERT INTO efat_sirket (efat_unvan, efat_vno, efat_vf, efat_tel_no, efat_fax_no, efat_eposta, efat_adres, efat_il, efat_ilce, efat_urn, efat_irs, efat_kadi, efat_parola, efat_website, mersis, sicil, efat_esifre)
+  SELECT 'ÖRNEK GIDA LTD.', '1234567801', 'ÇANKAYA', '03120000000', '', 'bilgi@ornek.com.tr', 'KIZILAY MAH. 1', 'ANKARA', 'ÇANKAYA',
+         'urn:mail:defaultgb@ornek.com.tr', 'urn:mail:irsaliyegb@ornek.com.tr', 'ornekkullanici', 'ornekparola', 'www.ornek.com.tr', '', '', 'orneksifre'
+  FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM efat_sirket);
+CREATE TABLE IF NOT EXISTS efat_seri (fat_seri VARCHAR(10), fat_sene VARCHAR(10), efat_sayac DOUBLE) ENGINE=InnoDB;
+INSERT INTO efat_seri SELECT 'EFT', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM efat_seri);
+CREATE TABLE IF NOT EXISTS ear_seri (fat_seri VARCHAR(10), fat_sene VARCHAR(10), efat_sayac DOUBLE) ENGINE=InnoDB;
+INSERT INTO ear_seri SELECT 'EAR', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM ear_seri);
+CREATE TABLE IF NOT EXISTS ead_seri (fat_seri VARCHAR(10) DEFAULT '' NOT NULL, fat_sene VARCHAR(10) DEFAULT '' NOT NULL, ead_sayac DOUBLE) ENGINE=MyISAM;
+INSERT INTO ead_seri SELECT 'EAD', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM ead_seri);
+CREATE TABLE IF NOT EXISTS eirs_seri (fat_seri VARCHAR(10), fat_sene VARCHAR(10), eirs_sayac DOUBLE) ENGINE=InnoDB;
+INSERT INTO eirs_seri SELECT 'IRS', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM eirs_seri);
+CREATE TABLE IF NOT EXISTS emuh_seri (
+  fat_seri VARCHAR(10), fat_sene VARCHAR(10), emuh_sayac DOUBLE, brs ENUM('-1','0') DEFAULT '0', drm VARCHAR(5) DEFAULT 'H'
+) ENGINE=InnoDB;
+INSERT INTO emuh_seri (fat_seri, fat_sene, emuh_sayac) SELECT 'EMU', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM emuh_seri);
+CREATE TABLE IF NOT EXISTS efat_satir (
+  satir_1 VARCHAR(200) DEFAULT '', satir_2 VARCHAR(200) DEFAULT '', satir_3 VARCHAR(200) DEFAULT '', satir_4 VARCHAR(200) DEFAULT '',
+  satir_5 VARCHAR(200) DEFAULT '', satir_6 VARCHAR(200) DEFAULT '', r1 VARCHAR(5) DEFAULT '0', r2 VARCHAR(5) DEFAULT '0',
+  r3 VARCHAR(5) DEFAULT '0', r4 VARCHAR(5) DEFAULT '0', r5 VARCHAR(5) DEFAULT '0', r6 VARCHAR(5) DEFAULT '0',
+  b1 VARCHAR(5) DEFAULT '0', b2 VARCHAR(5) DEFAULT '0', b3 VARCHAR(5) DEFAULT '0', b4 VARCHAR(5) DEFAULT '0',
+  b5 VARCHAR(5) DEFAULT '0', b6 VARCHAR(5) DEFAULT '0'
+) ENGINE=InnoDB;
+INSERT INTO efat_satir (satir_1) SELECT '' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM efat_satir);
+CREATE TABLE IF NOT EXISTS sms (kad VARCHAR(100), sifre VARCHAR(100), baslik VARCHAR(50)) ENGINE=InnoDB;
+INSERT INTO sms SELECT 'ornek', 'ornek', 'ORNEK' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM sms);
+CREATE TABLE IF NOT EXISTS fisb (yzb INT) ENGINE=InnoDB;
+INSERT INTO fisb SELECT 9 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM fisb);
+CREATE TABLE IF NOT EXISTS doviz (kod VARCHAR(5), kur1 DOUBLE, tarih DATETIME) ENGINE=InnoDB;
+INSERT INTO doviz SELECT '$', 34.5, '2026-12-01' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM doviz);
+CREATE TABLE IF NOT EXISTS tvk (ad VARCHAR(225) DEFAULT '' NULL) ENGINE=MyISAM;
+INSERT INTO tvk SELECT '351-KDV İSTİSNA OLMAYAN DİĞER' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tvk);
 
 -- payments (indexed by 001's olusturz…)
 CREATE TABLE IF NOT EXISTS tahsil (vmusno VARCHAR(20), tahno INT, vadetutar DOUBLE, tahtip VARCHAR(20)) ENGINE=InnoDB;

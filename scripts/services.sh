@@ -11,6 +11,9 @@ stop() {
   rm -f "$1"
 }
 
+# A MariaDB service of the system would hold port 3306: it is stopped.
+service mariadb stop >/dev/null 2>&1 || true
+
 # MariaDB: initialised once; every start resets root's password and loads the schema (init.sql).
 stop "$RUN/mysqld.pid"
 if [ ! -d "$RUN/mysql/mysql" ]; then
@@ -49,3 +52,7 @@ done
 # icanhazip.com stand-in
 stop "$RUN/icanhazip.pid"
 /usr/bin/python3 "$ROOT/stubs/icanhazip/icanhazip.py" 8118 >"$RUN/icanhazip.log" 2>&1 & echo $! > "$RUN/icanhazip.pid"
+
+# the e-document integrator's services stand-in; what it receives is kept in .run/entegrator.json
+stop "$RUN/entegrator.pid"
+/usr/bin/python3 "$ROOT/stubs/entegrator/entegrator.py" 8119 "$RUN/entegrator.json" >"$RUN/entegrator.log" 2>&1 & echo $! > "$RUN/entegrator.pid"

@@ -32,6 +32,16 @@ namespace Enterprise.Tests
             m.Invoke(kontrol, new object[] { e });
         }
 
+        /// <summary>
+        /// The parts read bag.mdb from Application.StartupPath, which under the test host is the
+        /// host's own folder: the data file is put there as the installed program has it.
+        /// </summary>
+        public static void BagMdbKur()
+        {
+            string hedef = System.IO.Path.Combine(Application.StartupPath, "bag.mdb");
+            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bag.mdb"), hedef, true);
+        }
+
         public static void Sta(Action is_)
         {
             Exception hata = null;
@@ -61,8 +71,14 @@ namespace Enterprise.Tests
                 }
             };
             t.Start();
-            is_();
-            t.Stop();
+            try
+            {
+                is_();
+            }
+            finally
+            {
+                t.Stop();
+            }
             return metin;
         }
 

@@ -25,7 +25,7 @@ namespace renratia
         {
             get
             {
-                return "https://econnect.hizliteknoloji.com.tr/HizliApi/RestApi/UtilEncrypt/" + "/";
+                return System.Configuration.ConfigurationManager.AppSettings["YetkiAdresi"] + "/";
             }
         }
 

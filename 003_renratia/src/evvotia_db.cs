@@ -890,7 +890,7 @@ namespace renratia
         /// </summary>
         public void olusturtvk()
         {
-            myComd.CommandText = "create table if not exists tvk (ad VARCHAR(225) collate utf8_turkish_ci default ''  null) character set utf8 collate utf8_general_ci type=MyISAM";
+            myComd.CommandText = "create table if not exists tvk (ad VARCHAR(225) collate utf8_turkish_ci default ''  null) character set utf8 collate utf8_general_ci ENGINE=MyISAM";
             myCon.Open();
             myComd.ExecuteNonQuery();
             myCon.Close();
@@ -902,7 +902,7 @@ namespace renratia
         /// </summary>
         public void olusturead()
         {
-            myComd.CommandText = "create table if not exists ead_seri (fat_seri VARCHAR(10) collate utf8_turkish_ci default '' not null,fat_sene VARCHAR(10) collate utf8_turkish_ci default ''  not null,ead_sayac double) character set utf8 collate utf8_general_ci type=MyISAM";
+            myComd.CommandText = "create table if not exists ead_seri (fat_seri VARCHAR(10) collate utf8_turkish_ci default '' not null,fat_sene VARCHAR(10) collate utf8_turkish_ci default ''  not null,ead_sayac double) character set utf8 collate utf8_general_ci ENGINE=MyISAM";
             myCon.Open();
             myComd.ExecuteNonQuery();
             myCon.Close();

@@ -16,10 +16,7 @@ namespace Enterprise.Tests.TalmeLin
 
         public EvvotiaDbTests()
         {
-            // evvotia_db reads bag.mdb from Application.StartupPath, which under the test host is the
-            // host's own folder: the data file is put there as the installed program has it.
-            string hedef = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "bag.mdb");
-            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bag.mdb"), hedef, true);
+            FormYardimci.BagMdbKur();
             db = new evvotia_db();
         }
 

@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+namespace renratia
+{
+    static class Program
+    {
+        /// <summary>
+        /// Uygulamanın ana girdi noktası: ana pencere (evvotia_fat). Ana pencere bir gönderim formunu
+        /// açınca kapanır, form kapanınca yenisi açılır; program son pencere kapanınca biter.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            ApplicationContext baglam = new ApplicationContext();
+            Application.Idle += (s, e) =>
+            {
+                if (Application.OpenForms.Count == 0)
+                {
+                    baglam.ExitThread();
+                }
+            };
+            new evvotia_fat().Show();
+            Application.Run(baglam);
+        }
+    }
+}

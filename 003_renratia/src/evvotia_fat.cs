@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+
+namespace renratia
+{
+    /// <summary>
+    /// Ana pencere: şirketin entegratör hesabıyla (efat_sirket) giriş yapar, belirteci tutar ve satış
+    /// faturalarını listeler; seçilen fatura gönderim formunda açılır.
+    /// </summary>
+    public class evvotia_fat : Form
+    {
+        /// <summary>Every service call sends this as its bearer token.</summary>
+        public static string tokenn = "";
+        /// <summary>The account's secret key, user name and password; ServiceAuthorization seals the last two.</summary>
+        public static string sss = "";
+        public static string ykuladi = "";
+        public static string yparola = "";
+
+        private DataGridView faturalar_dg;
+        private RadioButton tumuRb;
+        private RadioButton bildirilenlerRb;
+        private Label durumLbl;
+
+        public evvotia_fat()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            durumLbl = new Label();
+            tumuRb = new RadioButton();
+            bildirilenlerRb = new RadioButton();
+            faturalar_dg = new DataGridView();
+            SuspendLayout();
+            durumLbl.Name = "durumLbl";
+            durumLbl.Location = new System.Drawing.Point(10, 10);
+            durumLbl.Size = new System.Drawing.Size(560, 24);
+            tumuRb.Name = "tumuRb";
+            tumuRb.Text = "Tüm faturalar";
+            tumuRb.Checked = true;
+            tumuRb.Location = new System.Drawing.Point(10, 40);
+            tumuRb.Size = new System.Drawing.Size(140, 24);
+            tumuRb.CheckedChanged += new EventHandler(liste_CheckedChanged);
+            bildirilenlerRb.Name = "bildirilenlerRb";
+            bildirilenlerRb.Text = "Bildirilenler";
+            bildirilenlerRb.Location = new System.Drawing.Point(160, 40);
+            bildirilenlerRb.Size = new System.Drawing.Size(140, 24);
+            bildirilenlerRb.CheckedChanged += new EventHandler(liste_CheckedChanged);
+            faturalar_dg.Name = "faturalar_dg";
+            faturalar_dg.Location = new System.Drawing.Point(10, 70);
+            faturalar_dg.Size = new System.Drawing.Size(980, 520);
+            faturalar_dg.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            faturalar_dg.AllowUserToAddRows = false;
+            faturalar_dg.ReadOnly = true;
+            faturalar_dg.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            faturalar_dg.MultiSelect = false;
+            Controls.Add(durumLbl);
+            Controls.Add(tumuRb);
+            Controls.Add(bildirilenlerRb);
+            Controls.Add(faturalar_dg);
+            ClientSize = new System.Drawing.Size(1000, 640);
+            Name = "evvotia_fat";
+            Text = "E-Belge";
+            Load += new EventHandler(evvotia_fat_Load);
+            ResumeLayout(false);
+        }
+
+        private void evvotia_fat_Load(object sender, EventArgs e)
+        {
+            giris();
+            faturalariListele();
+        }
+
+        /// <summary>
+        /// Logs in once a run: the credentials of efat_sirket go to ServiceAuthorization, which
+        /// answers "True" and seals the user name and password; the token is made of the sealed pair.
+        /// </summary>
+        private void giris()
+        {
+            if (tokenn != "")
+            {
+                return;
+            }
+            try
+            {
+                evvotia_db db = new evvotia_db();
+                DataTable sirket = db.sBilgileri();
+                DataRow hesap = sirket.Rows[sirket.Rows.Count - 1];
+                sss = hesap["efat_esifre"].ToString();
+                ykuladi = hesap["efat_kadi"].ToString();
+                yparola = hesap["efat_parola"].ToString();
+                if (ServiceAuthorization.Token == "True")
+                {
+                    tokenn = Convert.ToBase64String(Encoding.UTF8.GetBytes(ykuladi + ":" + yparola));
+                    durumLbl.Text = "Entegratöre giriş yapıldı: " + hesap["efat_kadi"];
+                }
+                else
+                {
+                    durumLbl.Text = "Entegratör girişi reddedildi";
+                    MessageBox.Show("Entegratör girişi başarısız: kullanıcı adı, parola ya da gizli anahtarı kontrol ediniz.", "Giriş", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Exception ex)
+            {
+                durumLbl.Text = "Entegratöre bağlanılamadı";
+                MessageBox.Show("Entegratöre bağlanılamadı: " + ex.Message, "Giriş", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void faturalariListele()
+        {
+            evvotia_db db = new evvotia_db();
+            faturalar_dg.DataSource = bildirilenlerRb.Checked ? db.Bildirilenler() : db.tumFaturalar();
+        }
+
+        private void liste_CheckedChanged(object sender, EventArgs e)
+        {
+            if (((RadioButton)sender).Checked)
+            {
+                faturalariListele();
+            }
+        }
+    }
+}
