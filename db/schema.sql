@@ -22,13 +22,20 @@ CREATE TABLE IF NOT EXISTS sirket (
 INSERT INTO sirket (siradi, bdrm) SELECT 'ÖRNEK GIDA LTD.', '' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM sirket);
 
 -- users and their cash register program
-CREATE TABLE IF NOT EXISTS tanim (kod VARCHAR(20), yzk VARCHAR(255)) ENGINE=InnoDB;
+CREATE TABLE IF NOT EXISTS tanim (
+  kod VARCHAR(20), yzk VARCHAR(255), onk VARCHAR(20) DEFAULT '', eak VARCHAR(20) DEFAULT '', iak VARCHAR(20) DEFAULT '',
+  ons VARCHAR(20) DEFAULT '', eas VARCHAR(20) DEFAULT '', ias VARCHAR(20) DEFAULT ''
+) ENGINE=InnoDB;
+-- user 1's cash register program: the stand-in of stubs/yazarkasa, beside the programs
+INSERT INTO tanim (kod, yzk) SELECT '1', 'yazarkasa.exe' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tanim);
 
 -- counters
 CREATE TABLE IF NOT EXISTS ccsatisno (ccsatisno INT) ENGINE=InnoDB;
 INSERT INTO ccsatisno (ccsatisno) SELECT 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM ccsatisno);
 CREATE TABLE IF NOT EXISTS fisno (fisno INT) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS fatno (fatno VARCHAR(20)) ENGINE=InnoDB;
+-- one row per invoice number given (the two invoices below)
+INSERT INTO fatno (fatno) SELECT '1' FROM (SELECT 1 UNION ALL SELECT 2) t WHERE NOT EXISTS (SELECT 1 FROM fatno);
 
 -- customers; musno 1 is the default (otoyedek.pno)
 CREATE TABLE IF NOT EXISTS musteri (

@@ -7,3 +7,5 @@ export http_proxy=http://127.0.0.1:8118 no_proxy=localhost,127.0.0.1
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 # ODBC: the DSN and driver that ship with the project (db/odbc.ini, db/odbcinst.ini)
 export ODBCSYSINI="$ROOT/db" ODBCINI="$ROOT/db/odbc.ini"
+# the scale's serial ports (stubs/Terazi)
+export TERAZI_PORTLARI="$RUN/terazi"

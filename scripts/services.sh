@@ -56,3 +56,13 @@ stop "$RUN/icanhazip.pid"
 # the e-document integrator's services stand-in; what it receives is kept in .run/entegrator.json
 stop "$RUN/entegrator.pid"
 /usr/bin/python3 "$ROOT/stubs/entegrator/entegrator.py" 8119 "$RUN/entegrator.json" >"$RUN/entegrator.log" 2>&1 & echo $! > "$RUN/entegrator.pid"
+
+# the receipt printer: CUPS with a PDF queue "Fis" as the default printer (PDFs land in ~/PDF)
+pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+lpstat -p Fis >/dev/null 2>&1 || lpadmin -p Fis -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+lpadmin -d Fis
+
+# the scale: each serial port is a file in .run/terazi (stubs/Terazi); append weight lines to feed it
+mkdir -p "$RUN/terazi"
+touch "$RUN/terazi/COM1"

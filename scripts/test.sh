@@ -6,4 +6,5 @@ bash scripts/setup.sh
 bash scripts/services.sh
 . scripts/env.sh
 dotnet build -c Debug
-xvfb-run -a dotnet test --no-build -c Debug tests/Enterprise.Tests.csproj "$@"
+# a test left waiting on a modal window must not hold CI for its whole time
+timeout 1500 xvfb-run -a dotnet test --no-build -c Debug tests/Enterprise.Tests.csproj "$@"

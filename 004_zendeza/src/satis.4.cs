@@ -36,7 +36,8 @@ namespace zendeza
                 }
                 // The row leaves the grid only after its satmal, carit and kasag records are gone.
                 // The total and count are then rebuilt from the remaining rows.
-                dataGridViewSat.Rows.Remove(dataGridViewSat.CurrentRow);
+                // The row goes from the bound table (Mono's grid leaves a removed bound row in it).
+                ((DataRowView)dataGridViewSat.CurrentRow.DataBoundItem).Row.Delete();
                 if (dataGridViewSat.RowCount == 0)
                 {
                     // An empty grid resets the receipt number to 0.
@@ -310,7 +311,10 @@ namespace zendeza
         {
             if (dataGridViewParcali.RowCount != 0)
             {
-                dataGridViewParcali.Rows.Remove(dataGridViewParcali.CurrentRow);
+                ((DataRowView)dataGridViewParcali.CurrentRow.DataBoundItem).Row.Delete();
+                // Hiding and showing the panel again recomputes the remaining amount.
+                parcalipanel.Visible = false;
+                parcalipanel.Visible = true;
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -18,23 +17,22 @@ namespace zendeza
         /// </summary>
         private void yazarkasaGonder()
         {
-            DataTable satirlar = datatableHangi == "sat" ? salesTable : salesTableTwo;
-            DataTable odemeler = datatableHangi == "sat" ? splitTableOne : splitTableTwo;
+            // The lines and payments as the grids show them, as the totals and the printed receipt use them.
             CultureInfo ic = CultureInfo.InvariantCulture;
             StringBuilder fis = new StringBuilder();
             double toplam = 0;
-            foreach (DataRow satir in satirlar.Rows)
+            foreach (DataGridViewRow satir in dataGridViewSat.Rows)
             {
-                toplam += Convert.ToDouble(satir["tutar"]);
-                fis.AppendLine(string.Join(";", "SATIR", satir["malad"], Convert.ToDouble(satir["miktar"]).ToString(ic), Convert.ToDouble(satir["birimfiyat"]).ToString(ic), Convert.ToDouble(satir["tutar"]).ToString(ic)));
+                toplam += Convert.ToDouble(satir.Cells["tutar"].Value);
+                fis.AppendLine(string.Join(";", "SATIR", satir.Cells["malad"].Value, Convert.ToDouble(satir.Cells["miktar"].Value).ToString(ic), Convert.ToDouble(satir.Cells["birimfiyat"].Value).ToString(ic), Convert.ToDouble(satir.Cells["tutar"].Value).ToString(ic)));
             }
-            if (odemeler.Rows.Count == 0)
+            if (dataGridViewParcali.RowCount == 0)
             {
                 fis.AppendLine(string.Join(";", "ODEME", "NAKİT", toplam.ToString(ic)));
             }
-            foreach (DataRow odeme in odemeler.Rows)
+            foreach (DataGridViewRow odeme in dataGridViewParcali.Rows)
             {
-                fis.AppendLine(string.Join(";", "ODEME", odeme["tip"], Convert.ToDouble(odeme["tutar"]).ToString(ic)));
+                fis.AppendLine(string.Join(";", "ODEME", odeme.Cells["tip"].Value, Convert.ToDouble(odeme.Cells["tutar"].Value).ToString(ic)));
             }
             File.WriteAllText(Path.Combine(Application.StartupPath, "yazarkasa.txt"), fis.ToString());
             File.WriteAllText(Path.Combine(Application.StartupPath, "yzdrm.txt"), "1");

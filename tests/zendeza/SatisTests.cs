@@ -154,6 +154,9 @@ namespace Enterprise.Tests.zendeza
                 Assert.Equal(0, Sayi("select count(*) from kasag where kgsatis=@p0", silinen));
                 Assert.Equal("10,00", Alan<Label>(f, "toplamtutarLbl").Text);
                 Assert.Equal("Kayıt Sayısı: 1", Alan<Label>(f, "kayitsayisiLbl").Text);
+                // the deleted line does not come back with the next sale
+                Olay(Kutucuk(f, "flowLayoutPanel2", "SÜT 1L"), "OnClick", EventArgs.Empty);
+                Assert.Equal(new[] { "EKMEK", "SÜT 1L" }, izgara.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["malad"].Value).ToArray());
             });
         }
 
