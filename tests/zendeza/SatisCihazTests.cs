@@ -15,18 +15,6 @@ namespace Enterprise.Tests.zendeza
     [Collection("veritabani")]
     public class SatisCihazTests
     {
-        static void SatisIle(Action<global::zendeza.satis> is_)
-        {
-            Sta(() =>
-            {
-                using (var form = new global::zendeza.satis())
-                {
-                    form.Show();
-                    is_(form);
-                }
-            });
-        }
-
         /// <summary>Lets the form's timers and invokes run until the condition holds.</summary>
         static void Bekle(Func<bool> kosul, int sure = 15000)
         {
@@ -39,8 +27,9 @@ namespace Enterprise.Tests.zendeza
             Assert.True(kosul(), "beklenen durum gelmedi");
         }
 
-        static void Tikla(Form f, string ad) =>
-            Olay(Alan<FlowLayoutPanel>(f, "flowLayoutPanel2").Controls.OfType<Panel>().Single(p => p.Controls.OfType<Label>().Single().Text.StartsWith(ad + " ")), "OnClick", EventArgs.Empty);
+        static void SatisIle(Action<global::zendeza.satis> is_) => SatisTests.SatisIle(is_);
+
+        static void Tikla(Form f, string ad) => Olay(SatisTests.Kutucuk(f, "flowLayoutPanel2", ad), "OnClick", EventArgs.Empty);
 
         static DataGridView Sepet(Form f) => Alan<DataGridView>(f, "dataGridViewSat");
 

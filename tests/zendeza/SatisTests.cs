@@ -12,7 +12,7 @@ namespace Enterprise.Tests.zendeza
     public class SatisTests
     {
         // satis as Program.Main creates it; Show raises Load (connection, settings, tiles).
-        static void SatisIle(Action<global::zendeza.satis> is_)
+        internal static void SatisIle(Action<global::zendeza.satis> is_)
         {
             Sta(() =>
             {
@@ -24,7 +24,7 @@ namespace Enterprise.Tests.zendeza
             });
         }
 
-        static Panel Kutucuk(Form f, string sayfa, string ad) =>
+        internal static Panel Kutucuk(Form f, string sayfa, string ad) =>
             Alan<FlowLayoutPanel>(f, sayfa).Controls.OfType<Panel>().Single(p => p.Controls.OfType<Label>().Single().Text.StartsWith(ad + " "));
 
         static DataTable Sepet(Form f) => (DataTable)Alan<DataGridView>(f, "dataGridViewSat").DataSource;
