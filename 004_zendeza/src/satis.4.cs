@@ -479,14 +479,14 @@ namespace zendeza
             }
             // Sadece sayısal değerleri al!
             int belno = 0;
-            // The cast makes the comparison numeric, so "10" ranks above "9". The value found is
-            // stored unchanged as belno on every line of this invoice.
+            // The cast makes the comparison numeric, so "10" ranks above "9". The number after the
+            // largest is stored as belno on every line of this invoice.
             string sql = "SELECT MAX(CAST(belno AS UNSIGNED)) FROM fatura";
             MySqlCommand kontrol = new MySqlCommand(sql, baglanti);
             object result = kontrol.ExecuteScalar();
             if (result != DBNull.Value && result != null)
             {
-                belno = Convert.ToInt32(result);
+                belno = Convert.ToInt32(result) + 1;
             }
             else
             {

@@ -232,13 +232,14 @@ namespace Enterprise.Tests.zendeza
                 Alan<TextBox>(f, "ftilTxt").Text = "ANKARA";
                 Alan<TextBox>(f, "ftilceTxt").Text = "ÇANKAYA";
                 int fatno = Sayi("select count(fatno) from fatno") + 1;
+                int belno = Sayi("select max(cast(belno as unsigned)) from fatura") + 1;
                 Calistir("update sirket set bdrm=''");
                 // renratia.exe is started from the program folder, which under the test host is not bin/
                 var hata = Record.Exception(() => Alan<Button>(f, "ftgonderBTn").PerformClick());
                 Assert.IsType<System.ComponentModel.Win32Exception>(hata);
                 string musno = (string)Deger("select musno from musteri where vno=@p0", vno);
                 Assert.Equal("YENİ", Deger("select musadi from musteri where musno=@p0", musno));
-                Assert.Equal(2, Sayi("select count(*) from fatura where fatno=@p0 and mno=@p1", fatno.ToString(), musno));
+                Assert.Equal(2, Sayi("select count(*) from fatura where fatno=@p0 and mno=@p1 and belno=@p2", fatno.ToString(), musno, belno.ToString()));
                 Assert.Equal("ÇANKAYA / ANKARA", Deger("select ilce from fatura where fatno=@p0 and malkod='M001'", fatno.ToString()));
                 // prices include VAT: 45 on the lines at 1 % gives 45.45 with VAT
                 Assert.Equal(45.45, Convert.ToDouble(Deger("select tktut from fatura where fatno=@p0 limit 1", fatno.ToString())), 2);
