@@ -232,31 +232,7 @@ namespace zendeza
             F5yenileBtn.BorderThickness = 2;
             yenile2Btn.BorderThickness = 2;
             yenilefiyat = "F5";
-            fisno = 0;
-
-            // Any value other than "sat" is treated as the second basket.
-            if (datatableHangi == "sat")
-            {
-                fisnosat = 0;
-                salesTable.Clear();
-            }
-            else
-            {
-                fisnosat2 = 0;
-                salesTableTwo.Clear();
-            }
-
-
-            musnoLbl.Text = sabitmusno;
-            musteriadiLbl.Text = sabitmusadi;
-
-            toplamtutarLbl.Text = "0";
-            kayitsayisiLbl.Text = $"Kayıt Sayısı: 0";
-            alinanparaTxt.Text = "";
-            paraustuTxt.Text = "";
-            panelFatura.Visible = false;
-            barkodTxt.Text = "";
-            barkodTxt.Focus();
+            fisiKapat();
         }
 
         private void resimDuzenleToolStripMenuItem_Click(object sender, EventArgs e)
