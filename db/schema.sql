@@ -41,7 +41,9 @@ INSERT INTO fatno (fatno) SELECT '1' FROM (SELECT 1 UNION ALL SELECT 2) t WHERE 
 CREATE TABLE IF NOT EXISTS musteri (
   musno VARCHAR(20) PRIMARY KEY, musadi VARCHAR(100), mussoy VARCHAR(100), mussehir VARCHAR(50),
   musilce VARCHAR(50), musadr VARCHAR(255), vd VARCHAR(100), vno VARCHAR(20),
-  rehbers VARCHAR(20) DEFAULT '', musbaba VARCHAR(100) DEFAULT '', mustlf VARCHAR(30) DEFAULT ''
+  rehbers VARCHAR(20) DEFAULT '', musbaba VARCHAR(100) DEFAULT '', mustlf VARCHAR(30) DEFAULT '',
+  mustlf1 VARCHAR(30) DEFAULT '', fax1 VARCHAR(30) DEFAULT '', tarekilen VARCHAR(100) DEFAULT '',
+  taracikla VARCHAR(255) DEFAULT '', tarozellik VARCHAR(255) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT IGNORE INTO musteri (musno, musadi, mussoy, mussehir, musilce, musadr, vd, vno) VALUES
   ('1', 'PEŞİN', 'MÜŞTERİ', '', '', '', '', ''),
@@ -82,14 +84,14 @@ CREATE TABLE IF NOT EXISTS satmal (
   kggmaladi VARCHAR(100), kggtarih DATETIME, kggbfiy DOUBLE, kggmiktart DOUBLE, kggfatkest DOUBLE,
   kggtutar DOUBLE, kggodsek VARCHAR(20), kggvadet DATETIME, kggpesin DOUBLE, durum VARCHAR(5),
   kggsatno INT, acik VARCHAR(100), saat DATETIME, fiyn VARCHAR(5), ozkod VARCHAR(20),
-  kulkod VARCHAR(20), depo VARCHAR(20)
+  kulkod VARCHAR(20), depo VARCHAR(20), faturano VARCHAR(50) DEFAULT ''
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS carit (
   cmusno VARCHAR(20), cad VARCHAR(100), csoyad VARCHAR(100), cmalkod VARCHAR(50), cmaladi VARCHAR(100),
   csattarih DATETIME, cbirimf DOUBLE, cmalmiktart DOUBLE, cmaltutar DOUBLE, codsekil VARCHAR(20),
   cvadetar DATETIME, cpesinat DOUBLE, durum VARCHAR(5), csatisno INT, ckadres VARCHAR(255),
   saat DATETIME, cfiyn VARCHAR(5), ozkod VARCHAR(20), kulkod VARCHAR(20), depo VARCHAR(20),
-  cmalmiktar DOUBLE DEFAULT 0
+  cmalmiktar DOUBLE DEFAULT 0, faturano VARCHAR(50) DEFAULT ''
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS kasag (
   kmusno VARCHAR(20), kgmusadi VARCHAR(100), kgmussoy VARCHAR(100), kgtarih DATETIME, kgtutar DOUBLE,
@@ -109,7 +111,7 @@ CREATE TABLE IF NOT EXISTS fatura (
   ears_iptal VARCHAR(5) DEFAULT '', eirs_irs_no VARCHAR(50) DEFAULT '', eirs_zarf VARCHAR(100) DEFAULT '0',
   eirs_drm VARCHAR(30) DEFAULT '', irsno VARCHAR(50) DEFAULT '', tc VARCHAR(20) DEFAULT '', kunye VARCHAR(100) DEFAULT '',
   eposta VARCHAR(100) DEFAULT '', iskonto DOUBLE DEFAULT 0, isk2 DOUBLE DEFAULT 0, isk3 DOUBLE DEFAULT 0,
-  tvk VARCHAR(100) DEFAULT '', byn VARCHAR(100) DEFAULT '', acikla VARCHAR(255) DEFAULT '', onk VARCHAR(20) DEFAULT ''
+  tvk VARCHAR(100) DEFAULT '0', byn VARCHAR(100) DEFAULT '0', acikla VARCHAR(255) DEFAULT '', onk VARCHAR(20) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT INTO fatura (fatno, belno, ftarih, mno, mad, soyad, adres, ilce, malkod, malad, kdv, bfiyat, tutar, ttut, kdvtop, tktut, islemkod, miktart, birim, vd, vno, kulkod, vtarih, itarih)
   SELECT * FROM (SELECT '1' fatno, '1' belno, '2026-12-01 10:00:00' ftarih, '2' mno, 'AHMET' mad, 'YILMAZ' soyad, 'ATATÜRK BLV. 1' adres, 'ÇANKAYA / ANKARA' ilce, 'M001' malkod, 'EKMEK' malad, 1 kdv, 10 bfiyat, 100 tutar, 101 ttut, 1 kdvtop, 101 tktut, '1' islemkod, 10 miktart, 'ADET' birim, 'ÇANKAYA' vd, '12345678901' vno, '1' kulkod, '2026-12-01' vtarih, '2026-12-01' itarih UNION ALL
@@ -156,7 +158,7 @@ INSERT INTO fisb SELECT 9 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM fisb);
 CREATE TABLE IF NOT EXISTS doviz (kod VARCHAR(5), kur1 DOUBLE, tarih DATETIME) ENGINE=InnoDB;
 INSERT INTO doviz SELECT '$', 34.5, '2026-12-01' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM doviz);
 CREATE TABLE IF NOT EXISTS tvk (ad VARCHAR(225) DEFAULT '' NULL) ENGINE=MyISAM;
-INSERT INTO tvk SELECT '351-KDV İSTİSNA OLMAYAN DİĞER' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tvk);
+INSERT INTO tvk SELECT '601-YAPIM İŞLERİ İLE BU İŞLERLE BİRLİKTE İFA EDİLEN MÜHENDİSLİK-MİMARLIK VE ETÜT-PROJE HİZMETLERİ' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tvk);
 
 -- payments (indexed by 001's olusturz…)
 CREATE TABLE IF NOT EXISTS tahsil (vmusno VARCHAR(20), tahno INT, vadetutar DOUBLE, tahtip VARCHAR(20)) ENGINE=InnoDB;
@@ -200,7 +202,17 @@ INSERT INTO satbil (starih, mno, idtaxno, mad, msoy, ad, fisno, durum, barkod, s
                  SELECT '2026-12-02 11:00:00', '3', '2345678901', 'AYŞE', 'KAYA', 'ÖRNEK ŞURUP', 'F2', 'B', '8690000000110', 'S2', 'L2', 'K-SAT-3', '2027-03-31', '', '', 'SB2', '', '', '8680000000002', 'KEY2') t
   WHERE NOT EXISTS (SELECT 1 FROM satbil);
 CREATE TABLE IF NOT EXISTS firmag (
-  firmakod VARCHAR(50), firadi VARCHAR(200), gln VARCHAR(100), rehbers VARCHAR(20), bilgi VARCHAR(150) DEFAULT '0' NOT NULL
+  firmakod VARCHAR(50), firadi VARCHAR(200), gln VARCHAR(100), rehbers VARCHAR(20), bilgi VARCHAR(150) DEFAULT '0' NOT NULL,
+  firmuhat VARCHAR(100) DEFAULT '', firadr VARCHAR(255) DEFAULT '', firsemt VARCHAR(100) DEFAULT '', firsehir VARCHAR(50) DEFAULT '',
+  firtlf VARCHAR(30) DEFAULT '', firtlf2 VARCHAR(30) DEFAULT '', firfax VARCHAR(30) DEFAULT '', firfax2 VARCHAR(30) DEFAULT '',
+  grup1 VARCHAR(50) DEFAULT '', grup2 VARCHAR(50) DEFAULT '', firvergd VARCHAR(100) DEFAULT '', firvergn VARCHAR(20) DEFAULT '',
+  firnot VARCHAR(255) DEFAULT '', web VARCHAR(100) DEFAULT '', resim VARCHAR(255) DEFAULT '', kso VARCHAR(20) DEFAULT '',
+  ilk VARCHAR(20) DEFAULT '', ilcek VARCHAR(20) DEFAULT '', beldek VARCHAR(20) DEFAULT '', yer VARCHAR(50) DEFAULT '',
+  kod VARCHAR(50) DEFAULT '', muhg VARCHAR(50) DEFAULT ''
+) ENGINE=InnoDB;
+-- invoice lines sent while the cash register option (otoyedek.oyz) is on (003_renratia)
+CREATE TABLE IF NOT EXISTS yazarurun (
+  faturano VARCHAR(50), faturatarih DATE, musteritc VARCHAR(20), faturatur VARCHAR(30), satisid VARCHAR(20)
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS almal (
   kcmalkodu VARCHAR(50), kcmaladi VARCHAR(200), kcfiradi VARCHAR(200), kcbirimf DOUBLE, kcmiktart DOUBLE,

@@ -57,6 +57,10 @@ stop "$RUN/icanhazip.pid"
 stop "$RUN/entegrator.pid"
 /usr/bin/python3 "$ROOT/stubs/entegrator/entegrator.py" 8119 "$RUN/entegrator.json" >"$RUN/entegrator.log" 2>&1 & echo $! > "$RUN/entegrator.pid"
 
+# the SMS gateway stand-in; the messages it accepts are kept in .run/sms.json
+stop "$RUN/sms.pid"
+/usr/bin/python3 "$ROOT/stubs/sms/sms.py" 8120 "$RUN/sms.json" >"$RUN/sms.log" 2>&1 & echo $! > "$RUN/sms.pid"
+
 # the receipt printer: CUPS with a PDF queue "Fis" as the default printer (PDFs land in ~/PDF)
 pgrep -x cupsd >/dev/null || cupsd
 for i in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done

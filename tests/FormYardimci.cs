@@ -44,6 +44,8 @@ namespace Enterprise.Tests
 
         public static void Sta(Action is_)
         {
+            // as renratia's Program does: Mono's WCF client, called from the UI thread, completes on it
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Exception hata = null;
             var th = new Thread(() => { try { is_(); } catch (Exception e) { hata = e; } });
             th.SetApartmentState(ApartmentState.STA);
@@ -55,7 +57,18 @@ namespace Enterprise.Tests
         /// <summary>Closes the next MessageBox (or other modal form) that opens and returns its text.</summary>
         public static string MesajiKapat(Action is_)
         {
-            string metin = null;
+            var mesajlar = Mesajlar(is_);
+            return mesajlar.Count > 0 ? mesajlar[0] : null;
+        }
+
+        /// <summary>
+        /// Closes every MessageBox or other modal form that opens while the work runs (a question is
+        /// closed unanswered, as its Close button would) and returns their texts in order; a modal form
+        /// is first handed to goren.
+        /// </summary>
+        public static System.Collections.Generic.List<string> Mesajlar(Action is_, Action<Form> goren = null)
+        {
+            var metinler = new System.Collections.Generic.List<string>();
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
@@ -63,8 +76,8 @@ namespace Enterprise.Tests
                 {
                     if (f.Modal || f.GetType().Name == "MessageBoxForm")
                     {
-                        metin = FormMetni(f);
-                        t.Stop();
+                        metinler.Add(FormMetni(f));
+                        if (f.GetType().Name != "MessageBoxForm") goren?.Invoke(f);
                         f.Close();
                         return;
                     }
@@ -79,7 +92,7 @@ namespace Enterprise.Tests
             {
                 t.Stop();
             }
-            return metin;
+            return metinler;
         }
 
         static string FormMetni(Form f)

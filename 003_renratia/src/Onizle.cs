@@ -7,11 +7,11 @@ namespace renratia
     /// </summary>
     public class Onizle : Form
     {
-        public WebBrowser webBrowser1;
+        public OnizleTarayici webBrowser1;
 
         public Onizle()
         {
-            webBrowser1 = new WebBrowser();
+            webBrowser1 = new OnizleTarayici();
             webBrowser1.Dock = DockStyle.Fill;
             webBrowser1.Name = "webBrowser1";
             Controls.Add(webBrowser1);
@@ -19,6 +19,21 @@ namespace renratia
             Name = "Onizle";
             Text = "Önizleme";
             StartPosition = FormStartPosition.CenterParent;
+        }
+    }
+
+    /// <summary>
+    /// Mono'nun WebBrowser'ı belgeyi ne çizer ne de tutar (DocumentText boş okunur): önizlemeye verilen
+    /// HTML burada saklanır.
+    /// </summary>
+    public class OnizleTarayici : WebBrowser
+    {
+        string belge = "";
+
+        public new string DocumentText
+        {
+            get { return belge; }
+            set { belge = value; base.DocumentText = value; }
         }
     }
 }

@@ -12,6 +12,10 @@ namespace renratia
         [STAThread]
         static void Main()
         {
+            // The forms call the integrator's service synchronously on the UI thread; Mono's WCF client
+            // would post the reply back to that blocked thread (a WinForms synchronization context) and
+            // wait for it until the call times out.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             ApplicationContext baglam = new ApplicationContext();

@@ -1378,6 +1378,7 @@ namespace renratia
         }
         public DataTable sBilgileri()
         {
+            sirketBilgileri.Rows.Clear();
             myComd.CommandText = "SELECT * FROM efat_sirket";
             myAdapt.SelectCommand = myComd;
             myAdapt.Fill(sirketBilgileri);

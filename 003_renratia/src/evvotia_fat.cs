@@ -57,6 +57,7 @@ namespace renratia
             faturalar_dg.ReadOnly = true;
             faturalar_dg.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             faturalar_dg.MultiSelect = false;
+            faturalar_dg.CellDoubleClick += new DataGridViewCellEventHandler(faturalar_dg_CellDoubleClick);
             Controls.Add(durumLbl);
             Controls.Add(tumuRb);
             Controls.Add(bildirilenlerRb);
@@ -114,6 +115,33 @@ namespace renratia
         {
             evvotia_db db = new evvotia_db();
             faturalar_dg.DataSource = bildirilenlerRb.Checked ? db.Bildirilenler() : db.tumFaturalar();
+        }
+
+        /// <summary>
+        /// Çift tıklanan fatura gönderim formunda açılır ve ana pencere kapanır (form kapanınca yenisi
+        /// açılır). Firma faturasında (mno "FS") alıcı firmanın adıyla bulunur; gönderilmiş bir fatura
+        /// (efat_ears "ea"/"ef") güncelleme olarak, kayıtlı ETTN ve numarasıyla açılır.
+        /// </summary>
+        private void faturalar_dg_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            DataRowView satir = (DataRowView)faturalar_dg.Rows[e.RowIndex].DataBoundItem;
+            string fatno = satir["fatno"].ToString();
+            sendInvoice gonder = new sendInvoice();
+            gonder.textBox1.Text = fatno;
+            gonder.fatNo = fatno;
+            gonder.musNo = satir["mno"].ToString();
+            gonder.fad = satir["mad"].ToString();
+            gonder.ttut = satir["ttut"].ToString();
+            gonder.irs_no = new evvotia_db().faturaDetay(fatno).Rows[0]["irsno"].ToString();
+            gonder.fat_guncelle = satir["efat_ears"].ToString() == "ea" || satir["efat_ears"].ToString() == "ef";
+            gonder.eetn = satir["efat_zarf"].ToString();
+            gonder.efat_fatno = satir["efat_fat_no"].ToString();
+            gonder.Show();
+            Close();
         }
 
         private void liste_CheckedChanged(object sender, EventArgs e)

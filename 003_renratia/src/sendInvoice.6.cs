@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Talranix;
-using Talranix.Ent;
 using System.Drawing.Printing;
 
 namespace renratia

@@ -4,11 +4,6 @@ using System.Windows.Forms;
 
 public partial class sendInvoice : Form
 {
-    public class ShortUrlModel : ResponseMessage
-    {
-        public string ShortUrl { get; set; }
-    }
-    
     /// <summary>
     /// These static fields are shared by every form instance and keep their values between
     /// instances.

@@ -79,10 +79,10 @@ def yanit(ok, mesaj, alanlar=None):
 
 
 def belge_xml(b):
-    return "<a:DocumentInfo>" + uyeler({"UUID": b["UUID"], "DocumentId": b["DocumentId"], "DocumentTypeCode": b["DocumentTypeCode"],
+    return "<a:Document>" + uyeler({"UUID": b["UUID"], "DocumentId": b["DocumentId"], "DocumentTypeCode": b["DocumentTypeCode"],
                                         "IssueDate": b["DocumentDate"] + "T00:00:00", "CreatedDate": b["CreatedDate"],
                                         "TargetIdentifier": b["DestinationIdentifier"], "TargetTitle": b["TargetTitle"],
-                                        "PayableAmount": b["PayableAmount"]}) + "</a:DocumentInfo>"
+                                        "PayableAmount": b["PayableAmount"]}) + "</a:Document>"
 
 
 class Ham(str):
@@ -118,6 +118,17 @@ def islem(ad, el):
                 if not b["XmlContent"].strip():
                     sonuclar.append(yanit(False, "Belge içeriği boş"))
                     continue
+                try:
+                    kok = ET.fromstring(b["XmlContent"].encode("utf-8"))
+                except ET.ParseError as e:
+                    sonuclar.append(yanit(False, "Belge XML değil: %s" % e))
+                    continue
+                # the account may send only documents where it is a party
+                if not any(yerel(e.tag) == "ID" and e.get("schemeID") in ("VKN", "TCKN") and (e.text or "").strip() == HESAP["vkn"] for e in kok.iter()):
+                    sonuclar.append(yanit(False, "Belgede hesabın VKN'si (%s) taraf olarak yok" % HESAP["vkn"]))
+                    continue
+                if b["AppType"] == "1":  # a sent e-Fatura is listed among the outgoing ones (2)
+                    b["AppType"] = "2"
                 b["DocumentTypeCode"] = xml_deger(b["XmlContent"], "InvoiceTypeCode") or xml_deger(b["XmlContent"], "DespatchAdviceTypeCode")
                 b["TargetTitle"] = xml_deger(b["XmlContent"], "RegistrationName") or b["DestinationIdentifier"]
                 b["PayableAmount"] = xml_deger(b["XmlContent"], "PayableAmount") or "0"

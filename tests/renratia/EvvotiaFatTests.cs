@@ -101,7 +101,7 @@ namespace Enterprise.Tests.renratia
                 baslik.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = baslik;
                 string uuid = Guid.NewGuid().ToString();
-                global::renratia.ResponseMessage[] sonuc = istemci.SendDocument(new[] { new InputDocument { AppType = 3, DestinationIdentifier = "11111111111", DocumentDate = "2026-12-14", DocumentId = "TST2026000000001", DocumentUUID = uuid, XmlContent = "<Invoice><PayableAmount>12.5</PayableAmount></Invoice>" } });
+                global::renratia.ResponseMessage[] sonuc = istemci.SendDocument(new[] { new InputDocument { AppType = 3, DestinationIdentifier = "11111111111", DocumentDate = "2026-12-14", DocumentId = "TST2026000000001", DocumentUUID = uuid, XmlContent = "<Invoice><ID schemeID=\"VKN\">1234567801</ID><PayableAmount>12.5</PayableAmount></Invoice>" } });
                 Assert.True(sonuc[0].IsSucceeded);
                 var liste = istemci.GetDocumentListGUID(3, new[] { uuid });
                 Assert.Equal(12.5m, liste.documents.Single().PayableAmount);

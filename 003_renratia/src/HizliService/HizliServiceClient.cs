@@ -94,7 +94,7 @@ namespace renratia.HizliService
         public byte[] DocumentFile { get; set; }
     }
 
-    public class DocumentInfo
+    public class Document
     {
         public string UUID { get; set; }
         public string DocumentId { get; set; }
@@ -108,7 +108,7 @@ namespace renratia.HizliService
 
     public class DocumentList : ResponseMessage
     {
-        public DocumentInfo[] documents { get; set; }
+        public Document[] documents { get; set; }
     }
 
     public class InputDocument

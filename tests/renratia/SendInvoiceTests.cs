@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
+using renratia;
+using Xunit;
+using static Enterprise.Tests.FormYardimci;
+using static Enterprise.Tests.Veritabani;
+
+namespace Enterprise.Tests.renratia
+{
+    /// <summary>
+    /// sendInvoice as the main window opens it (a double click on the invoice), on the integrator
+    /// stand-in: 12345678901 is a registered e-invoice user there, 3456789012 is not.
+    /// </summary>
+    [Collection("veritabani")]
+    public class SendInvoiceTests : IDisposable
+    {
+        const string Fatno = "T801";
+        static readonly XNamespace Cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
+        static readonly XNamespace Cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
+
+        public SendInvoiceTests()
+        {
+            BagMdbKur();
+            // the installed program runs in its own folder (the designs, ubltr.xml)
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Calistir("delete from fatura where fatno=@p0", Fatno);
+            Calistir("insert ignore into musteri (musno, musadi, mussoy, vd, vno) values ('8', 'MEHMET', 'DEMİR', 'ULUS', '3456789012')");
+        }
+
+        public void Dispose()
+        {
+            Calistir("delete from fatura where fatno=@p0", Fatno);
+        }
+
+        /// <summary>Two lines: 2 × 50 at 20 % VAT (120), and 100 at 10 % VAT less a 10 % discount (99).</summary>
+        static void Fatura(string mno, string mad, string soyad, string vno)
+        {
+            foreach (var (malkod, malad, kdv, bfiyat, miktart, tutar, iskonto, islemkod) in new[] { ("M003", "PEYNİR", 20, 50, 2, 120, 0, "801"), ("M004", "ÇAY", 10, 100, 1, 110, 10, "802") })
+            {
+                Calistir("insert into fatura (fatno, belno, ftarih, mno, mad, soyad, adres, ilce, malkod, malad, kdv, bfiyat, tutar, ttut, kdvtop, tktut, islemkod, miktart, birim, vd, vno, kulkod, vtarih, itarih, iskonto) " +
+                    "values (@p0, @p0, '2026-12-10 10:00:00', @p1, @p2, @p3, 'ULUS MAH. 3', 'ALTINDAĞ', @p4, @p5, @p6, @p7, @p8, 219, 29, 219, @p9, @p10, 'ADET', 'ULUS', @p11, '1', '2026-12-10', '2026-12-10', @p12)",
+                    Fatno, mno, mad, soyad, malkod, malad, kdv, bfiyat, tutar, islemkod, miktart, vno, iskonto);
+            }
+        }
+
+        /// <summary>Opens the invoice from the main window; the messages of the opening are returned.</summary>
+        static List<string> Ac(Action<sendInvoice> is_)
+        {
+            List<string> mesajlar = null;
+            Sta(() =>
+            {
+                var ana = new evvotia_fat();
+                Mesajlar(ana.Show);
+                var dg = Alan<DataGridView>(ana, "faturalar_dg");
+                int satir = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["fatno"].Value.ToString() == Fatno).Index;
+                mesajlar = Mesajlar(() => Cagir(ana, "faturalar_dg_CellDoubleClick", dg, new DataGridViewCellEventArgs(0, satir)));
+                var form = Application.OpenForms.OfType<sendInvoice>().Single();
+                try
+                {
+                    is_(form);
+                }
+                finally
+                {
+                    foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                }
+            });
+            return mesajlar;
+        }
+
+        static List<string> Tikla(sendInvoice form, string dugme, Action<Form> goren = null) =>
+            Mesajlar(() => Olay(Alan<Button>(form, dugme), "OnClick", EventArgs.Empty), goren);
+
+        static string Metin(sendInvoice form, string ad) => Alan<Control>(form, ad).Text;
+
+        static double Sayac(string tablo) => Convert.ToDouble(Deger("select efat_sayac from " + tablo));
+
+        /// <summary>The document that the stand-in holds under this number.</summary>
+        static XDocument Gonderilen(string numara)
+        {
+            var depo = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", "entegrator.json")));
+            return XDocument.Parse((string)depo["belgeler"].Last(b => (string)b["DocumentId"] == numara)["XmlContent"]);
+        }
+
+        [Fact]
+        public void Kayitli_alici_e_fatura_olarak_acilir_toplamlar_ve_numara_onerilir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            double sayac = Sayac("ear_seri");
+            var mesajlar = Ac(f =>
+            {
+                Assert.Equal(2, Alan<DataGridView>(f, "dt_gv").Rows.Count);
+                Assert.Equal("200,00", Metin(f, "genel_toplam_txt"));
+                Assert.Equal("10,00", Metin(f, "iskonto_toplami_txt"));
+                Assert.Equal("20,00", Metin(f, "kdv_18_txt"));
+                Assert.Equal("9,00", Metin(f, "kdv_8_txt"));
+                Assert.Equal("219,00", Metin(f, "toplam_tutar_txt"));
+                Assert.Equal("Yalnız   İkiyüz On Dokuz  TL  DİR", sendInvoice.yazi);
+                Assert.Contains("urn:mail:defaultpk@ornek.com.tr", Alan<ComboBox>(f, "urn_cb").Items.Cast<string>());
+                Assert.Equal("TICARIFATURA", Metin(f, "senaryo_cb"));
+                Assert.Equal("EAR2026" + (sayac + 1).ToString().PadLeft(9, '0'), Metin(f, "fatura_no_txt"));
+            });
+            Assert.Contains(mesajlar, m => m.StartsWith("Müşterinin PK Bilgileri Bulundu"));
+        }
+
+        [Fact]
+        public void Kayitli_aliciya_gonderilen_fatura_UBL_TR_olarak_iletilir_ve_kaydedilir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Ac(f =>
+            {
+                var mesajlar = Tikla(f, "fatura_bildir_btn");
+                Assert.Contains("e-Fatura Gönderim Başarılı", mesajlar);
+                string numara = Metin(f, "fatura_no_txt");
+                Assert.Equal("ef", Deger("select efat_ears from fatura where fatno=@p0", Fatno));
+                Assert.Equal(numara, Deger("select efat_fat_no from fatura where fatno=@p0", Fatno));
+                Assert.Equal(double.Parse(numara.Substring(7)), Sayac("ear_seri"));
+
+                var belge = Gonderilen(numara);
+                Assert.Equal("{urn:oasis:names:specification:ubl:schema:xsd:Invoice-2}Invoice", belge.Root.Name.ToString());
+                Assert.Equal(new[] { "UBLExtensions", "UBLVersionID", "CustomizationID", "ProfileID", "ID", "CopyIndicator", "UUID", "IssueDate", "IssueTime", "InvoiceTypeCode" },
+                    belge.Root.Elements().Take(10).Select(e => e.Name.LocalName));
+                Assert.Equal("TICARIFATURA", (string)belge.Root.Element(Cbc + "ProfileID"));
+                Assert.Equal(Deger("select efat_zarf from fatura where fatno=@p0", Fatno), (string)belge.Root.Element(Cbc + "UUID"));
+                Assert.Equal(new[] { "PEYNİR", "ÇAY" }, belge.Root.Elements(Cac + "InvoiceLine").Select(l => (string)l.Element(Cac + "Item").Element(Cbc + "Name")));
+                Assert.Equal("12345678901", (string)belge.Root.Element(Cac + "AccountingCustomerParty").Descendants(Cbc + "ID").First());
+                var toplam = belge.Root.Element(Cac + "LegalMonetaryTotal");
+                Assert.Equal(219m, (decimal)toplam.Element(Cbc + "PayableAmount"));
+                Assert.Equal(10m, (decimal)toplam.Element(Cbc + "AllowanceTotalAmount"));
+                Assert.Equal(new[] { 10m, 20m }, belge.Root.Element(Cac + "TaxTotal").Elements(Cac + "TaxSubtotal").Select(s => (decimal)s.Element(Cbc + "Percent")));
+            });
+        }
+
+        [Fact]
+        public void Kayitsiz_alici_e_arsiv_olarak_acilir_ve_gonderilir()
+        {
+            Fatura("8", "MEHMET", "DEMİR", "3456789012");
+            var acilis = Ac(f =>
+            {
+                Assert.Equal("EARSIVFATURA", Metin(f, "senaryo_cb"));
+                Assert.StartsWith("EFT2026", Metin(f, "fatura_no_txt"));
+                Assert.Contains("e-Arşiv Gönderim Başarılı", Tikla(f, "fatura_bildir_btn"));
+                string numara = Metin(f, "fatura_no_txt");
+                Assert.Equal("ea", Deger("select efat_ears from fatura where fatno=@p0", Fatno));
+                Assert.Equal(double.Parse(numara.Substring(7)), Sayac("efat_seri"));
+                Assert.Equal("EARSIVFATURA", (string)Gonderilen(numara).Root.Element(Cbc + "ProfileID"));
+            });
+            Assert.Contains("Kayıtlı kullanıcı bulunamadı", acilis);
+        }
+
+        [Fact]
+        public void Reddedilen_gonderim_servisin_mesajini_gosterir_ve_bir_sey_degistirmez()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Calistir("update efat_sirket set efat_vno='9999999999'");
+            try
+            {
+                double sayac = Sayac("ear_seri");
+                Ac(f =>
+                {
+                    var mesajlar = Tikla(f, "fatura_bildir_btn");
+                    Assert.Contains(mesajlar, m => m.StartsWith("Belgede hesabın VKN'si"));
+                    Assert.DoesNotContain("Bilgiler Kaydedildi", mesajlar);
+                    Assert.True(Alan<Button>(f, "fatura_bildir_btn").Enabled);
+                });
+                Assert.Equal("", Deger("select efat_ears from fatura where fatno=@p0", Fatno));
+                Assert.Equal(sayac, Sayac("ear_seri"));
+            }
+            finally
+            {
+                Calistir("update efat_sirket set efat_vno='1234567801'");
+            }
+        }
+
+        [Fact]
+        public void A4_onizleme_faturayi_tasarimla_HTML_olarak_gosterir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Ac(f =>
+            {
+                string html = null;
+                Tikla(f, "button1", o => html = ((Onizle)o).webBrowser1.DocumentText);
+                Assert.Contains("<html", html);
+                Assert.Contains("PEYNİR", html);
+                Assert.Contains("219.00", html);
+                Assert.Contains("data:image/png;base64,iVBOR", html);
+            });
+        }
+
+        [Fact]
+        public void IADE_temel_faturaya_gecer_ve_F11_ana_pencereye_doner()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Ac(f =>
+            {
+                Alan<ComboBox>(f, "faturatip_cb").SelectedItem = "IADE";
+                Assert.Equal("IADE", sendInvoice.tip);
+                Assert.Equal("TEMELFATURA", Metin(f, "senaryo_cb"));
+                Olay(f, "OnKeyDown", new KeyEventArgs(Keys.F11));
+                Assert.True(f.IsDisposed || !f.Visible);
+                Assert.Single(Application.OpenForms.OfType<evvotia_fat>());
+            });
+        }
+    }
+}
