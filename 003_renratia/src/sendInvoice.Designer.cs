@@ -39,10 +39,6 @@ namespace renratia
             this.irsaliyeno_txt = new System.Windows.Forms.TextBox();
             this.label21 = new System.Windows.Forms.Label();
             this.dateTimePicker3 = new System.Windows.Forms.DateTimePicker();
-            this.label2 = new System.Windows.Forms.Label();
-            this.textBox1 = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
-            this.textBox10 = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.senaryo_cb = new System.Windows.Forms.ComboBox();
             this.label22 = new System.Windows.Forms.Label();
@@ -53,6 +49,10 @@ namespace renratia
             this.ist1_cb = new System.Windows.Forms.ComboBox();
             this.label24 = new System.Windows.Forms.Label();
             this.ist2_cb = new System.Windows.Forms.ComboBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.textBox10 = new System.Windows.Forms.TextBox();
             this.irsaliyetarih_txt = new System.Windows.Forms.TextBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.dt_gv = new System.Windows.Forms.DataGridView();
@@ -141,7 +141,7 @@ namespace renratia
             this.groupBox1.Controls.Add(this.urn_cb);
             this.groupBox1.Location = new System.Drawing.Point(10, 35);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(500, 250);
+            this.groupBox1.Size = new System.Drawing.Size(500, 245);
             this.groupBox1.Text = "Alıcı";
             // 
             // tcvkn_txt
@@ -266,10 +266,6 @@ namespace renratia
             this.groupBox2.Controls.Add(this.irsaliyeno_txt);
             this.groupBox2.Controls.Add(this.label21);
             this.groupBox2.Controls.Add(this.dateTimePicker3);
-            this.groupBox2.Controls.Add(this.label2);
-            this.groupBox2.Controls.Add(this.textBox1);
-            this.groupBox2.Controls.Add(this.label4);
-            this.groupBox2.Controls.Add(this.textBox10);
             this.groupBox2.Controls.Add(this.label3);
             this.groupBox2.Controls.Add(this.senaryo_cb);
             this.groupBox2.Controls.Add(this.label22);
@@ -280,10 +276,14 @@ namespace renratia
             this.groupBox2.Controls.Add(this.ist1_cb);
             this.groupBox2.Controls.Add(this.label24);
             this.groupBox2.Controls.Add(this.ist2_cb);
+            this.groupBox2.Controls.Add(this.label2);
+            this.groupBox2.Controls.Add(this.textBox1);
+            this.groupBox2.Controls.Add(this.label4);
+            this.groupBox2.Controls.Add(this.textBox10);
             this.groupBox2.Controls.Add(this.irsaliyetarih_txt);
             this.groupBox2.Location = new System.Drawing.Point(520, 35);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(490, 250);
+            this.groupBox2.Size = new System.Drawing.Size(490, 245);
             this.groupBox2.Text = "Fatura";
             // 
             // label12
@@ -366,33 +366,6 @@ namespace renratia
             this.dateTimePicker3.Name = "dateTimePicker3";
             this.dateTimePicker3.Size = new System.Drawing.Size(135, 22);
             this.dateTimePicker3.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            // 
-            // label2
-            // 
-            this.label2.Location = new System.Drawing.Point(10, 192);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(95, 20);
-            this.label2.Text = "Fatura";
-            // 
-            // textBox1
-            // 
-            this.textBox1.Location = new System.Drawing.Point(105, 190);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(135, 22);
-            this.textBox1.ReadOnly = true;
-            // 
-            // label4
-            // 
-            this.label4.Location = new System.Drawing.Point(10, 220);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(95, 20);
-            this.label4.Text = "Açıklama";
-            // 
-            // textBox10
-            // 
-            this.textBox10.Location = new System.Drawing.Point(105, 218);
-            this.textBox10.Name = "textBox10";
-            this.textBox10.Size = new System.Drawing.Size(135, 22);
             // 
             // label3
             // 
@@ -488,9 +461,36 @@ namespace renratia
             this.ist2_cb.Size = new System.Drawing.Size(135, 22);
             this.ist2_cb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
+            // label2
+            // 
+            this.label2.Location = new System.Drawing.Point(250, 164);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(95, 20);
+            this.label2.Text = "Fatura";
+            // 
+            // textBox1
+            // 
+            this.textBox1.Location = new System.Drawing.Point(345, 162);
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Size = new System.Drawing.Size(135, 22);
+            this.textBox1.ReadOnly = true;
+            // 
+            // label4
+            // 
+            this.label4.Location = new System.Drawing.Point(250, 192);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(95, 20);
+            this.label4.Text = "Açıklama";
+            // 
+            // textBox10
+            // 
+            this.textBox10.Location = new System.Drawing.Point(345, 190);
+            this.textBox10.Name = "textBox10";
+            this.textBox10.Size = new System.Drawing.Size(135, 22);
+            // 
             // irsaliyetarih_txt
             // 
-            this.irsaliyetarih_txt.Location = new System.Drawing.Point(345, 162);
+            this.irsaliyetarih_txt.Location = new System.Drawing.Point(105, 190);
             this.irsaliyetarih_txt.Name = "irsaliyetarih_txt";
             this.irsaliyetarih_txt.Size = new System.Drawing.Size(135, 22);
             this.irsaliyetarih_txt.Visible = false;
@@ -498,15 +498,15 @@ namespace renratia
             // panel1
             // 
             this.panel1.Controls.Add(this.dt_gv);
-            this.panel1.Location = new System.Drawing.Point(10, 290);
+            this.panel1.Location = new System.Drawing.Point(10, 285);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1000, 230);
+            this.panel1.Size = new System.Drawing.Size(1000, 200);
             // 
             // dt_gv
             // 
             this.dt_gv.Location = new System.Drawing.Point(0, 0);
             this.dt_gv.Name = "dt_gv";
-            this.dt_gv.Size = new System.Drawing.Size(1000, 230);
+            this.dt_gv.Size = new System.Drawing.Size(1000, 200);
             this.dt_gv.AllowUserToAddRows = false;
             this.dt_gv.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
@@ -521,7 +521,7 @@ namespace renratia
             this.panel5.Controls.Add(this.Satir_5);
             this.panel5.Controls.Add(this.Satir_6);
             this.panel5.Controls.Add(this.label27);
-            this.panel5.Location = new System.Drawing.Point(10, 525);
+            this.panel5.Location = new System.Drawing.Point(10, 490);
             this.panel5.Name = "panel5";
             this.panel5.Size = new System.Drawing.Size(600, 110);
             // 
@@ -586,7 +586,7 @@ namespace renratia
             // 
             this.panel4.Controls.Add(this.dataGridView1);
             this.panel4.Controls.Add(this.tvk_dg);
-            this.panel4.Location = new System.Drawing.Point(10, 640);
+            this.panel4.Location = new System.Drawing.Point(10, 605);
             this.panel4.Name = "panel4";
             this.panel4.Size = new System.Drawing.Size(600, 80);
             // 
@@ -625,7 +625,7 @@ namespace renratia
             this.panel2.Controls.Add(this.tvk_txt);
             this.panel2.Controls.Add(this.label16);
             this.panel2.Controls.Add(this.toplam_tutar_txt);
-            this.panel2.Location = new System.Drawing.Point(620, 525);
+            this.panel2.Location = new System.Drawing.Point(620, 490);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(390, 200);
             // 
@@ -771,7 +771,7 @@ namespace renratia
             this.panel3.Controls.Add(this.button4);
             this.panel3.Controls.Add(this.button2);
             this.panel3.Controls.Add(this.button5);
-            this.panel3.Location = new System.Drawing.Point(10, 730);
+            this.panel3.Location = new System.Drawing.Point(10, 700);
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(1000, 35);
             // 
@@ -869,7 +869,7 @@ namespace renratia
             // 
             // sendInvoice
             // 
-            this.ClientSize = new System.Drawing.Size(1020, 770);
+            this.ClientSize = new System.Drawing.Size(1020, 740);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox2);
