@@ -192,6 +192,28 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
+        public void Gonderimden_sonra_fatura_baglantisi_cep_numaralarina_SMS_ile_gider()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            string depo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", "sms.json");
+            int once = File.Exists(depo) ? JArray.Parse(File.ReadAllText(depo)).Count : 0;
+            // a mobile number in the phone box and among the customer's numbers, a land line beside them
+            Calistir("update musteri set mustlf='0-532-111 22 33', mustlf1='0-542-222 33 44', fax1='0-312-444 55 66' where musno='2'");
+            try
+            {
+                Ac(f => Tikla(f, "fatura_bildir_btn"));
+                var yeni = JArray.Parse(File.ReadAllText(depo)).Skip(once).ToList();
+                Assert.Equal(new[] { "5321112233", "5422223344" }, yeni.Select(m => (string)m["numara"]));
+                Assert.Contains("Uuid=" + Deger("select efat_zarf from fatura where fatno=@p0", Fatno), (string)yeni[0]["ileti"]);
+                Assert.Equal("ORNEK", (string)yeni[0]["baslik"]);
+            }
+            finally
+            {
+                Calistir("update musteri set mustlf='', mustlf1='', fax1='' where musno='2'");
+            }
+        }
+
+        [Fact]
         public void IADE_temel_faturaya_gecer_ve_F11_ana_pencereye_doner()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
