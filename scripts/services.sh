@@ -61,6 +61,16 @@ stop "$RUN/entegrator.pid"
 stop "$RUN/sms.pid"
 /usr/bin/python3 "$ROOT/stubs/sms/sms.py" 8120 "$RUN/sms.json" >"$RUN/sms.log" 2>&1 & echo $! > "$RUN/sms.pid"
 
+# the SMTP server stand-in (STARTTLS with a certificate for localhost that Mono is told to trust);
+# the mails it accepts are kept in .run/posta.json
+if [ ! -f "$RUN/smtp.crt" ]; then
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
+    -keyout "$RUN/smtp.key" -out "$RUN/smtp.crt" >/dev/null 2>&1
+  cert-sync --quiet --user "$RUN/smtp.crt" >/dev/null
+fi
+stop "$RUN/smtp.pid"
+/usr/bin/python3 "$ROOT/stubs/smtp/smtp.py" 8587 "$RUN/posta.json" "$RUN/smtp.crt" "$RUN/smtp.key" >"$RUN/smtp.log" 2>&1 & echo $! > "$RUN/smtp.pid"
+
 # the receipt printer: CUPS with a PDF queue "Fis" as the default printer (PDFs land in ~/PDF)
 pgrep -x cupsd >/dev/null || cupsd
 for i in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done

@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -93,6 +96,35 @@ namespace Enterprise.Tests
                 t.Stop();
             }
             return metinler;
+        }
+
+        /// <summary>The text of a PDF file (pdftotext).</summary>
+        public static string PdfMetni(string dosya)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + dosya + "\" -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+            string metin = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return metin;
+        }
+
+        /// <summary>Runs the print and returns the text of the page that the default printer (CUPS-PDF, ~/PDF) got.</summary>
+        public static string Basilan(Action yazdir)
+        {
+            string klasor = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            var onceki = Directory.Exists(klasor) ? Directory.GetFiles(klasor, "*.pdf") : new string[0];
+            yazdir();
+            for (int i = 0; i < 600; i++)
+            {
+                string pdf = Directory.Exists(klasor) ? Directory.GetFiles(klasor, "*.pdf").Except(onceki).FirstOrDefault() : null;
+                if (pdf != null)
+                {
+                    Thread.Sleep(500);
+                    return PdfMetni(pdf);
+                }
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("yazıcıya bir şey gelmedi");
         }
 
         static string FormMetni(Form f)

@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Windows.Forms;
@@ -1358,7 +1359,7 @@ namespace renratia
 
         /// <summary>
         /// This table is never cleared, so each call adds the rows again on top of those from
-        /// earlier calls. The same holds for tnmBilgi, sBilgileri, mab_ara, mab_arac, fir_ara,
+        /// earlier calls. The same holds for tnmBilgi, mab_ara, mab_arac, fir_ara,
         /// tbilgileri, tbilgileris, yazibuyut, efat_satir and irs_satir.
         /// </summary>
         public DataTable smsBilgileri()
@@ -1790,19 +1791,18 @@ namespace renratia
 
         /// <summary>
         /// Sets the unit price and total of the satmal lines with this number. otv_kaydetc sets the
-        /// matching columns in carit. The numbers go into the text unquoted, using the current
-        /// culture.
+        /// matching columns in carit. The numbers go into the text unquoted, with a decimal point.
         /// </summary>
         public void otv_kaydet(Double bfiy,double tutar,Double islemkod)
         {
-            myComd.CommandText = "UPDATE satmal set kggbfiy=" + bfiy + ", kggtutar=" + tutar + " where kggsatno=" + islemkod;
+            myComd.CommandText = "UPDATE satmal set kggbfiy=" + bfiy.ToString(CultureInfo.InvariantCulture) + ", kggtutar=" + tutar.ToString(CultureInfo.InvariantCulture) + " where kggsatno=" + islemkod;
             myCon.Open();
             myComd.ExecuteNonQuery();
             myCon.Close();
         }
         public void otv_kaydetc(Double bfiy, double tutar, Double islemkod)
         {
-            myComd.CommandText = "UPDATE carit set cbirimf=" + bfiy + ", cmaltutar=" + tutar + " where csatisno=" + islemkod;
+            myComd.CommandText = "UPDATE carit set cbirimf=" + bfiy.ToString(CultureInfo.InvariantCulture) + ", cmaltutar=" + tutar.ToString(CultureInfo.InvariantCulture) + " where csatisno=" + islemkod;
             myCon.Open();
             myComd.ExecuteNonQuery();
             myCon.Close();

@@ -71,8 +71,8 @@ namespace renratia
             MailMessage mms = new MailMessage();
             SmtpClient smtp = new SmtpClient();
             smtp.Credentials = new NetworkCredential("efatura.sender@mail.example", "<SMTP_PASSWORD>");
-            smtp.Port = 587;
-            smtp.Host = "smtp.live.com";
+            smtp.Port = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["SmtpPortu"]);
+            smtp.Host = System.Configuration.ConfigurationManager.AppSettings["SmtpSunucusu"];
             smtp.EnableSsl = true;
             mms.To.Add("invoice.archive@mail.example");
             mms.From = new MailAddress("efatura.sender@mail.example");
@@ -111,6 +111,9 @@ namespace renratia
             // This flag is passed to efat_gonder as well and stays set on the form after this
             // handler returns.
             fat_guncelle = true;
+            // the invoice is built from these statics: an earlier invoice's receiver must not stay in them
+            vno = target_tcvkn_txt.Text;
+            unvan = unvan_txt.Text;
             irsaliyeno = irsaliyeno_txt.Text;
             irsaliyetarih = dateTimePicker3.Value.ToString();
             satirlar[0] = satir_1.Text;
@@ -406,8 +409,10 @@ namespace renratia
                     FileStream fs = System.IO.File.Create(ettnn + ".PDF");
                     fs.Write(documentParameter.DocumentFile, 0, documentParameter.DocumentFile.Length);
                     // The stream is closed before Process.Start so the bytes are written and the
-                    // file is not held open when the default PDF viewer opens it.
+                    // file is not held open when the default PDF viewer opens it. Mono hands a
+                    // document to no viewer, so on Linux xdg-open opens it.
                     fs.Close();
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", ettnn + ".PDF"); else
                     System.Diagnostics.Process.Start(ettnn + ".PDF");
                 }
                 else

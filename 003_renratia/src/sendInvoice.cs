@@ -39,8 +39,8 @@ namespace renratia
         public static DateTime starih { get; set; }
         public static DateTime vtarih { get; set; }
         public static DateTime itarih { get; set; }
-        public static string ist1;
-        public static string ist2;
+        public static string ist1 = "";
+        public static string ist2 = "";
         public static string ftarih;
         public static string dfatNo;
         public static string yazi;

@@ -86,7 +86,8 @@ namespace renratia
                         if (senaryo == "EARSIVFATURA")
                         {
                             dbk.eFat(documentUUID, documentId, "ea", sendInvoice.dfatNo);
-                            dbk.eFatseri(sendInvoice.belgen);
+                            // an update resends a number already counted: the counters stay
+                            if (!updatefatura) dbk.eFatseri(sendInvoice.belgen);
 
                             MessageBox.Show("e-Arşiv Gönderim Başarılı");
                             if (sendInvoice.oyz == "1")
@@ -106,11 +107,11 @@ namespace renratia
                                     dbk.eAat(documentId, sendInvoice.dfatNo);
                                 }
                             }
-                            if (sendInvoice.ond == "A")
+                            if (sendInvoice.ond == "A" && !updatefatura)
                             {
                                 dbk.eFatseri(sendInvoice.belgen);
                             }
-                            else
+                            else if (!updatefatura)
                             {
                                 dbk.tnm_ear(sendInvoice.belgenoo, sendInvoice.onkk);
                             }
@@ -118,7 +119,7 @@ namespace renratia
                         else
                         {
                             dbk.eFat(documentUUID, documentId, "ef", sendInvoice.dfatNo);
-                            dbk.eArseri(sendInvoice.belgen);
+                            if (!updatefatura) dbk.eArseri(sendInvoice.belgen);
 
                             MessageBox.Show("e-Fatura Gönderim Başarılı");
                             if (sendInvoice.oyz == "1")
@@ -138,13 +139,13 @@ namespace renratia
                                     dbk.eAat(documentId, sendInvoice.dfatNo);
                                 }
                             }
-                            if (sendInvoice.ond == "A")
+                            if (sendInvoice.ond == "A" && !updatefatura)
                             {
                                 if (sendInvoice.belgen > 0)
                                     dbk.eArseri(sendInvoice.belgen);
 
                             }
-                            else
+                            else if (!updatefatura)
                             {
                                 dbk.tnm_eft(sendInvoice.belgenoo, sendInvoice.onkk);
 

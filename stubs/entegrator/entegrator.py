@@ -7,7 +7,8 @@
 #    first in their own namespace). Every call must carry "Authorization: Bearer base64(user:password)"
 #    with the sealed credentials of the account in veri.json.
 # Documents sent are kept in a JSON store (argument 2) with their app type, id, UUID and date, flags
-# and cancellations; the lists, files, last ids and the credit count are worked out from it.
+# and cancellations; the lists, files (a PDF: the document's summary on one plain page), last ids and
+# the credit count are worked out from it.
 import base64, hashlib, hmac, html, json, os, sys, threading
 import xml.etree.ElementTree as ET
 from datetime import datetime
@@ -101,6 +102,27 @@ def xml_deger(icerik, ad):
     return ""
 
 
+def pdf(satirlar):
+    """A one-page PDF with the lines in Helvetica (the Turkish letters outside WinAnsi by glyph name)."""
+    ek = "ĞğŞşİı"
+    def kodla(s):
+        b = b"".join(bytes([0x80 + ek.index(c)]) if c in ek else c.encode("cp1252", "replace") for c in s)
+        return b.replace(b"\\", b"\\\\").replace(b"(", b"\\(").replace(b")", b"\\)")
+    akis = b"BT /F1 11 Tf 14 TL 50 790 Td " + b"".join(b"(" + kodla(s) + b") Tj T* " for s in satirlar) + b"ET"
+    nesneler = [b"<< /Type /Catalog /Pages 2 0 R >>", b"<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                b"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                b"<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding << /BaseEncoding /WinAnsiEncoding"
+                b" /Differences [128 /Gbreve /gbreve /Scedilla /scedilla /Idotaccent /dotlessi] >> >>",
+                b"<< /Length %d >>\nstream\n" % len(akis) + akis + b"\nendstream"]
+    cikti, yerler = bytearray(b"%PDF-1.4\n"), []
+    for i, n in enumerate(nesneler, 1):
+        yerler.append(len(cikti))
+        cikti += b"%d 0 obj\n" % i + n + b"\nendobj\n"
+    xref = len(cikti)
+    cikti += b"xref\n0 %d\n0000000000 65535 f \n" % (len(nesneler) + 1) + b"".join(b"%010d 00000 n \n" % y for y in yerler)
+    return bytes(cikti + b"trailer\n<< /Size %d /Root 1 0 R >>\nstartxref\n%d\n%%%%EOF\n" % (len(nesneler) + 1, xref))
+
+
 def islem(ad, el):
     with KILIT:
         depo = depo_oku()
@@ -157,9 +179,9 @@ def islem(ad, el):
                 return yanit(False, "Belge bulunamadı")
             icerik = ("%s belgesi\nUUID: %s\nNo: %s\nTarih: %s\nAlıcı: %s %s\nTutar: %s\n" % (
                 metin(el, "FileType"), b["UUID"], b["DocumentId"], b["DocumentDate"], b["DestinationIdentifier"], b["TargetTitle"], b["PayableAmount"]))
-            if metin(el, "FileType").upper() == "XML":
-                icerik = b["XmlContent"]
-            return yanit(True, "", {"DocumentFile": base64.b64encode(icerik.encode("utf-8")).decode()})
+            tur = metin(el, "FileType").upper()
+            dosya = b["XmlContent"].encode("utf-8") if tur == "XML" else pdf(icerik.splitlines()) if tur == "PDF" else icerik.encode("utf-8")
+            return yanit(True, "", {"DocumentFile": base64.b64encode(dosya).decode()})
         if ad == "SetDocumentFlag":
             b = next((b for b in depo["belgeler"] if b["UUID"] == metin(el, "UUID")), None)
             if b is None:

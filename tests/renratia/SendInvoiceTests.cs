@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -79,10 +80,17 @@ namespace Enterprise.Tests.renratia
 
         static double Sayac(string tablo) => Convert.ToDouble(Deger("select efat_sayac from " + tablo));
 
+        static string Depo(string ad) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", ad);
+
+        /// <summary>What a stand-in kept in its JSON store after the first `once` entries.</summary>
+        static List<JToken> Yeni(string ad, int once) => File.Exists(Depo(ad)) ? JArray.Parse(File.ReadAllText(Depo(ad))).Skip(once).ToList() : new List<JToken>();
+
+        static string FaturaAlani(string alan) => Deger("select " + alan + " from fatura where fatno=@p0", Fatno).ToString();
+
         /// <summary>The document that the stand-in holds under this number.</summary>
         static XDocument Gonderilen(string numara)
         {
-            var depo = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", "entegrator.json")));
+            var depo = JObject.Parse(File.ReadAllText(Depo("entegrator.json")));
             return XDocument.Parse((string)depo["belgeler"].Last(b => (string)b["DocumentId"] == numara)["XmlContent"]);
         }
 
@@ -195,14 +203,13 @@ namespace Enterprise.Tests.renratia
         public void Gonderimden_sonra_fatura_baglantisi_cep_numaralarina_SMS_ile_gider()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
-            string depo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", "sms.json");
-            int once = File.Exists(depo) ? JArray.Parse(File.ReadAllText(depo)).Count : 0;
+            int once = Yeni("sms.json", 0).Count;
             // a mobile number in the phone box and among the customer's numbers, a land line beside them
             Calistir("update musteri set mustlf='0-532-111 22 33', mustlf1='0-542-222 33 44', fax1='0-312-444 55 66' where musno='2'");
             try
             {
                 Ac(f => Tikla(f, "fatura_bildir_btn"));
-                var yeni = JArray.Parse(File.ReadAllText(depo)).Skip(once).ToList();
+                var yeni = Yeni("sms.json", once);
                 Assert.Equal(new[] { "5321112233", "5422223344" }, yeni.Select(m => (string)m["numara"]));
                 Assert.Contains("Uuid=" + Deger("select efat_zarf from fatura where fatno=@p0", Fatno), (string)yeni[0]["ileti"]);
                 Assert.Equal("ORNEK", (string)yeni[0]["baslik"]);
@@ -211,6 +218,141 @@ namespace Enterprise.Tests.renratia
             {
                 Calistir("update musteri set mustlf='', mustlf1='', fax1='' where musno='2'");
             }
+        }
+
+        [Fact]
+        public void SMS_cep_numarasi_olmayana_gitmez()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            int once = Yeni("sms.json", 0).Count;
+            Calistir("update musteri set mustlf='0-312-444 55 66' where musno='2'");
+            try
+            {
+                Ac(f => Tikla(f, "fatura_bildir_btn"));
+                Ac(f => Assert.Empty(Tikla(f, "sms_buton")));
+                Assert.Empty(Yeni("sms.json", once));
+            }
+            finally
+            {
+                Calistir("update musteri set mustlf='' where musno='2'");
+            }
+        }
+
+        [Fact]
+        public void Sekiz_cm_fis_onizlenir_ve_varsayilan_yaziciya_basilir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            string metin = null;
+            // the preview's Print button
+            Ac(f => metin = Basilan(() => Tikla(f, "button6", o =>
+            {
+                var arac = o.Controls.OfType<ToolBar>().Single();
+                Cagir(arac, "OnButtonClick", new ToolBarButtonClickEventArgs(arac.Buttons.Cast<ToolBarButton>().Single(b => Equals(b.Tag, 0))));
+            })));
+            foreach (string satir in new[] { "e-Fatura", "AHMET YILMAZ", "PEYNİR", "Ödenecek Tutar:", "219,00 TL" }) Assert.Contains(satir, metin);
+        }
+
+        [Fact]
+        public void PDF_entegratorden_alinir_calisma_klasorune_yazilir_ve_acilir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            // the desktop's opener, which notes what it is handed
+            string acici = Path.Combine(Path.GetTempPath(), "acici");
+            Directory.CreateDirectory(acici);
+            File.Delete(Path.Combine(acici, "acilan"));
+            File.WriteAllText(Path.Combine(acici, "xdg-open"), "#!/bin/sh\necho \"$PWD/$1\" > " + acici + "/acilan\n");
+            Process.Start("chmod", "+x " + acici + "/xdg-open").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", acici + ":" + path);
+            try
+            {
+                Ac(f =>
+                {
+                    Tikla(f, "fatura_bildir_btn");
+                    Assert.Empty(Tikla(f, "pdf_button"));
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            string dosya = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FaturaAlani("efat_zarf") + ".PDF");
+            for (int i = 0; i < 100 && !File.Exists(Path.Combine(acici, "acilan")); i++) System.Threading.Thread.Sleep(50);
+            Assert.Equal(dosya, File.ReadAllText(Path.Combine(acici, "acilan")).Trim());
+            string metin = PdfMetni(dosya);
+            File.Delete(dosya);
+            Assert.Contains(FaturaAlani("efat_fat_no"), metin);
+            Assert.Contains("12345678901", metin);
+        }
+
+        [Fact]
+        public void Gonderilmemis_faturanin_PDF_ini_servis_reddeder()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Ac(f => Assert.Equal(new[] { "Belge bulunamadı" }, Tikla(f, "pdf_button")));
+        }
+
+        [Fact]
+        public void E_posta_fatura_HTML_ini_SMTP_sunucusuna_iletir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            int once = Yeni("posta.json", 0).Count;
+            Ac(f => Tikla(f, "button3"));
+            var posta = Yeni("posta.json", once).Single();
+            Assert.Equal("invoice.archive@mail.example", (string)posta["kime"][0]);
+            Assert.Equal("efatura.sender@mail.example", (string)posta["kullanici"]);
+            Assert.Equal("GÜRKOP-EFATURA", (string)posta["konu"]);
+            Assert.Contains("PEYNİR", (string)posta["govde"]);
+            Assert.Contains("219.00", (string)posta["govde"]);
+        }
+
+        [Fact]
+        public void OTV_dahil_fiyatlar_satis_ve_cari_satirlarina_yazilir()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Calistir("insert into satmal (kggsatno, kggbfiy, kggtutar) values (801, 50, 120), (802, 100, 110)");
+            Calistir("insert into carit (csatisno, cbirimf, cmaltutar) values (801, 50, 120), (802, 100, 110)");
+            Calistir("update otoyedek set otv='-1'");
+            Calistir("update mab set otv='2,50' where malkod='M003'");
+            try
+            {
+                // PEYNİR: 2 × 2,50 ÖTV on 120 gives 125 and a unit price of 50 × 125 / 120; ÇAY has none
+                Ac(f => Assert.Contains("İşlem Tamamlandı", Tikla(f, "button4")));
+                foreach (var (tablo, fiyat, tutar, no) in new[] { ("satmal", "kggbfiy", "kggtutar", "kggsatno"), ("carit", "cbirimf", "cmaltutar", "csatisno") })
+                {
+                    Assert.Equal(52.0833, Convert.ToDouble(Deger("select " + fiyat + " from " + tablo + " where " + no + "=801")), 4);
+                    Assert.Equal(125.0, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=801")));
+                    Assert.Equal(110.0, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=802")));
+                }
+            }
+            finally
+            {
+                Calistir("update otoyedek set otv='0'");
+                Calistir("update mab set otv='0' where malkod='M003'");
+                Calistir("delete from satmal where kggsatno in (801, 802)");
+                Calistir("delete from carit where csatisno in (801, 802)");
+            }
+        }
+
+        [Fact]
+        public void Gonderilmis_fatura_guncelleme_olarak_yeniden_gonderilir_sayac_degismez()
+        {
+            Fatura("8", "MEHMET", "DEMİR", "3456789012");
+            Ac(f => Tikla(f, "fatura_bildir_btn"));
+            string numara = FaturaAlani("efat_fat_no"), ettn = FaturaAlani("efat_zarf");
+            double sayac = Sayac("efat_seri");
+            // as when the program has just started
+            sendInvoice.belgen = 0;
+            sendInvoice.vno = "";
+            Ac(f =>
+            {
+                Assert.False(Alan<Button>(f, "fatura_bildir_btn").Enabled);
+                Assert.Contains("e-Arşiv Gönderim Başarılı", Tikla(f, "tekgonder_btn"));
+            });
+            Assert.Equal(sayac, Sayac("efat_seri"));
+            Assert.Equal(numara, FaturaAlani("efat_fat_no"));
+            var belgeler = JObject.Parse(File.ReadAllText(Depo("entegrator.json")))["belgeler"].Where(b => (string)b["UUID"] == ettn).ToList();
+            Assert.Equal(numara, (string)belgeler.Single()["DocumentId"]);
         }
 
         [Fact]

@@ -43,9 +43,7 @@ namespace Enterprise.Tests.zendeza
         [Fact]
         public void Fis_yazdirilir_ve_fysy_ile_F5_yenilenir()
         {
-            string klasor = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            var onceki = Directory.Exists(klasor) ? Directory.GetFiles(klasor, "*.pdf") : new string[0];
-            Ayarla("update otoyedek set fysy='-1'", () => SatisIle(f =>
+            string metin = Basilan(() => Ayarla("update otoyedek set fysy='-1'", () => SatisIle(f =>
             {
                 Tikla(f, "EKMEK");
                 Tikla(f, "ÇAY");
@@ -53,13 +51,7 @@ namespace Enterprise.Tests.zendeza
                 // the F5 refresh followed the print
                 Assert.Equal(0, Sepet(f).RowCount);
                 Assert.Equal(2, Alan<Guna.UI2.WinForms.Guna2Button>(f, "F5yenileBtn").BorderThickness);
-            }), "update otoyedek set fysy='0'");
-            string pdf = null;
-            Bekle(() => (pdf = Directory.Exists(klasor) ? Directory.GetFiles(klasor, "*.pdf").Except(onceki).FirstOrDefault() : null) != null, 30000);
-            Thread.Sleep(500);
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = System.Text.Encoding.UTF8 });
-            string metin = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
+            }), "update otoyedek set fysy='0'"));
             Assert.Contains("ÖRNEK GIDA LTD.", metin);
             Assert.Contains("Kullanıcı: 1", metin);
             Assert.Contains("EKMEK", metin);
