@@ -66,8 +66,10 @@ stop "$RUN/sms.pid"
 if [ ! -f "$RUN/smtp.crt" ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
     -keyout "$RUN/smtp.key" -out "$RUN/smtp.crt" >/dev/null 2>&1
-  cert-sync --quiet --user "$RUN/smtp.crt" >/dev/null
 fi
+# Mono's TLS trusts the certificates in ~/.config/.mono/new-certs/Trust, each named by its subject hash
+mkdir -p "$HOME/.config/.mono/new-certs/Trust"
+cp "$RUN/smtp.crt" "$HOME/.config/.mono/new-certs/Trust/$(openssl x509 -noout -subject_hash -in "$RUN/smtp.crt").0"
 stop "$RUN/smtp.pid"
 /usr/bin/python3 "$ROOT/stubs/smtp/smtp.py" 8587 "$RUN/posta.json" "$RUN/smtp.crt" "$RUN/smtp.key" >"$RUN/smtp.log" 2>&1 & echo $! > "$RUN/smtp.pid"
 
