@@ -54,6 +54,7 @@ namespace GibUblInvoice
     public class FamilyNameType : TextType { }
     public class DocumentTypeType : TextType { }
     public class InstructionNoteType : TextType { }
+    public class AllowanceChargeReasonType : TextType { }
 
     public class TaxableAmountType : AmountType { }
     public class TaxAmountType : AmountType { }
@@ -257,6 +258,7 @@ namespace GibUblInvoice
     public class AllowanceChargeType
     {
         [XmlElement(Namespace = Ubl.Cbc)] public ChargeIndicatorType ChargeIndicator;
+        [XmlElement(Namespace = Ubl.Cbc)] public AllowanceChargeReasonType AllowanceChargeReason;
         [XmlElement(Namespace = Ubl.Cbc)] public MultiplierFactorNumericType MultiplierFactorNumeric;
         [XmlElement(Namespace = Ubl.Cbc)] public AmountType2 Amount;
         [XmlElement(Namespace = Ubl.Cbc)] public BaseAmountType BaseAmount;

@@ -28,6 +28,9 @@ namespace renratia
                 ist2 = ist2_cb.Text;
             }
             fat_guncelle = true;
+            // the bill is built from these statics: an earlier bill's receiver must not stay in them
+            vno = target_tcvkn_txt.Text;
+            unvan = unvan_txt.Text;
             irsaliyeno= irsaliyeno_txt.Text;
             irsaliyetarih = dateTimePicker3.Value.ToString();
             // satirlar must have room for at least six entries, one for each line box.
@@ -46,11 +49,11 @@ namespace renratia
             dt3 = dateTimePicker3.Value;
             if (fat_guncelle == true)
             {
-                sendInvoiceCls.efat_gonder(true, senaryo_cb.SelectedItem.ToString(), efat_fatno.ToString(), dt, eetn.ToString(), pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, x, dt3,kdv_0_kalem, kdv_0);
+                SendadisyonCls.efat_gonder(true, senaryo_cb.SelectedItem.ToString(), efat_fatno.ToString(), dt, eetn.ToString(), pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, x, dt3,kdv_0_kalem, kdv_0);
             }
             else
             {
-                sendInvoiceCls.efat_gonder(true, senaryo_cb.SelectedItem.ToString(), fatura_no_txt.Text, dt, Guid.NewGuid().ToString(), pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, x, dt3,kdv_0_kalem, kdv_0);
+                SendadisyonCls.efat_gonder(true, senaryo_cb.SelectedItem.ToString(), fatura_no_txt.Text, dt, Guid.NewGuid().ToString(), pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, x, dt3,kdv_0_kalem, kdv_0);
             }
             Cursor.Current = Cursors.Default;
         }
@@ -293,7 +296,9 @@ namespace renratia
                     fs2.Close();
 
 
-                    // Opens the PDF with the program associated with .PDF files.
+                    // Opens the PDF with the program associated with .PDF files. Mono hands a
+                    // document to no viewer, so on Linux xdg-open opens it.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", ettnn + ".PDF"); else
                     Process.Start(ettnn + ".PDF");
                 }
                 else

@@ -51,6 +51,7 @@ namespace renratia
             satir_dt = _evvotia_db.efat_satir();
             efat_seri_dt = _evvotia_db.efat_serilistele();
             ear_seri_dt = _evvotia_db.ear_serilistele();
+            ead_seri_dt = _evvotia_db.ead_serilistele();
             otoyedek_dt = _evvotia_db.otoyedek();
             _evvotia_db.olusturtvk();
             _evvotia_db.olusturtvk_g();

@@ -574,7 +574,7 @@ namespace renratia
             // its ETTN and uses the number in the text box.
             if (fat_guncelle)
             {
-                sendInvoiceCls.efat_gonder(true, senaryo_cb.SelectedItem.ToString(), efat_fatno.ToString(), d1, eetn.ToString(), pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, dt_gv.Rows[0].Cells["fatno"].Value.ToString(), eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, vtarih, itarih, kdv_0_kalem, kdv_0);
+                SendadisyonCls.efat_gonder(true, senaryo_cb.SelectedItem.ToString(), efat_fatno.ToString(), d1, eetn.ToString(), pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, dt_gv.Rows[0].Cells["fatno"].Value.ToString(), eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, vtarih, itarih, kdv_0_kalem, kdv_0);
             }
             else
             {
@@ -614,7 +614,7 @@ namespace renratia
             }
             // When bdrm is "B" the send button stays disabled so the bill cannot be sent again.
             // Any other value enables it again for a retry.
-            if (sendInvoiceCls.bdrm == "B")
+            if (SendadisyonCls.bdrm == "B")
             {
                 fatura_bildir_btn.Enabled = false;
                 if (otoyedek_dt.Rows[0]["otv"].ToString() == "-1")
@@ -715,13 +715,13 @@ namespace renratia
             d1 = DateTime.Now;
             string id1 = "";
             id1 = gdb.efat_kadi();
-            string b1 = sendInvoiceCls.efat_gonder(false, senaryo_cb.SelectedItem.ToString(), fatura_no_txt.Text, d1, "OTOMATİK", pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, vtarih, itarih, kdv_0_kalem, kdv_0);
+            string b1 = SendadisyonCls.efat_gonder(false, senaryo_cb.SelectedItem.ToString(), fatura_no_txt.Text, d1, "OTOMATİK", pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, vtarih, itarih, kdv_0_kalem, kdv_0);
             System.Net.Mail.MailMessage mesaj = new System.Net.Mail.MailMessage();
             System.Net.Mail.SmtpClient sc = new System.Net.Mail.SmtpClient();
             sc.Credentials = new System.Net.NetworkCredential("gonderen@posta.example", "SMTP_PASSWORD");
             // Port 587 with EnableSsl uses STARTTLS.
-            sc.Port = 587;
-            sc.Host = "smtp.live.com";
+            sc.Port = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["SmtpPortu"]);
+            sc.Host = System.Configuration.ConfigurationManager.AppSettings["SmtpSunucusu"];
             sc.EnableSsl = true;
             mesaj.To.Add("fatura@posta.example");
             mesaj.From = new System.Net.Mail.MailAddress("gonderen@posta.example");

@@ -8,8 +8,6 @@ using System.Web.UI;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using MySql.Data.MySqlClient;
-using renratia.Adisyon;
-using renratia.Class;
 using Newtonsoft.Json;
 using QRCoder;
 

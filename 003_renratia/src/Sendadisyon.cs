@@ -25,8 +25,8 @@ namespace renratia
         public static decimal hro;
         public static decimal hko;
         public static string irsaliyetarih;
-        public static string ist1;
-        public static string ist2;
+        public static string ist1 = "";
+        public static string ist2 = "";
         public static string ftarih;
         public static string dfatNo;
         public static string yazi;

@@ -9,6 +9,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Xml.Xsl;
+using GibUblInvoice;
 using XSD_CreditNote;
 
 namespace renratia
@@ -79,7 +80,8 @@ namespace renratia
                         if (senaryo == "EARSIVBELGE")
                         {
                             db.eFat(documentUUID, documentId, "ed", Sendadisyon.dfatNo);
-                            db.eadseri(Sendadisyon.belgen);
+                            // an update resends a number already counted: the counter stays
+                            if (!updatefatura) db.eadseri(Sendadisyon.belgen);
                             MessageBox.Show("e-Adisyon Gönderim Başarılı"); 
                         }
                         MessageBox.Show("Bilgiler Kaydedildi");

@@ -9,9 +9,6 @@ using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using static renratia.Belgetanimlama;
-using static renratia.gib_imzali.Belgetanimlama;
-using static renratia.gib_imzali.MCF;
 
 namespace renratia
 {

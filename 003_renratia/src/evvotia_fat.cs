@@ -22,6 +22,7 @@ namespace renratia
         private RadioButton tumuRb;
         private RadioButton bildirilenlerRb;
         private Label durumLbl;
+        private Button adisyonBtn;
 
         public evvotia_fat()
         {
@@ -34,6 +35,7 @@ namespace renratia
             tumuRb = new RadioButton();
             bildirilenlerRb = new RadioButton();
             faturalar_dg = new DataGridView();
+            adisyonBtn = new Button();
             SuspendLayout();
             durumLbl.Name = "durumLbl";
             durumLbl.Location = new System.Drawing.Point(10, 10);
@@ -58,7 +60,13 @@ namespace renratia
             faturalar_dg.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             faturalar_dg.MultiSelect = false;
             faturalar_dg.CellDoubleClick += new DataGridViewCellEventHandler(faturalar_dg_CellDoubleClick);
+            adisyonBtn.Name = "adisyonBtn";
+            adisyonBtn.Text = "e-Adisyon";
+            adisyonBtn.Location = new System.Drawing.Point(310, 38);
+            adisyonBtn.Size = new System.Drawing.Size(120, 26);
+            adisyonBtn.Click += new EventHandler(adisyonBtn_Click);
             Controls.Add(durumLbl);
+            Controls.Add(adisyonBtn);
             Controls.Add(tumuRb);
             Controls.Add(bildirilenlerRb);
             Controls.Add(faturalar_dg);
@@ -118,9 +126,8 @@ namespace renratia
         }
 
         /// <summary>
-        /// Çift tıklanan fatura gönderim formunda açılır ve ana pencere kapanır (form kapanınca yenisi
-        /// açılır). Firma faturasında (mno "FS") alıcı firmanın adıyla bulunur; gönderilmiş bir fatura
-        /// (efat_ears "ea"/"ef") güncelleme olarak, kayıtlı ETTN ve numarasıyla açılır.
+        /// Çift tıklanan fatura gönderim formunda (sendInvoice) açılır; "e-Adisyon" seçili satışı Sendadisyon'da
+        /// açar. Ana pencere kapanır (form kapanınca yenisi açılır).
         /// </summary>
         private void faturalar_dg_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -128,16 +135,32 @@ namespace renratia
             {
                 return;
             }
-            DataRowView satir = (DataRowView)faturalar_dg.Rows[e.RowIndex].DataBoundItem;
+            ac(new sendInvoice(), e.RowIndex, "ea", "ef");
+        }
+
+        private void adisyonBtn_Click(object sender, EventArgs e)
+        {
+            if (faturalar_dg.CurrentRow != null)
+            {
+                ac(new Sendadisyon(), faturalar_dg.CurrentRow.Index, "ed");
+            }
+        }
+
+        /// <summary>
+        /// İki form da aynı girdileri alır. Firma faturasında (mno "FS") alıcı firmanın adıyla bulunur; formun
+        /// gönderdiği türden (efat_ears) gönderilmiş bir belge güncelleme olarak, kayıtlı ETTN ve numarasıyla açılır.
+        /// </summary>
+        private void ac(dynamic gonder, int satirNo, params string[] gonderilmis)
+        {
+            DataRowView satir = (DataRowView)faturalar_dg.Rows[satirNo].DataBoundItem;
             string fatno = satir["fatno"].ToString();
-            sendInvoice gonder = new sendInvoice();
             gonder.textBox1.Text = fatno;
             gonder.fatNo = fatno;
             gonder.musNo = satir["mno"].ToString();
             gonder.fad = satir["mad"].ToString();
             gonder.ttut = satir["ttut"].ToString();
             gonder.irs_no = new evvotia_db().faturaDetay(fatno).Rows[0]["irsno"].ToString();
-            gonder.fat_guncelle = satir["efat_ears"].ToString() == "ea" || satir["efat_ears"].ToString() == "ef";
+            gonder.fat_guncelle = Array.IndexOf(gonderilmis, satir["efat_ears"].ToString()) >= 0;
             gonder.eetn = satir["efat_zarf"].ToString();
             gonder.efat_fatno = satir["efat_fat_no"].ToString();
             gonder.Show();

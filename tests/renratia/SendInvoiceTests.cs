@@ -14,20 +14,18 @@ using static Enterprise.Tests.Veritabani;
 namespace Enterprise.Tests.renratia
 {
     /// <summary>
-    /// sendInvoice as the main window opens it (a double click on the invoice), on the integrator
-    /// stand-in: 12345678901 is a registered e-invoice user there, 3456789012 is not.
+    /// The sale T801 is removed before and after each test of the sending forms; customer 8 exists. The
+    /// installed program runs in its own folder (the designs, ubltr.xml).
     /// </summary>
-    [Collection("veritabani")]
-    public class SendInvoiceTests : IDisposable
+    public abstract class FaturaTestleri : IDisposable
     {
-        const string Fatno = "T801";
-        static readonly XNamespace Cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
-        static readonly XNamespace Cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
+        internal const string Fatno = "T801";
+        internal static readonly XNamespace Cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
+        internal static readonly XNamespace Cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
 
-        public SendInvoiceTests()
+        protected FaturaTestleri()
         {
             BagMdbKur();
-            // the installed program runs in its own folder (the designs, ubltr.xml)
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Calistir("delete from fatura where fatno=@p0", Fatno);
             Calistir("insert ignore into musteri (musno, musadi, mussoy, vd, vno) values ('8', 'MEHMET', 'DEMİR', 'ULUS', '3456789012')");
@@ -37,9 +35,17 @@ namespace Enterprise.Tests.renratia
         {
             Calistir("delete from fatura where fatno=@p0", Fatno);
         }
+    }
 
+    /// <summary>
+    /// sendInvoice as the main window opens it (a double click on the invoice), on the integrator
+    /// stand-in: 12345678901 is a registered e-invoice user there, 3456789012 is not.
+    /// </summary>
+    [Collection("veritabani")]
+    public class SendInvoiceTests : FaturaTestleri
+    {
         /// <summary>Two lines: 2 × 50 at 20 % VAT (120), and 100 at 10 % VAT less a 10 % discount (99).</summary>
-        static void Fatura(string mno, string mad, string soyad, string vno)
+        internal static void Fatura(string mno, string mad, string soyad, string vno)
         {
             foreach (var (malkod, malad, kdv, bfiyat, miktart, tutar, iskonto, islemkod) in new[] { ("M003", "PEYNİR", 20, 50, 2, 120, 0, "801"), ("M004", "ÇAY", 10, 100, 1, 110, 10, "802") })
             {
@@ -49,8 +55,13 @@ namespace Enterprise.Tests.renratia
             }
         }
 
-        /// <summary>Opens the invoice from the main window; the messages of the opening are returned.</summary>
-        static List<string> Ac(Action<sendInvoice> is_)
+        static List<string> Ac(Action<sendInvoice> is_) => Ac<sendInvoice>(is_);
+
+        /// <summary>
+        /// Opens the invoice from the main window (sendInvoice by a double click, Sendadisyon by its button on
+        /// the selected row); the messages of the opening are returned.
+        /// </summary>
+        internal static List<string> Ac<T>(Action<T> is_) where T : Form
         {
             List<string> mesajlar = null;
             Sta(() =>
@@ -59,8 +70,17 @@ namespace Enterprise.Tests.renratia
                 Mesajlar(ana.Show);
                 var dg = Alan<DataGridView>(ana, "faturalar_dg");
                 int satir = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["fatno"].Value.ToString() == Fatno).Index;
-                mesajlar = Mesajlar(() => Cagir(ana, "faturalar_dg_CellDoubleClick", dg, new DataGridViewCellEventArgs(0, satir)));
-                var form = Application.OpenForms.OfType<sendInvoice>().Single();
+                mesajlar = Mesajlar(() =>
+                {
+                    if (typeof(T) == typeof(sendInvoice))
+                    {
+                        Cagir(ana, "faturalar_dg_CellDoubleClick", dg, new DataGridViewCellEventArgs(0, satir));
+                        return;
+                    }
+                    dg.CurrentCell = dg.Rows[satir].Cells[0];
+                    Olay(Alan<Button>(ana, "adisyonBtn"), "OnClick", EventArgs.Empty);
+                });
+                var form = Application.OpenForms.OfType<T>().Single();
                 try
                 {
                     is_(form);
@@ -73,25 +93,85 @@ namespace Enterprise.Tests.renratia
             return mesajlar;
         }
 
-        static List<string> Tikla(sendInvoice form, string dugme, Action<Form> goren = null) =>
+        internal static List<string> Tikla(Form form, string dugme, Action<Form> goren = null) =>
             Mesajlar(() => Olay(Alan<Button>(form, dugme), "OnClick", EventArgs.Empty), goren);
 
-        static string Metin(sendInvoice form, string ad) => Alan<Control>(form, ad).Text;
+        internal static string Metin(Form form, string ad) => Alan<Control>(form, ad).Text;
 
-        static double Sayac(string tablo) => Convert.ToDouble(Deger("select efat_sayac from " + tablo));
+        internal static double Sayac(string tablo, string sutun = "efat_sayac") => Convert.ToDouble(Deger("select " + sutun + " from " + tablo));
 
-        static string Depo(string ad) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", ad);
+        internal static string Depo(string ad) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".run", ad);
 
         /// <summary>What a stand-in kept in its JSON store after the first `once` entries.</summary>
-        static List<JToken> Yeni(string ad, int once) => File.Exists(Depo(ad)) ? JArray.Parse(File.ReadAllText(Depo(ad))).Skip(once).ToList() : new List<JToken>();
+        internal static List<JToken> Yeni(string ad, int once) => File.Exists(Depo(ad)) ? JArray.Parse(File.ReadAllText(Depo(ad))).Skip(once).ToList() : new List<JToken>();
 
-        static string FaturaAlani(string alan) => Deger("select " + alan + " from fatura where fatno=@p0", Fatno).ToString();
+        internal static string FaturaAlani(string alan) => Deger("select " + alan + " from fatura where fatno=@p0", Fatno).ToString();
 
         /// <summary>The document that the stand-in holds under this number.</summary>
-        static XDocument Gonderilen(string numara)
+        internal static XDocument Gonderilen(string numara)
         {
             var depo = JObject.Parse(File.ReadAllText(Depo("entegrator.json")));
             return XDocument.Parse((string)depo["belgeler"].Last(b => (string)b["DocumentId"] == numara)["XmlContent"]);
+        }
+
+        /// <summary>Runs the work with the desktop's opener (xdg-open) replaced by one that notes what it is handed, and returns that.</summary>
+        internal static string Acilan(Action is_)
+        {
+            string acici = Path.Combine(Path.GetTempPath(), "acici");
+            Directory.CreateDirectory(acici);
+            File.Delete(Path.Combine(acici, "acilan"));
+            File.WriteAllText(Path.Combine(acici, "xdg-open"), "#!/bin/sh\necho \"$PWD/$1\" > " + acici + "/acilan\n");
+            Process.Start("chmod", "+x " + acici + "/xdg-open").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", acici + ":" + path);
+            try
+            {
+                is_();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            for (int i = 0; i < 100 && !File.Exists(Path.Combine(acici, "acilan")); i++) System.Threading.Thread.Sleep(50);
+            return File.ReadAllText(Path.Combine(acici, "acilan")).Trim();
+        }
+
+        /// <summary>The one mail that the SMTP stand-in got while the work ran.</summary>
+        internal static JToken YeniPosta(Action is_)
+        {
+            int once = Yeni("posta.json", 0).Count;
+            is_();
+            return Yeni("posta.json", once).Single();
+        }
+
+        /// <summary>The print preview's Print button (Mono's tool bar: the button tagged 0).</summary>
+        internal static void Yazdir(Form onizleme)
+        {
+            var arac = onizleme.Controls.OfType<ToolBar>().Single();
+            Cagir(arac, "OnButtonClick", new ToolBarButtonClickEventArgs(arac.Buttons.Cast<ToolBarButton>().Single(b => Equals(b.Tag, 0))));
+        }
+
+        /// <summary>
+        /// Runs the work with ÖTV on and 2,50 ÖTV a unit of PEYNİR (M003), with the sale and account
+        /// lines of the invoice lines 801 (50 × 2 = 120 with VAT) and 802 (110).
+        /// </summary>
+        internal static void OtvIle(Action is_)
+        {
+            Calistir("insert into satmal (kggsatno, kggbfiy, kggtutar) values (801, 50, 120), (802, 100, 110)");
+            Calistir("insert into carit (csatisno, cbirimf, cmaltutar) values (801, 50, 120), (802, 100, 110)");
+            Calistir("update otoyedek set otv='-1'");
+            Calistir("update mab set otv='2,50' where malkod='M003'");
+            try
+            {
+                is_();
+            }
+            finally
+            {
+                Calistir("update otoyedek set otv='0'");
+                Calistir("update mab set otv='0' where malkod='M003'");
+                Calistir("delete from satmal where kggsatno in (801, 802)");
+                Calistir("delete from carit where csatisno in (801, 802)");
+            }
         }
 
         [Fact]
@@ -244,11 +324,7 @@ namespace Enterprise.Tests.renratia
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
             string metin = null;
             // the preview's Print button
-            Ac(f => metin = Basilan(() => Tikla(f, "button6", o =>
-            {
-                var arac = o.Controls.OfType<ToolBar>().Single();
-                Cagir(arac, "OnButtonClick", new ToolBarButtonClickEventArgs(arac.Buttons.Cast<ToolBarButton>().Single(b => Equals(b.Tag, 0))));
-            })));
+            Ac(f => metin = Basilan(() => Tikla(f, "button6", Yazdir)));
             foreach (string satir in new[] { "e-Fatura", "AHMET YILMAZ", "PEYNİR", "Ödenecek Tutar:", "219,00 TL" }) Assert.Contains(satir, metin);
         }
 
@@ -256,29 +332,13 @@ namespace Enterprise.Tests.renratia
         public void PDF_entegratorden_alinir_calisma_klasorune_yazilir_ve_acilir()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
-            // the desktop's opener, which notes what it is handed
-            string acici = Path.Combine(Path.GetTempPath(), "acici");
-            Directory.CreateDirectory(acici);
-            File.Delete(Path.Combine(acici, "acilan"));
-            File.WriteAllText(Path.Combine(acici, "xdg-open"), "#!/bin/sh\necho \"$PWD/$1\" > " + acici + "/acilan\n");
-            Process.Start("chmod", "+x " + acici + "/xdg-open").WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", acici + ":" + path);
-            try
+            string acilan = Acilan(() => Ac(f =>
             {
-                Ac(f =>
-                {
-                    Tikla(f, "fatura_bildir_btn");
-                    Assert.Empty(Tikla(f, "pdf_button"));
-                });
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+                Tikla(f, "fatura_bildir_btn");
+                Assert.Empty(Tikla(f, "pdf_button"));
+            }));
             string dosya = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FaturaAlani("efat_zarf") + ".PDF");
-            for (int i = 0; i < 100 && !File.Exists(Path.Combine(acici, "acilan")); i++) System.Threading.Thread.Sleep(50);
-            Assert.Equal(dosya, File.ReadAllText(Path.Combine(acici, "acilan")).Trim());
+            Assert.Equal(dosya, acilan);
             string metin = PdfMetni(dosya);
             File.Delete(dosya);
             Assert.Contains(FaturaAlani("efat_fat_no"), metin);
@@ -296,9 +356,7 @@ namespace Enterprise.Tests.renratia
         public void E_posta_fatura_HTML_ini_SMTP_sunucusuna_iletir()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
-            int once = Yeni("posta.json", 0).Count;
-            Ac(f => Tikla(f, "button3"));
-            var posta = Yeni("posta.json", once).Single();
+            var posta = YeniPosta(() => Ac(f => Tikla(f, "button3")));
             Assert.Equal("invoice.archive@mail.example", (string)posta["kime"][0]);
             Assert.Equal("efatura.sender@mail.example", (string)posta["kullanici"]);
             Assert.Equal("GÜRKOP-EFATURA", (string)posta["konu"]);
@@ -310,13 +368,9 @@ namespace Enterprise.Tests.renratia
         public void OTV_dahil_fiyatlar_satis_ve_cari_satirlarina_yazilir()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
-            Calistir("insert into satmal (kggsatno, kggbfiy, kggtutar) values (801, 50, 120), (802, 100, 110)");
-            Calistir("insert into carit (csatisno, cbirimf, cmaltutar) values (801, 50, 120), (802, 100, 110)");
-            Calistir("update otoyedek set otv='-1'");
-            Calistir("update mab set otv='2,50' where malkod='M003'");
-            try
+            // PEYNİR: 2 × 2,50 ÖTV on 120 gives 125 and a unit price of 50 × 125 / 120; ÇAY has none
+            OtvIle(() =>
             {
-                // PEYNİR: 2 × 2,50 ÖTV on 120 gives 125 and a unit price of 50 × 125 / 120; ÇAY has none
                 Ac(f => Assert.Contains("İşlem Tamamlandı", Tikla(f, "button4")));
                 foreach (var (tablo, fiyat, tutar, no) in new[] { ("satmal", "kggbfiy", "kggtutar", "kggsatno"), ("carit", "cbirimf", "cmaltutar", "csatisno") })
                 {
@@ -324,14 +378,7 @@ namespace Enterprise.Tests.renratia
                     Assert.Equal(125.0, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=801")));
                     Assert.Equal(110.0, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=802")));
                 }
-            }
-            finally
-            {
-                Calistir("update otoyedek set otv='0'");
-                Calistir("update mab set otv='0' where malkod='M003'");
-                Calistir("delete from satmal where kggsatno in (801, 802)");
-                Calistir("delete from carit where csatisno in (801, 802)");
-            }
+            });
         }
 
         [Fact]
