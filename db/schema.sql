@@ -151,6 +151,9 @@ CREATE TABLE IF NOT EXISTS efat_satir (
   b5 VARCHAR(5) DEFAULT '0', b6 VARCHAR(5) DEFAULT '0'
 ) ENGINE=InnoDB;
 INSERT INTO efat_satir (satir_1) SELECT '' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM efat_satir);
+-- the note lines of e-İrsaliye and e-Müstahsil documents (eirs_satir_guncelle sets the three)
+CREATE TABLE IF NOT EXISTS eirs_satir (satir_1 VARCHAR(200) DEFAULT '', satir_2 VARCHAR(200) DEFAULT '', satir_3 VARCHAR(200) DEFAULT '') ENGINE=InnoDB;
+INSERT INTO eirs_satir (satir_1) SELECT '' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM eirs_satir);
 CREATE TABLE IF NOT EXISTS sms (kad VARCHAR(100), sifre VARCHAR(100), baslik VARCHAR(50)) ENGINE=InnoDB;
 INSERT INTO sms SELECT 'ornek', 'ornek', 'ORNEK' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM sms);
 CREATE TABLE IF NOT EXISTS fisb (yzb INT) ENGINE=InnoDB;
@@ -210,6 +213,9 @@ CREATE TABLE IF NOT EXISTS firmag (
   ilk VARCHAR(20) DEFAULT '', ilcek VARCHAR(20) DEFAULT '', beldek VARCHAR(20) DEFAULT '', yer VARCHAR(50) DEFAULT '',
   kod VARCHAR(50) DEFAULT '', muhg VARCHAR(50) DEFAULT ''
 ) ENGINE=InnoDB;
+INSERT INTO firmag (firmakod, firadi, firadr, firsemt, firsehir, firtlf, firvergd, firvergn, grup1)
+  SELECT 'F101', 'ALİ ÇİFTÇİ', 'KÖY YOLU 5', 'MERKEZ', 'ADANA', '0-532-555 66 77', 'SEYHAN', '11223344556', 'SEYHAN' FROM DUAL
+  WHERE NOT EXISTS (SELECT 1 FROM firmag WHERE firadi = 'ALİ ÇİFTÇİ');
 -- invoice lines sent while the cash register option (otoyedek.oyz) is on (003_renratia)
 CREATE TABLE IF NOT EXISTS yazarurun (
   faturano VARCHAR(50), faturatarih DATE, musteritc VARCHAR(20), faturatur VARCHAR(30), satisid VARCHAR(20)
@@ -219,8 +225,22 @@ CREATE TABLE IF NOT EXISTS almal (
   kcbirim VARCHAR(20), kckdv DOUBLE, kctarih DATETIME, kcmgrno VARCHAR(20), faturano VARCHAR(50), isk1 DOUBLE,
   isk2 DOUBLE, durum VARCHAR(5), kctutar DOUBLE, mevcutmik DOUBLE, acik VARCHAR(200), vtarih DATETIME,
   seri VARCHAR(100), kcbarkod VARCHAR(50), fiy1 DOUBLE, fiy2 DOUBLE, fiy3 DOUBLE, kcgrubu VARCHAR(50),
-  sarjn VARCHAR(100) DEFAULT ''
+  sarjn VARCHAR(100) DEFAULT '',
+  -- the purchase from a farmer and its e-Müstahsil receipt (003_renratia Sendmustahsil): prices, second
+  -- unit, tag (künye), deduction rates (mera, stopaj, SGK, borsa, komisyon and its KDV) and the receipt
+  doviz VARCHAR(10) DEFAULT '', dovtutar DOUBLE DEFAULT 0, sembol VARCHAR(10) DEFAULT '', kur DOUBLE DEFAULT 0,
+  bfiyats DOUBLE DEFAULT 0, miktar2 DOUBLE DEFAULT 0, birim2 VARCHAR(20) DEFAULT '', kod VARCHAR(20) DEFAULT '',
+  ad VARCHAR(100) DEFAULT '', kulkod VARCHAR(20) DEFAULT '', ozkod VARCHAR(20) DEFAULT '', depo VARCHAR(20) DEFAULT '',
+  kunye VARCHAR(100) DEFAULT '', plk VARCHAR(20) DEFAULT '', ham DOUBLE DEFAULT 0, nak DOUBLE DEFAULT 0,
+  nav DOUBLE DEFAULT 0, hrs DOUBLE DEFAULT 0, stp DOUBLE DEFAULT 0, bag DOUBLE DEFAULT 0, bor DOUBLE DEFAULT 0,
+  kom DOUBLE DEFAULT 0, kkdv DOUBLE DEFAULT 0, bgk DOUBLE DEFAULT 0,
+  emuh_zarf VARCHAR(100) DEFAULT '0', emuh_fat_no VARCHAR(50) DEFAULT '', emuh_drm VARCHAR(30) DEFAULT ''
 ) ENGINE=InnoDB;
+-- a purchase from a farmer that is not yet reported as e-Müstahsil (the farmer's card is in firmag)
+INSERT INTO almal (kcmalkodu, kcmaladi, kcfiradi, kcbirimf, kcmiktart, kcbirim, kckdv, kctarih, faturano, durum, kctutar, bfiyats, kunye, hrs, stp, bag, bor, kom, kkdv)
+  SELECT * FROM (SELECT 'M101' a, 'DOMATES' b, 'ALİ ÇİFTÇİ' c, 10 d, 100 e, 'KG' f, 0 g, '2026-12-05 09:00:00' h, 'M1' i, 'A' j, 1000 k, 10 l, '1234567890123456789' m, 1 n, 2 o, 1 p, 0.2 q, 8 r, 20 t UNION ALL
+                 SELECT 'M102', 'BİBER', 'ALİ ÇİFTÇİ', 20, 50, 'KG', 0, '2026-12-05 09:00:00', 'M1', 'A', 1000, 20, '1234567890123456790', 1, 2, 1, 0.2, 8, 20) x
+  WHERE NOT EXISTS (SELECT 1 FROM almal);
 CREATE TABLE IF NOT EXISTS malbilg (
   malkod VARCHAR(50), malad VARCHAR(200), malfirma VARCHAR(200), malbf DOUBLE, maladett DOUBLE, malbirim VARCHAR(20),
   malkdv DOUBLE, malgt DATETIME, malgrno VARCHAR(20), faturano VARCHAR(50), bdurum VARCHAR(5), malkdvalis DOUBLE,

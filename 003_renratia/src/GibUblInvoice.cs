@@ -3,7 +3,8 @@ using System.Xml.Serialization;
 
 // UBL-TR 1.2 fatura tipleri (XmlSerializer): sendInvoiceCls'in kurduğu InvoiceType ve altındaki tipler,
 // yalnız kullanılan üyeleriyle, UBL-TR şemasındaki eleman sırası ve ad alanlarıyla. Kök InvoiceType ad
-// alanısız yazılır; CreateXml onu Invoice-2 ad alanlı <Invoice> ile değiştirir.
+// alanısız yazılır; CreateXml onu Invoice-2 ad alanlı <Invoice> ile değiştirir. Ortak (cac/cbc) tipleri
+// XSD_CreditNote'un alacak dekontları (e-Adisyon, e-Müstahsil) da kullanır.
 namespace GibUblInvoice
 {
     static class Ubl
@@ -55,6 +56,9 @@ namespace GibUblInvoice
     public class DocumentTypeType : TextType { }
     public class InstructionNoteType : TextType { }
     public class AllowanceChargeReasonType : TextType { }
+    public class RoomType : TextType { }
+    public class BuildingNumberType : TextType { }
+    public class PostalZoneType : TextType { }
 
     public class TaxableAmountType : AmountType { }
     public class TaxAmountType : AmountType { }
@@ -202,10 +206,13 @@ namespace GibUblInvoice
 
     public class AddressType
     {
+        [XmlElement(Namespace = Ubl.Cbc)] public RoomType Room;
         [XmlElement(Namespace = Ubl.Cbc)] public StreetNameType StreetName;
         [XmlElement(Namespace = Ubl.Cbc)] public BuildingNameType BuildingName;
+        [XmlElement(Namespace = Ubl.Cbc)] public BuildingNumberType BuildingNumber;
         [XmlElement(Namespace = Ubl.Cbc)] public CitySubdivisionNameType CitySubdivisionName;
         [XmlElement(Namespace = Ubl.Cbc)] public CityNameType CityName;
+        [XmlElement(Namespace = Ubl.Cbc)] public PostalZoneType PostalZone;
         [XmlElement(Namespace = Ubl.Cac)] public CountryType Country;
     }
 
@@ -316,6 +323,12 @@ namespace GibUblInvoice
     public class ItemType
     {
         [XmlElement(Namespace = Ubl.Cbc)] public NameType1 Name;
+        [XmlElement(Namespace = Ubl.Cac)] public ItemIdentificationType SellersItemIdentification;
+    }
+
+    public class ItemIdentificationType
+    {
+        [XmlElement(Namespace = Ubl.Cbc)] public IDType ID;
     }
 
     public class PriceType

@@ -6,6 +6,7 @@ using System.Text;
 using GibUblInvoice;
 using Newtonsoft.Json.Linq;
 using QRCoder;
+using XSD_CreditNote;
 
 namespace renratia
 {
@@ -43,7 +44,7 @@ namespace renratia
             return karekod.ToString(Newtonsoft.Json.Formatting.None);
         }
 
-        static string Kimlik(PartyType taraf)
+        internal static string Kimlik(PartyType taraf)
         {
             PartyIdentificationType kimlik = taraf.PartyIdentification.FirstOrDefault(p => p.ID.schemeID == "VKN" || p.ID.schemeID == "TCKN");
             return kimlik == null ? "" : kimlik.ID.Value;
@@ -62,6 +63,32 @@ namespace renratia
                 string png = Convert.ToBase64String(new PngByteQRCode(veri).GetGraphic(3));
                 return Encoding.UTF8.GetBytes(File.ReadAllText(dosya, Encoding.UTF8).Replace(KarekodYeri, png));
             }
+        }
+    }
+
+    /// <summary>
+    /// Müstahsil makbuzunun karekodu: MustahsilBarkodCreate makbuzun (CreditNote) karekod içeriğini
+    /// faturanınki gibi JSON olarak verir: taraflar, senaryo, tip, tarih, numara, ETTN, tutar, kesintiler
+    /// ve ödenecek tutar.
+    /// </summary>
+    public static class CreditNoteBarkodManager
+    {
+        public static string MustahsilBarkodCreate(CreditNoteType makbuz)
+        {
+            CultureInfo c = CultureInfo.InvariantCulture;
+            JObject karekod = new JObject();
+            karekod["vkntckn"] = InvoiceBarkodManager.Kimlik(makbuz.AccountingSupplierParty.Party);
+            karekod["avkntckn"] = InvoiceBarkodManager.Kimlik(makbuz.AccountingCustomerParty.Party);
+            karekod["senaryo"] = makbuz.ProfileID.Value;
+            karekod["tip"] = makbuz.CreditNoteTypeCode.Value;
+            karekod["tarih"] = makbuz.IssueDate.Value.ToString("yyyy-MM-dd", c);
+            karekod["no"] = makbuz.ID.Value;
+            karekod["ettn"] = makbuz.UUID.Value;
+            karekod["parabirimi"] = makbuz.DocumentCurrencyCode.Value;
+            karekod["malhizmettoplam"] = makbuz.LegalMonetaryTotal.LineExtensionAmount.Value.ToString("0.00", c);
+            karekod["kesintiler"] = makbuz.LegalMonetaryTotal.AllowanceTotalAmount.Value.ToString("0.00", c);
+            karekod["odenecek"] = makbuz.LegalMonetaryTotal.PayableAmount.Value.ToString("0.00", c);
+            return karekod.ToString(Newtonsoft.Json.Formatting.None);
         }
     }
 }

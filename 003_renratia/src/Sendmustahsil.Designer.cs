@@ -710,6 +710,8 @@ namespace renratia
             this.dt_gv.Name = "dt_gv";
             this.dt_gv.ReadOnly = true;
             this.dt_gv.RowHeadersVisible = false;
+            // Mono does not size the rows to the 12 pt cell font as .NET does, and draws no text in a row too low for it
+            this.dt_gv.RowTemplate.Height = 29;
             this.dt_gv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dt_gv.Size = new System.Drawing.Size(1005, 382);
             this.dt_gv.TabIndex = 41;

@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using WindowsFormsApplication2;
 using renratia.HizliService;
-using renratia.ForeksPortalService;
-using renratia.TransactionsService;
 using System.ServiceModel;
-using static renratia.blm;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
@@ -385,6 +381,8 @@ namespace renratia
             fatNo = dt_gv.CurrentRow.Cells["faturano"].Value.ToString();
             belgeNo = dt_gv.CurrentRow.Cells["faturano"].Value.ToString();
             fad = dt_gv.CurrentRow.Cells["kcfiradi"].Value.ToString();
+            // the receipt is recorded on this purchase, whether it is issued or sent again
+            dfatNo = fatNo;
             dt_gv.DataSource = null;
             dt_gv.Rows.Clear();
             dt_gv.DataSource = _evvotia_db.alislarDetay(fatNo);
@@ -420,7 +418,6 @@ namespace renratia
                 }
                 ssss = _evvotia_db.emuh_seri() + ssss + belgen.ToString();
                 fatura_no_txt.Text = ssss;
-                dfatNo = fatNo;
             }
             else if (emuh_seri_dt.Rows.Count == 0)
             {
@@ -814,8 +811,15 @@ namespace renratia
         {
             HizliService.HizliServiceClient islem = new HizliService.HizliServiceClient();
             MessageBox.Show(ETTN_txt.Text);
-            // The cancellation targets whatever ETTN is in the box, with a fixed reason text.
-            var _resultInvalid = islem.CancelEArsivInvoice(ETTN_txt.Text, "İPTAL EDİYORUM");
+            // The cancellation targets whatever ETTN is in the box, with a fixed reason text. Like
+            // every other call it carries the bearer header.
+            using (new OperationContextScope(islem.InnerChannel))
+            {
+                var requestProperty = new System.ServiceModel.Channels.HttpRequestMessageProperty();
+                requestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
+                OperationContext.Current.OutgoingMessageProperties[System.ServiceModel.Channels.HttpRequestMessageProperty.Name] = requestProperty;
+                var _resultInvalid = islem.CancelEArsivInvoice(ETTN_txt.Text, "İPTAL EDİYORUM");
+            }
 
         }
 

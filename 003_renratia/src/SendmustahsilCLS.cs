@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
+using GibUblInvoice;
 using XSD_CreditNote;
 
 namespace renratia
@@ -562,7 +563,8 @@ namespace renratia
                     {
                         MessageBox.Show("E Müstahsil Makbuz Gönderim Başarılı");
                         efatDurumKaydet.eMuh(documentUUID, documentId, "Bildirildi", Sendmustahsil.dfatNo);
-                        efatDurumKaydet.eMuhseri(Sendmustahsil.belgen);
+                        // a receipt sent again keeps its number: the counter stays
+                        if (!updatefatura) efatDurumKaydet.eMuhseri(Sendmustahsil.belgen);
 
                         MessageBox.Show("Bilgiler Kaydedildi");
                     }

@@ -23,6 +23,7 @@ namespace renratia
         private RadioButton bildirilenlerRb;
         private Label durumLbl;
         private Button adisyonBtn;
+        private Button mustahsilBtn;
 
         public evvotia_fat()
         {
@@ -36,6 +37,7 @@ namespace renratia
             bildirilenlerRb = new RadioButton();
             faturalar_dg = new DataGridView();
             adisyonBtn = new Button();
+            mustahsilBtn = new Button();
             SuspendLayout();
             durumLbl.Name = "durumLbl";
             durumLbl.Location = new System.Drawing.Point(10, 10);
@@ -66,7 +68,13 @@ namespace renratia
             adisyonBtn.Size = new System.Drawing.Size(120, 26);
             adisyonBtn.Click += new EventHandler(adisyonBtn_Click);
             Controls.Add(durumLbl);
+            mustahsilBtn.Name = "mustahsilBtn";
+            mustahsilBtn.Text = "e-Müstahsil";
+            mustahsilBtn.Location = new System.Drawing.Point(440, 38);
+            mustahsilBtn.Size = new System.Drawing.Size(120, 26);
+            mustahsilBtn.Click += new EventHandler(mustahsilBtn_Click);
             Controls.Add(adisyonBtn);
+            Controls.Add(mustahsilBtn);
             Controls.Add(tumuRb);
             Controls.Add(bildirilenlerRb);
             Controls.Add(faturalar_dg);
@@ -144,6 +152,12 @@ namespace renratia
             {
                 ac(new Sendadisyon(), faturalar_dg.CurrentRow.Index, "ed");
             }
+        }
+
+        /// <summary>Müstahsil makbuzları: Sendmustahsil çiftçiden alışları kendisi listeler.</summary>
+        private void mustahsilBtn_Click(object sender, EventArgs e)
+        {
+            new Sendmustahsil().Show();
         }
 
         /// <summary>

@@ -58,28 +58,17 @@ namespace Enterprise.Tests.renratia
         static List<string> Ac(Action<sendInvoice> is_) => Ac<sendInvoice>(is_);
 
         /// <summary>
-        /// Opens the invoice from the main window (sendInvoice by a double click, Sendadisyon by its button on
-        /// the selected row); the messages of the opening are returned.
+        /// Opens the form from the main window (sendInvoice by a double click on the invoice, Sendadisyon by
+        /// its button on the selected invoice, or as `ac` says); the messages of the opening are returned.
         /// </summary>
-        internal static List<string> Ac<T>(Action<T> is_) where T : Form
+        internal static List<string> Ac<T>(Action<T> is_, Action<evvotia_fat> ac = null) where T : Form
         {
             List<string> mesajlar = null;
             Sta(() =>
             {
                 var ana = new evvotia_fat();
                 Mesajlar(ana.Show);
-                var dg = Alan<DataGridView>(ana, "faturalar_dg");
-                int satir = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["fatno"].Value.ToString() == Fatno).Index;
-                mesajlar = Mesajlar(() =>
-                {
-                    if (typeof(T) == typeof(sendInvoice))
-                    {
-                        Cagir(ana, "faturalar_dg_CellDoubleClick", dg, new DataGridViewCellEventArgs(0, satir));
-                        return;
-                    }
-                    dg.CurrentCell = dg.Rows[satir].Cells[0];
-                    Olay(Alan<Button>(ana, "adisyonBtn"), "OnClick", EventArgs.Empty);
-                });
+                mesajlar = Mesajlar(() => (ac ?? Satirdan<T>)(ana));
                 var form = Application.OpenForms.OfType<T>().Single();
                 try
                 {
@@ -91,6 +80,19 @@ namespace Enterprise.Tests.renratia
                 }
             });
             return mesajlar;
+        }
+
+        static void Satirdan<T>(evvotia_fat ana)
+        {
+            var dg = Alan<DataGridView>(ana, "faturalar_dg");
+            int satir = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["fatno"].Value.ToString() == Fatno).Index;
+            if (typeof(T) == typeof(sendInvoice))
+            {
+                Cagir(ana, "faturalar_dg_CellDoubleClick", dg, new DataGridViewCellEventArgs(0, satir));
+                return;
+            }
+            dg.CurrentCell = dg.Rows[satir].Cells[0];
+            Olay(Alan<Button>(ana, "adisyonBtn"), "OnClick", EventArgs.Empty);
         }
 
         internal static List<string> Tikla(Form form, string dugme, Action<Form> goren = null) =>
