@@ -45,19 +45,22 @@ CREATE TABLE IF NOT EXISTS musteri (
   mustlf1 VARCHAR(30) DEFAULT '', fax1 VARCHAR(30) DEFAULT '', tarekilen VARCHAR(100) DEFAULT '',
   taracikla VARCHAR(255) DEFAULT '', tarozellik VARCHAR(255) DEFAULT ''
 ) ENGINE=InnoDB;
-INSERT IGNORE INTO musteri (musno, musadi, mussoy, mussehir, musilce, musadr, vd, vno) VALUES
-  ('1', 'PEŞİN', 'MÜŞTERİ', '', '', '', '', ''),
-  ('2', 'AHMET', 'YILMAZ', 'ANKARA', 'ÇANKAYA', 'ATATÜRK BLV. 1', 'ÇANKAYA', '12345678901'),
-  ('3', 'AYŞE', 'KAYA', 'İSTANBUL', 'KADIKÖY', 'MODA CD. 5', 'KADIKÖY', '2345678901');
+-- rehbers: the running number of the cards (a new card takes max(rehbers)+1)
+INSERT IGNORE INTO musteri (musno, musadi, mussoy, mussehir, musilce, musadr, vd, vno, rehbers) VALUES
+  ('1', 'PEŞİN', 'MÜŞTERİ', '', '', '', '', '', '1'),
+  ('2', 'AHMET', 'YILMAZ', 'ANKARA', 'ÇANKAYA', 'ATATÜRK BLV. 1', 'ÇANKAYA', '12345678901', '2'),
+  ('3', 'AYŞE', 'KAYA', 'İSTANBUL', 'KADIKÖY', 'MODA CD. 5', 'KADIKÖY', '2345678901', '3');
 
 -- stock cards
 CREATE TABLE IF NOT EXISTS mab (
-  malkod VARCHAR(50) PRIMARY KEY, barkod VARCHAR(50), malad VARCHAR(100), s1 DOUBLE, s2 DOUBLE,
+  malkod VARCHAR(50) PRIMARY KEY, barkod VARCHAR(50), malad VARCHAR(100), s1 DOUBLE DEFAULT 0, s2 DOUBLE DEFAULT 0,
   grub VARCHAR(50), kdv VARCHAR(5), birim1 VARCHAR(20), birim VARCHAR(20) DEFAULT 'ADET',
   malkody DECIMAL NOT NULL DEFAULT 0, s3 DOUBLE DEFAULT 0, aktif VARCHAR(5) DEFAULT '-1', firma VARCHAR(100) DEFAULT '',
   fkod VARCHAR(50) DEFAULT '', reyon VARCHAR(50) DEFAULT '', urt VARCHAR(100) DEFAULT '', zar VARCHAR(50) DEFAULT '',
   bakl VARCHAR(50) DEFAULT '', formul VARCHAR(100) DEFAULT '', krtk VARCHAR(5) DEFAULT '', ksf VARCHAR(5) DEFAULT '',
-  dr VARCHAR(5) DEFAULT '', alfiy DOUBLE DEFAULT 0, otv VARCHAR(20) DEFAULT '0'
+  dr VARCHAR(5) DEFAULT '', alfiy DOUBLE DEFAULT 0, otv VARCHAR(20) DEFAULT '0',
+  -- the product's name on e-invoices, mapped to this card (003_renratia rapor)
+  maladiy VARCHAR(200) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT IGNORE INTO mab (malkod, barkod, malad, s1, s2, grub, kdv, birim1) VALUES
   ('M001', '8690000000011', 'EKMEK', 10, 12, 'FIRIN', '1', 'ADET'),
@@ -84,14 +87,16 @@ CREATE TABLE IF NOT EXISTS satmal (
   kggmaladi VARCHAR(100), kggtarih DATETIME, kggbfiy DOUBLE, kggmiktart DOUBLE, kggfatkest DOUBLE,
   kggtutar DOUBLE, kggodsek VARCHAR(20), kggvadet DATETIME, kggpesin DOUBLE, durum VARCHAR(5),
   kggsatno INT, acik VARCHAR(100), saat DATETIME, fiyn VARCHAR(5), ozkod VARCHAR(20),
-  kulkod VARCHAR(20), depo VARCHAR(20), faturano VARCHAR(50) DEFAULT ''
+  kulkod VARCHAR(20), depo VARCHAR(20), faturano VARCHAR(50) DEFAULT '',
+  -- a sale booked from an e-document (003_renratia rapor): its number, unit and VAT rate
+  kgghalno VARCHAR(50) DEFAULT '', kggbirim VARCHAR(20) DEFAULT '', kggkdv DOUBLE DEFAULT 0
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS carit (
   cmusno VARCHAR(20), cad VARCHAR(100), csoyad VARCHAR(100), cmalkod VARCHAR(50), cmaladi VARCHAR(100),
   csattarih DATETIME, cbirimf DOUBLE, cmalmiktart DOUBLE, cmaltutar DOUBLE, codsekil VARCHAR(20),
   cvadetar DATETIME, cpesinat DOUBLE, durum VARCHAR(5), csatisno INT, ckadres VARCHAR(255),
   saat DATETIME, cfiyn VARCHAR(5), ozkod VARCHAR(20), kulkod VARCHAR(20), depo VARCHAR(20),
-  cmalmiktar DOUBLE DEFAULT 0, faturano VARCHAR(50) DEFAULT ''
+  cmalmiktar DOUBLE DEFAULT 0, faturano VARCHAR(50) DEFAULT '', cmalbir VARCHAR(20) DEFAULT '', ckdv DOUBLE DEFAULT 0
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS kasag (
   kmusno VARCHAR(20), kgmusadi VARCHAR(100), kgmussoy VARCHAR(100), kgtarih DATETIME, kgtutar DOUBLE,
@@ -211,7 +216,9 @@ CREATE TABLE IF NOT EXISTS firmag (
   grup1 VARCHAR(50) DEFAULT '', grup2 VARCHAR(50) DEFAULT '', firvergd VARCHAR(100) DEFAULT '', firvergn VARCHAR(20) DEFAULT '',
   firnot VARCHAR(255) DEFAULT '', web VARCHAR(100) DEFAULT '', resim VARCHAR(255) DEFAULT '', kso VARCHAR(20) DEFAULT '',
   ilk VARCHAR(20) DEFAULT '', ilcek VARCHAR(20) DEFAULT '', beldek VARCHAR(20) DEFAULT '', yer VARCHAR(50) DEFAULT '',
-  kod VARCHAR(50) DEFAULT '', muhg VARCHAR(50) DEFAULT ''
+  kod VARCHAR(50) DEFAULT '', muhg VARCHAR(50) DEFAULT '',
+  -- the supplier's name on e-invoices, mapped to this card (003_renratia rapor)
+  firadiy VARCHAR(200) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT INTO firmag (firmakod, firadi, firadr, firsemt, firsehir, firtlf, firvergd, firvergn, grup1)
   SELECT 'F101', 'ALİ ÇİFTÇİ', 'KÖY YOLU 5', 'MERKEZ', 'ADANA', '0-532-555 66 77', 'SEYHAN', '11223344556', 'SEYHAN' FROM DUAL
@@ -245,7 +252,7 @@ CREATE TABLE IF NOT EXISTS malbilg (
   malkod VARCHAR(50), malad VARCHAR(200), malfirma VARCHAR(200), malbf DOUBLE, maladett DOUBLE, malbirim VARCHAR(20),
   malkdv DOUBLE, malgt DATETIME, malgrno VARCHAR(20), faturano VARCHAR(50), bdurum VARCHAR(5), malkdvalis DOUBLE,
   mevcutmikt DOUBLE, acik VARCHAR(200), mavtarih DATETIME, malbarkod VARCHAR(50), mal1fiy DOUBLE, mal2fiy DOUBLE,
-  mal3fiy DOUBLE, malgrubu VARCHAR(50)
+  mal3fiy DOUBLE, malgrubu VARCHAR(50), malalfiy DOUBLE DEFAULT 0
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS rehbers (rehbers DECIMAL) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS malgrno (malgrno DECIMAL) ENGINE=InnoDB;

@@ -16,12 +16,14 @@ service mariadb stop >/dev/null 2>&1 || true
 
 # MariaDB: initialised once; every start resets root's password and loads the schema (init.sql).
 stop "$RUN/mysqld.pid"
+# sql-mode: the MySQL 5 default that the programs were written against (003 writes some amounts as quoted
+# text with a decimal comma, which a strict server refuses and MySQL 5 read as far as it went)
 if [ ! -d "$RUN/mysql/mysql" ]; then
   mariadb-install-db --user=root --datadir="$RUN/mysql" --auth-root-authentication-method=socket >"$RUN/mysql-install.log" 2>&1
 fi
 mariadbd --no-defaults --user=root --datadir="$RUN/mysql" --socket="$RUN/mysqld.sock" \
   --pid-file="$RUN/mysqld.pid" --port=3306 --bind-address=127.0.0.1 --lower-case-table-names=1 \
-  --character-set-server=utf8mb4 --collation-server=utf8mb4_turkish_ci \
+  --character-set-server=utf8mb4 --collation-server=utf8mb4_turkish_ci --sql-mode=NO_ENGINE_SUBSTITUTION \
   --init-file="$ROOT/scripts/init.sql" --log-error="$RUN/mysqld.log" >/dev/null 2>&1 &
 for i in $(seq 1 60); do
   mariadb-admin --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD ping >/dev/null 2>&1 && break

@@ -66,10 +66,10 @@ namespace Enterprise.Tests
 
         /// <summary>
         /// Closes every MessageBox or other modal form that opens while the work runs (a question is
-        /// closed unanswered, as its Close button would) and returns their texts in order; a modal form
-        /// is first handed to goren.
+        /// closed unanswered, as its Close button would, or given the answer cevap) and returns their texts
+        /// in order; a modal form is first handed to goren.
         /// </summary>
-        public static System.Collections.Generic.List<string> Mesajlar(Action is_, Action<Form> goren = null)
+        public static System.Collections.Generic.List<string> Mesajlar(Action is_, Action<Form> goren = null, DialogResult cevap = DialogResult.None)
         {
             var metinler = new System.Collections.Generic.List<string>();
             var t = new System.Windows.Forms.Timer { Interval = 100 };
@@ -81,6 +81,7 @@ namespace Enterprise.Tests
                     {
                         metinler.Add(FormMetni(f));
                         if (f.GetType().Name != "MessageBoxForm") goren?.Invoke(f);
+                        else if (cevap != DialogResult.None) f.DialogResult = cevap;
                         f.Close();
                         return;
                     }

@@ -24,6 +24,7 @@ namespace renratia
         private Label durumLbl;
         private Button adisyonBtn;
         private Button mustahsilBtn;
+        private Button raporBtn;
 
         public evvotia_fat()
         {
@@ -38,6 +39,7 @@ namespace renratia
             faturalar_dg = new DataGridView();
             adisyonBtn = new Button();
             mustahsilBtn = new Button();
+            raporBtn = new Button();
             SuspendLayout();
             durumLbl.Name = "durumLbl";
             durumLbl.Location = new System.Drawing.Point(10, 10);
@@ -74,7 +76,13 @@ namespace renratia
             mustahsilBtn.Size = new System.Drawing.Size(120, 26);
             mustahsilBtn.Click += new EventHandler(mustahsilBtn_Click);
             Controls.Add(adisyonBtn);
+            raporBtn.Name = "raporBtn";
+            raporBtn.Text = "e-Belge Raporu";
+            raporBtn.Location = new System.Drawing.Point(570, 38);
+            raporBtn.Size = new System.Drawing.Size(120, 26);
+            raporBtn.Click += new EventHandler(raporBtn_Click);
             Controls.Add(mustahsilBtn);
+            Controls.Add(raporBtn);
             Controls.Add(tumuRb);
             Controls.Add(bildirilenlerRb);
             Controls.Add(faturalar_dg);
@@ -152,6 +160,12 @@ namespace renratia
             {
                 ac(new Sendadisyon(), faturalar_dg.CurrentRow.Index, "ed");
             }
+        }
+
+        /// <summary>Gelen ve giden e-belgelerin listesi ve kayda alınması.</summary>
+        private void raporBtn_Click(object sender, EventArgs e)
+        {
+            new rapor().Show();
         }
 
         /// <summary>Müstahsil makbuzları: Sendmustahsil çiftçiden alışları kendisi listeler.</summary>

@@ -716,8 +716,8 @@ namespace renratia
                         dataGridView1.Columns.Add("Fatura_Tarihi", "Fatura_Tarihi");
                         dataGridView1.Columns.Add("Fatura_Son_Seri", "Fatura_Son_Seri");
 
-                        // The result is written into the first grid row, so that row must exist
-                        // once the data source is cleared.
+                        // The result is written into a row added to the cleared grid.
+                        dataGridView1.Rows.Add();
                         dataGridView1.Rows[0].Cells["Fatura_Tarihi"].Value = result.InvoiceDate;
                         dataGridView1.Rows[0].Cells["Fatura_Son_Seri"].Value = result.InvoiceId;
                     }

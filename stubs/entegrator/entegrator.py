@@ -6,9 +6,9 @@
 #    (DataContractSerializer messages: members in alphabetical order, those of renratia.ResponseMessage
 #    first in their own namespace). Every call must carry "Authorization: Bearer base64(user:password)"
 #    with the sealed credentials of the account in veri.json.
-# Documents sent are kept in a JSON store (argument 2) with their app type, id, UUID and date, flags
-# and cancellations; the lists, files (a PDF: the document's summary on one plain page), last ids and
-# the credit count are worked out from it.
+# Documents sent (and the incoming ones of veri.json) are kept in a JSON store (argument 2) with their
+# app type, id, UUID and date, flags and cancellations; the lists, files (a PDF: the document's summary on
+# one plain page), last ids and the credit count are worked out from it.
 import base64, hashlib, hmac, html, json, os, sys, threading
 import xml.etree.ElementTree as ET
 from datetime import datetime
@@ -34,9 +34,12 @@ def gecerli_token():
 
 
 def depo_oku():
-    if os.path.exists(DEPO):
-        return json.load(open(DEPO, encoding="utf-8"))
-    return {"belgeler": [], "bayraklar": {}, "yanitlar": []}
+    depo = json.load(open(DEPO, encoding="utf-8")) if os.path.exists(DEPO) else {"belgeler": [], "bayraklar": {}, "yanitlar": []}
+    # the incoming documents of veri.json are in every store (their UBL in the file each names)
+    for g in VERI.get("gelenler", []):
+        if not any(b["UUID"] == g["UUID"] for b in depo["belgeler"]):
+            depo["belgeler"].append(dict(g, XmlContent=open(os.path.join(BURADA, g["Dosya"]), encoding="utf-8").read(), Iptal=""))
+    return depo
 
 
 def depo_yaz(depo):
@@ -79,11 +82,15 @@ def yanit(ok, mesaj, alanlar=None):
     return x("b:IsSucceeded", ok) + x("b:Message", mesaj) + uyeler(alanlar or {})
 
 
-def belge_xml(b):
+def belge_xml(b, bayraklar):
     return "<a:Document>" + uyeler({"UUID": b["UUID"], "DocumentId": b["DocumentId"], "DocumentTypeCode": b["DocumentTypeCode"],
                                         "IssueDate": b["DocumentDate"] + "T00:00:00", "CreatedDate": b["CreatedDate"],
                                         "TargetIdentifier": b["DestinationIdentifier"], "TargetTitle": b["TargetTitle"],
-                                        "PayableAmount": b["PayableAmount"]}) + "</a:Document>"
+                                        "TargetAlias": b.get("DestinationUrn", ""), "PayableAmount": b["PayableAmount"],
+                                        "ProfileId": xml_deger(b["XmlContent"], "ProfileID"), "EnvelopeExp": "Başarılı",
+                                        "StatusExp": "İptal" if b["Iptal"] else "Onaylandı", "IsArchive": b["AppType"] == "3",
+                                        "IsAccount": False, "IsInternetSale": False, "IsPrinted": False,
+                                        "IsRead": bayraklar.get("OKUNDU") == "1", "IsTransferred": bayraklar.get("AKTARILDI") == "1"}) + "</a:Document>"
 
 
 class Ham(str):
@@ -172,7 +179,7 @@ def islem(ad, el):
                 secilen = [b for b in secilen if b["UUID"] in uuidler]
             if not secilen and ad == "GetDocumentListGUID":
                 return yanit(False, "Belge bulunamadı")
-            return yanit(True, "", {"documents": Ham("".join(belge_xml(b) for b in secilen))})
+            return yanit(True, "", {"documents": Ham("".join(belge_xml(b, depo["bayraklar"].get(b["UUID"], {})) for b in secilen))})
         if ad == "GetDocumentFile":
             b = next((b for b in depo["belgeler"] if b["UUID"] == metin(el, "UUID")), None)
             if b is None:
@@ -204,7 +211,9 @@ def islem(ad, el):
             return yanit(True, "Belge iptal edildi")
         if ad == "GetLastInvoiceIdAndDate":
             tip, onek = metin(el, "AppType"), metin(el, "Prefix")
-            secilen = sorted((b for b in depo["belgeler"] if b["AppType"] == tip and b["DocumentId"].startswith(onek)), key=lambda b: b["DocumentId"])
+            # an invoice series (1: e-Fatura, 3: e-Arşiv) is looked up among all outgoing invoices by its prefix
+            tipler = ("2", "3") if tip in ("1", "2", "3") else (tip,)
+            secilen = sorted((b for b in depo["belgeler"] if b["AppType"] in tipler and b["DocumentId"].startswith(onek)), key=lambda b: b["DocumentId"])
             if not secilen:
                 return yanit(False, "Bu seri ile belge yok")
             return yanit(True, "", {"InvoiceId": secilen[-1]["DocumentId"], "InvoiceDate": secilen[-1]["DocumentDate"] + "T00:00:00"})

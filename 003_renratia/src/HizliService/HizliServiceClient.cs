@@ -103,7 +103,17 @@ namespace renratia.HizliService
         public DateTime CreatedDate { get; set; }
         public string TargetIdentifier { get; set; }
         public string TargetTitle { get; set; }
+        public string TargetAlias { get; set; }
         public decimal PayableAmount { get; set; }
+        public string ProfileId { get; set; }
+        public string EnvelopeExp { get; set; }
+        public string StatusExp { get; set; }
+        public bool IsAccount { get; set; }
+        public bool IsArchive { get; set; }
+        public bool IsInternetSale { get; set; }
+        public bool IsPrinted { get; set; }
+        public bool IsRead { get; set; }
+        public bool IsTransferred { get; set; }
     }
 
     public class DocumentList : ResponseMessage
