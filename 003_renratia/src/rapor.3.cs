@@ -133,6 +133,8 @@ namespace renratia
             musn = musad = musso = "";
             ma_chk.Checked = false;
             satfirma_txt.Text = satfirma;
+            // the list of firm cards comes up as the name is typed, not when the document shows it
+            firma_dg.Visible = false;
 
             // aciklama stays the 14th column: a double click on it puts the descriptions in place of the names
             System.Data.DataTable satirlar = new System.Data.DataTable();

@@ -324,22 +324,22 @@ namespace renratia
             // 
             this.radioButton7.Location = new System.Drawing.Point(0, 4);
             this.radioButton7.Name = "radioButton7";
-            this.radioButton7.Size = new System.Drawing.Size(70, 22);
+            this.radioButton7.Size = new System.Drawing.Size(52, 22);
             this.radioButton7.Text = "Tümü";
             this.radioButton7.CheckedChanged += new System.EventHandler(this.radioButton7_CheckedChanged);
             // 
             // radioButton8
             // 
-            this.radioButton8.Location = new System.Drawing.Point(70, 4);
+            this.radioButton8.Location = new System.Drawing.Point(52, 4);
             this.radioButton8.Name = "radioButton8";
-            this.radioButton8.Size = new System.Drawing.Size(70, 22);
+            this.radioButton8.Size = new System.Drawing.Size(73, 22);
             this.radioButton8.Text = "Aktarılan";
             // 
             // radioButton9
             // 
-            this.radioButton9.Location = new System.Drawing.Point(140, 4);
+            this.radioButton9.Location = new System.Drawing.Point(125, 4);
             this.radioButton9.Name = "radioButton9";
-            this.radioButton9.Size = new System.Drawing.Size(70, 22);
+            this.radioButton9.Size = new System.Drawing.Size(85, 22);
             this.radioButton9.Text = "Aktarılmayan";
             this.radioButton9.CheckedChanged += new System.EventHandler(this.radioButton9_CheckedChanged);
             // 
@@ -356,23 +356,23 @@ namespace renratia
             // 
             this.radioButton10.Location = new System.Drawing.Point(0, 4);
             this.radioButton10.Name = "radioButton10";
-            this.radioButton10.Size = new System.Drawing.Size(70, 22);
+            this.radioButton10.Size = new System.Drawing.Size(52, 22);
             this.radioButton10.Text = "Tümü";
             this.radioButton10.CheckedChanged += new System.EventHandler(this.radioButton10_CheckedChanged);
             // 
             // radioButton11
             // 
-            this.radioButton11.Location = new System.Drawing.Point(70, 4);
+            this.radioButton11.Location = new System.Drawing.Point(52, 4);
             this.radioButton11.Name = "radioButton11";
-            this.radioButton11.Size = new System.Drawing.Size(70, 22);
+            this.radioButton11.Size = new System.Drawing.Size(73, 22);
             this.radioButton11.Text = "Okunan";
             this.radioButton11.CheckedChanged += new System.EventHandler(this.radioButton11_CheckedChanged);
             // 
             // radioButton12
             // 
-            this.radioButton12.Location = new System.Drawing.Point(140, 4);
+            this.radioButton12.Location = new System.Drawing.Point(125, 4);
             this.radioButton12.Name = "radioButton12";
-            this.radioButton12.Size = new System.Drawing.Size(70, 22);
+            this.radioButton12.Size = new System.Drawing.Size(85, 22);
             this.radioButton12.Text = "Okunmayan";
             this.radioButton12.CheckedChanged += new System.EventHandler(this.radioButton12_CheckedChanged);
             // 
