@@ -144,6 +144,13 @@ CREATE TABLE IF NOT EXISTS ead_seri (fat_seri VARCHAR(10) DEFAULT '' NOT NULL, f
 INSERT INTO ead_seri SELECT 'EAD', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM ead_seri);
 CREATE TABLE IF NOT EXISTS eirs_seri (fat_seri VARCHAR(10), fat_sene VARCHAR(10), eirs_sayac DOUBLE) ENGINE=InnoDB;
 INSERT INTO eirs_seri SELECT 'IRS', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM eirs_seri);
+-- the carriers of e-İrsaliye (003_renratia Sendirsaliye): title, tax number, driver, plates
+CREATE TABLE IF NOT EXISTS tasiyici (
+  id INT AUTO_INCREMENT PRIMARY KEY, unvan VARCHAR(200) DEFAULT '', vno VARCHAR(20) DEFAULT '', sad VARCHAR(100) DEFAULT '',
+  ssoyad VARCHAR(100) DEFAULT '', stc VARCHAR(20) DEFAULT '', aplaka VARCHAR(20) DEFAULT '', dplaka VARCHAR(20) DEFAULT ''
+) ENGINE=InnoDB;
+INSERT INTO tasiyici (unvan, vno, sad, ssoyad, stc, aplaka, dplaka)
+  SELECT 'ÖRNEK NAKLİYAT', '5556667778', 'VELİ', 'KARA', '22233344455', '06ABC123', '06DEF45' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tasiyici);
 CREATE TABLE IF NOT EXISTS emuh_seri (
   fat_seri VARCHAR(10), fat_sene VARCHAR(10), emuh_sayac DOUBLE, brs ENUM('-1','0') DEFAULT '0', drm VARCHAR(5) DEFAULT 'H'
 ) ENGINE=InnoDB;

@@ -107,7 +107,8 @@ namespace GibUblInvoice
         [XmlElement(Namespace = Ubl.Ext)] public System.Xml.XmlElement ExtensionContent;
     }
 
-    public class InvoiceType
+    /// <summary>The opening elements that every UBL-TR document (invoice, credit note, despatch advice) shares.</summary>
+    public class UblBelgeType
     {
         [XmlArray(Namespace = Ubl.Ext), XmlArrayItem("UBLExtension", Namespace = Ubl.Ext)] public UBLExtensionType[] UBLExtensions;
         [XmlElement(Namespace = Ubl.Cbc)] public UBLVersionIDType UBLVersionID;
@@ -118,6 +119,10 @@ namespace GibUblInvoice
         [XmlElement(Namespace = Ubl.Cbc)] public UUIDType UUID;
         [XmlElement(Namespace = Ubl.Cbc)] public IssueDateType IssueDate;
         [XmlElement(Namespace = Ubl.Cbc)] public IssueTimeType IssueTime;
+    }
+
+    public class InvoiceType : UblBelgeType
+    {
         [XmlElement(Namespace = Ubl.Cbc)] public InvoiceTypeCodeType InvoiceTypeCode;
         [XmlElement("Note", Namespace = Ubl.Cbc)] public NoteType[] Note;
         [XmlElement(Namespace = Ubl.Cbc)] public DocumentCurrencyCodeType DocumentCurrencyCode;
@@ -176,6 +181,7 @@ namespace GibUblInvoice
     public class SupplierPartyType
     {
         [XmlElement(Namespace = Ubl.Cac)] public PartyType Party;
+        [XmlElement(Namespace = Ubl.Cac)] public ContactType DespatchContact;
     }
 
     public class CustomerPartyType
@@ -189,6 +195,7 @@ namespace GibUblInvoice
         [XmlElement("PartyIdentification", Namespace = Ubl.Cac)] public PartyIdentificationType[] PartyIdentification;
         [XmlElement(Namespace = Ubl.Cac)] public PartyNameType PartyName;
         [XmlElement(Namespace = Ubl.Cac)] public AddressType PostalAddress;
+        [XmlElement(Namespace = Ubl.Cac)] public LocationType1 PhysicalLocation;
         [XmlElement(Namespace = Ubl.Cac)] public PartyTaxSchemeType PartyTaxScheme;
         [XmlElement(Namespace = Ubl.Cac)] public ContactType Contact;
         [XmlElement(Namespace = Ubl.Cac)] public PersonType Person;
@@ -206,6 +213,7 @@ namespace GibUblInvoice
 
     public class AddressType
     {
+        [XmlElement(Namespace = Ubl.Cbc)] public IDType ID;
         [XmlElement(Namespace = Ubl.Cbc)] public RoomType Room;
         [XmlElement(Namespace = Ubl.Cbc)] public StreetNameType StreetName;
         [XmlElement(Namespace = Ubl.Cbc)] public BuildingNameType BuildingName;
@@ -234,6 +242,7 @@ namespace GibUblInvoice
 
     public class ContactType
     {
+        [XmlElement(Namespace = Ubl.Cbc)] public NameType1 Name;
         [XmlElement(Namespace = Ubl.Cbc)] public TelephoneType Telephone;
         [XmlElement(Namespace = Ubl.Cbc)] public TelefaxType Telefax;
         [XmlElement(Namespace = Ubl.Cbc)] public ElectronicMailType ElectronicMail;
@@ -243,9 +252,16 @@ namespace GibUblInvoice
     {
         [XmlElement(Namespace = Ubl.Cbc)] public FirstNameType FirstName;
         [XmlElement(Namespace = Ubl.Cbc)] public FamilyNameType FamilyName;
+        [XmlElement(Namespace = Ubl.Cbc)] public TitleType Title;
+        [XmlElement(Namespace = Ubl.Cbc)] public NationalityIDType NationalityID;
     }
 
-    public class DeliveryType { }
+    public class DeliveryType
+    {
+        [XmlElement(Namespace = Ubl.Cac)] public AddressType DeliveryAddress;
+        [XmlElement(Namespace = Ubl.Cac)] public PartyType CarrierParty;
+        [XmlElement(Namespace = Ubl.Cac)] public DespatchType Despatch;
+    }
 
     public class PaymentMeansType
     {

@@ -91,4 +91,24 @@ namespace renratia
             return karekod.ToString(Newtonsoft.Json.Formatting.None);
         }
     }
+
+    /// <summary>
+    /// İrsaliyenin karekodu: DespatchBarkodCreate irsaliyenin (DespatchAdvice) karekod içeriğini faturanınki
+    /// gibi JSON olarak verir: gönderen, alıcı, senaryo, tip, tarih, numara ve ETTN.
+    /// </summary>
+    public static class DespatchBarkodManager
+    {
+        public static string DespatchBarkodCreate(DespatchAdviceType irsaliye)
+        {
+            JObject karekod = new JObject();
+            karekod["vkntckn"] = InvoiceBarkodManager.Kimlik(irsaliye.DespatchSupplierParty.Party);
+            karekod["avkntckn"] = InvoiceBarkodManager.Kimlik(irsaliye.DeliveryCustomerParty.Party);
+            karekod["senaryo"] = irsaliye.ProfileID.Value;
+            karekod["tip"] = irsaliye.DespatchAdviceTypeCode.Value;
+            karekod["tarih"] = irsaliye.IssueDate.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            karekod["no"] = irsaliye.ID.Value;
+            karekod["ettn"] = irsaliye.UUID.Value;
+            return karekod.ToString(Newtonsoft.Json.Formatting.None);
+        }
+    }
 }

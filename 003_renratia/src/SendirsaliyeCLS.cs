@@ -15,6 +15,8 @@ using System.Net;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Data;
+// the despatch advice shares the UBL-TR common types of the invoice
+using UBLDespatchAdvice = GibUblInvoice;
 
 namespace renratia
 {

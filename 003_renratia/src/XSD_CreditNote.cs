@@ -11,17 +11,8 @@ namespace XSD_CreditNote
     public class CreditedQuantityType { [XmlAttribute] public string unitCode; [XmlText] public decimal Value; }
 
     [XmlRoot("CreditNote", Namespace = "urn:oasis:names:specification:ubl:schema:xsd:CreditNote-2")]
-    public class CreditNoteType
+    public class CreditNoteType : UblBelgeType
     {
-        [XmlArray(Namespace = Ubl.Ext), XmlArrayItem("UBLExtension", Namespace = Ubl.Ext)] public UBLExtensionType[] UBLExtensions;
-        [XmlElement(Namespace = Ubl.Cbc)] public UBLVersionIDType UBLVersionID;
-        [XmlElement(Namespace = Ubl.Cbc)] public CustomizationIDType CustomizationID;
-        [XmlElement(Namespace = Ubl.Cbc)] public ProfileIDType ProfileID;
-        [XmlElement(Namespace = Ubl.Cbc)] public IDType ID;
-        [XmlElement(Namespace = Ubl.Cbc)] public CopyIndicatorType CopyIndicator;
-        [XmlElement(Namespace = Ubl.Cbc)] public UUIDType UUID;
-        [XmlElement(Namespace = Ubl.Cbc)] public IssueDateType IssueDate;
-        [XmlElement(Namespace = Ubl.Cbc)] public IssueTimeType IssueTime;
         [XmlElement(Namespace = Ubl.Cbc)] public CreditNoteTypeCodeType CreditNoteTypeCode;
         [XmlElement("Note", Namespace = Ubl.Cbc)] public NoteType[] Note;
         [XmlElement(Namespace = Ubl.Cbc)] public DocumentCurrencyCodeType DocumentCurrencyCode;

@@ -25,6 +25,7 @@ namespace renratia
         private Button adisyonBtn;
         private Button mustahsilBtn;
         private Button raporBtn;
+        private Button irsaliyeBtn;
 
         public evvotia_fat()
         {
@@ -40,6 +41,7 @@ namespace renratia
             adisyonBtn = new Button();
             mustahsilBtn = new Button();
             raporBtn = new Button();
+            irsaliyeBtn = new Button();
             SuspendLayout();
             durumLbl.Name = "durumLbl";
             durumLbl.Location = new System.Drawing.Point(10, 10);
@@ -82,7 +84,13 @@ namespace renratia
             raporBtn.Size = new System.Drawing.Size(120, 26);
             raporBtn.Click += new EventHandler(raporBtn_Click);
             Controls.Add(mustahsilBtn);
+            irsaliyeBtn.Name = "irsaliyeBtn";
+            irsaliyeBtn.Text = "e-İrsaliye";
+            irsaliyeBtn.Location = new System.Drawing.Point(700, 38);
+            irsaliyeBtn.Size = new System.Drawing.Size(120, 26);
+            irsaliyeBtn.Click += new EventHandler(irsaliyeBtn_Click);
             Controls.Add(raporBtn);
+            Controls.Add(irsaliyeBtn);
             Controls.Add(tumuRb);
             Controls.Add(bildirilenlerRb);
             Controls.Add(faturalar_dg);
@@ -160,6 +168,21 @@ namespace renratia
             {
                 ac(new Sendadisyon(), faturalar_dg.CurrentRow.Index, "ed");
             }
+        }
+
+        /// <summary>Seçili satışın e-İrsaliyesi.</summary>
+        private void irsaliyeBtn_Click(object sender, EventArgs e)
+        {
+            if (faturalar_dg.CurrentRow == null)
+            {
+                return;
+            }
+            DataRowView satir = (DataRowView)faturalar_dg.CurrentRow.DataBoundItem;
+            Sendirsaliye irsaliye = new Sendirsaliye();
+            irsaliye.textBox2.Text = satir["fatno"].ToString();
+            irsaliye.musNo = satir["mno"].ToString();
+            irsaliye.fad = satir["mad"].ToString();
+            irsaliye.Show();
         }
 
         /// <summary>Gelen ve giden e-belgelerin listesi ve kayda alınması.</summary>
