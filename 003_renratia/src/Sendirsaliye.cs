@@ -32,7 +32,6 @@ namespace renratia
         evvotia_db _evvotia_db = new evvotia_db();
         DataTable musDetay_dt, sirketDetay_dt, satir_dt;
         string[] satirlar = new string[3];
-        string pk_code = "";
 
         public Sendirsaliye()
         {
@@ -148,14 +147,13 @@ namespace renratia
             satirlar[0] = satir_1.Text;
             satirlar[1] = satir_2.Text;
             satirlar[2] = satir_3.Text;
-            pk_code = urn_cb.Text;
             // tbilgileri adds to a table it never clears: the carrier is read from a cleared one
             DataTable tasiyici = _evvotia_db.tbilgileri(Convert.ToInt32(tasiyici_dg.CurrentRow.Cells["id"].Value));
             DataTable secilen = tasiyici.Clone();
             secilen.ImportRow(tasiyici.Rows[tasiyici.Rows.Count - 1]);
             tasiyici.Clear();
             return new SendirsaliyeCLS().CreateXmlIrsaliye(irsaliyeno, Guid.NewGuid().ToString(), dateTimePicker1.Value, gonderilsin, dt_gv, musDetay_dt, sirketDetay_dt, secilen,
-                0, mail, "ELEKTRONIK", satirlar, pk_code, senar, tip);
+                0, mail, "ELEKTRONIK", satirlar, urn_cb.Text, senar, tip);
         }
 
         private void button1_Click(object sender, EventArgs e)

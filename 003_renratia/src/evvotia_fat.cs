@@ -38,10 +38,10 @@ namespace renratia
             tumuRb = new RadioButton();
             bildirilenlerRb = new RadioButton();
             faturalar_dg = new DataGridView();
-            adisyonBtn = new Button();
-            mustahsilBtn = new Button();
-            raporBtn = new Button();
-            irsaliyeBtn = new Button();
+            adisyonBtn = dugme("adisyonBtn", "e-Adisyon", 310, adisyonBtn_Click);
+            mustahsilBtn = dugme("mustahsilBtn", "e-Müstahsil", 440, mustahsilBtn_Click);
+            raporBtn = dugme("raporBtn", "e-Belge Raporu", 570, raporBtn_Click);
+            irsaliyeBtn = dugme("irsaliyeBtn", "e-İrsaliye", 700, irsaliyeBtn_Click);
             SuspendLayout();
             durumLbl.Name = "durumLbl";
             durumLbl.Location = new System.Drawing.Point(10, 10);
@@ -66,29 +66,9 @@ namespace renratia
             faturalar_dg.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             faturalar_dg.MultiSelect = false;
             faturalar_dg.CellDoubleClick += new DataGridViewCellEventHandler(faturalar_dg_CellDoubleClick);
-            adisyonBtn.Name = "adisyonBtn";
-            adisyonBtn.Text = "e-Adisyon";
-            adisyonBtn.Location = new System.Drawing.Point(310, 38);
-            adisyonBtn.Size = new System.Drawing.Size(120, 26);
-            adisyonBtn.Click += new EventHandler(adisyonBtn_Click);
             Controls.Add(durumLbl);
-            mustahsilBtn.Name = "mustahsilBtn";
-            mustahsilBtn.Text = "e-Müstahsil";
-            mustahsilBtn.Location = new System.Drawing.Point(440, 38);
-            mustahsilBtn.Size = new System.Drawing.Size(120, 26);
-            mustahsilBtn.Click += new EventHandler(mustahsilBtn_Click);
             Controls.Add(adisyonBtn);
-            raporBtn.Name = "raporBtn";
-            raporBtn.Text = "e-Belge Raporu";
-            raporBtn.Location = new System.Drawing.Point(570, 38);
-            raporBtn.Size = new System.Drawing.Size(120, 26);
-            raporBtn.Click += new EventHandler(raporBtn_Click);
             Controls.Add(mustahsilBtn);
-            irsaliyeBtn.Name = "irsaliyeBtn";
-            irsaliyeBtn.Text = "e-İrsaliye";
-            irsaliyeBtn.Location = new System.Drawing.Point(700, 38);
-            irsaliyeBtn.Size = new System.Drawing.Size(120, 26);
-            irsaliyeBtn.Click += new EventHandler(irsaliyeBtn_Click);
             Controls.Add(raporBtn);
             Controls.Add(irsaliyeBtn);
             Controls.Add(tumuRb);
@@ -99,6 +79,18 @@ namespace renratia
             Text = "E-Belge";
             Load += new EventHandler(evvotia_fat_Load);
             ResumeLayout(false);
+        }
+
+        /// <summary>A button of the row above the list, which opens one of the other forms.</summary>
+        static Button dugme(string ad, string metin, int x, EventHandler tiklama)
+        {
+            Button dugme = new Button();
+            dugme.Name = ad;
+            dugme.Text = metin;
+            dugme.Location = new System.Drawing.Point(x, 38);
+            dugme.Size = new System.Drawing.Size(120, 26);
+            dugme.Click += tiklama;
+            return dugme;
         }
 
         private void evvotia_fat_Load(object sender, EventArgs e)

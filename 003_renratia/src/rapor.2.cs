@@ -185,8 +185,7 @@ namespace renratia
                 int faturaDurumu;
                 tarihKriteri = (radioButton1.Checked) ? "IssueDate" : "CreatedDate";
 
-                faturaDurumu = (radioButton3.Checked) ? 1 : (radioButton4.Checked) ? 2 : (radioButton5.Checked) ? 3 : (radioButton6.Checked) ? 7
-                    : (radioButton13.Checked) ? 4 : (radioButton14.Checked) ? 5 : 0;
+                faturaDurumu = belgeTipi();
                 renratia.HizliService.HizliServiceClient cSDI = new renratia.HizliService.HizliServiceClient();
                 using (new OperationContextScope(cSDI.InnerChannel))
                 {

@@ -48,7 +48,7 @@ namespace renratia
             button10_Click(sender, e);
         }
 
-        /// <summary>The app type of the checked document type, as button10 maps it.</summary>
+        /// <summary>The app type of the checked document type.</summary>
         int belgeTipi()
         {
             return radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7
