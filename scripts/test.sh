@@ -3,8 +3,8 @@
 set -e
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
+dotnet build -c Debug
 bash scripts/services.sh
 . scripts/env.sh
-dotnet build -c Debug
 # a test left waiting on a modal window must not hold CI for its whole time
 timeout 1500 xvfb-run -a dotnet test --no-build -c Debug tests/Enterprise.Tests.csproj "$@"
