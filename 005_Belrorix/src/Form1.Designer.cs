@@ -67,7 +67,7 @@
             disiplbl.Font = new System.Drawing.Font("Segoe UI", 16F, System.Drawing.FontStyle.Bold);
             disiplbl.Location = new System.Drawing.Point(0, 0);
             disiplbl.Name = "disiplbl";
-            disiplbl.Size = new System.Drawing.Size(737, 25);
+            disiplbl.Size = new System.Drawing.Size(737, 35);
             disiplbl.TabIndex = 1;
             disiplbl.Text = "İP ADRESİM";
             disiplbl.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
