@@ -129,6 +129,7 @@ namespace zendeza
             if (dataGridViewSat.RowCount != 0)
             {
                 MySqlDataAdapter read = new MySqlDataAdapter("select * from musteri order by musadi", baglanti);
+                customersTable.Clear();
                 read.Fill(customersTable);
                 dataGridViewVeresiye.DataSource = customersTable;
                 dataGridViewVeresiye.Columns["musno"].Width = 40;
@@ -556,7 +557,7 @@ namespace zendeza
                 baglanti.Close();
             }
             string calisti;
-            calisti = Application.StartupPath + "\\renratia.exe";
+            calisti = System.IO.Path.Combine(Application.StartupPath, "renratia.exe");
             // The helper is started from the program's own folder and is not waited on. This
             // method returns while it is still running.
             System.Diagnostics.Process.Start(calisti);

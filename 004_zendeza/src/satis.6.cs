@@ -9,11 +9,15 @@ namespace zendeza
 {
     public partial class satis : Form
     {
+        /// <summary>The basket (datatableHangi) whose receipt is at the cash register.</summary>
+        string yazarkasaSepeti = "sat";
+
         /// <summary>
         /// Hands the active basket to the cash register program (tanim.yzk): the lines and the
         /// payments go to yazarkasa.txt, yzdrm.txt is set to "1" (busy) and the program is started.
-        /// The register writes "0" to yzdrm.txt when it has printed the receipt; timer1 waits for
-        /// that and then ends the receipt.
+        /// The register writes "0" to yzdrm.txt when it has printed the receipt, or "HATA" when it
+        /// refuses it; timer1 waits for that and then ends the receipt of the basket that was sent,
+        /// or tells the refusal and leaves the receipt open.
         /// </summary>
         private void yazarkasaGonder()
         {
@@ -36,6 +40,7 @@ namespace zendeza
             }
             File.WriteAllText(Path.Combine(Application.StartupPath, "yazarkasa.txt"), fis.ToString());
             File.WriteAllText(Path.Combine(Application.StartupPath, "yzdrm.txt"), "1");
+            yazarkasaSepeti = datatableHangi;
             try
             {
                 Process.Start(new ProcessStartInfo(Path.Combine(Application.StartupPath, cashRegisterExe)) { WorkingDirectory = Application.StartupPath, UseShellExecute = false });
@@ -54,12 +59,32 @@ namespace zendeza
         private void timer1_Tick(object sender, EventArgs e)
         {
             string yol = Path.Combine(Application.StartupPath, "yzdrm.txt");
-            if (File.Exists(yol) && File.ReadAllText(yol).Trim() == "0")
+            string durum = File.Exists(yol) ? File.ReadAllText(yol).Trim() : "";
+            if (durum == "0")
             {
                 timer1.Stop();
                 panelyazarkasa.Visible = false;
-                (datatableHangi == "sat" ? splitTableOne : splitTableTwo).Clear();
-                fisiKapat();
+                (yazarkasaSepeti == "sat" ? splitTableOne : splitTableTwo).Clear();
+                if (yazarkasaSepeti == datatableHangi)
+                {
+                    fisiKapat();
+                }
+                else if (yazarkasaSepeti == "sat")
+                {
+                    fisnosat = 0;
+                    salesTable.Clear();
+                }
+                else
+                {
+                    fisnosat2 = 0;
+                    salesTableTwo.Clear();
+                }
+            }
+            else if (durum == "HATA")
+            {
+                timer1.Stop();
+                panelyazarkasa.Visible = false;
+                MessageBox.Show("Yazarkasa fişi reddetti (HATA), fiş açık kaldı. Ödemeleri kontrol edin.", "Yazarkasa", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }

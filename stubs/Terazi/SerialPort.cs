@@ -67,7 +67,8 @@ namespace System.IO.Ports
                             {
                                 gelen.Append(Encoding.ASCII.GetString(tampon, 0, okunan));
                             }
-                            DataReceived?.Invoke(this, new SerialDataReceivedEventArgs());
+                            // on a pool thread, so that this one keeps receiving while a handler waits in ReadLine
+                            ThreadPool.QueueUserWorkItem(_ => DataReceived?.Invoke(this, new SerialDataReceivedEventArgs()));
                         }
                     }
                     Thread.Sleep(50);

@@ -95,12 +95,18 @@ namespace Enterprise.Tests.zendeza
             YazarkasaIle(() => SatisIle(f =>
             {
                 Assert.Equal("1", File.ReadAllText(Path.Combine(Application.StartupPath, "kullanici.txt")));
+                Alan<Button>(f, "mus2Btn").PerformClick();
+                Tikla(f, "ÇAY");
+                Alan<Button>(f, "mus1Btn").PerformClick();
                 Tikla(f, "EKMEK");
                 Tikla(f, "SÜT 1L");
                 Alan<Button>(f, "f7yenileBtn").PerformClick();
                 Assert.True(Alan<Panel>(f, "panelyazarkasa").Visible);
-                Bekle(() => Sepet(f).RowCount == 0);
-                Assert.False(Alan<Panel>(f, "panelyazarkasa").Visible);
+                // the second basket is chosen while the first is at the register: the first is closed
+                Alan<Button>(f, "mus2Btn").PerformClick();
+                Bekle(() => !Alan<Panel>(f, "panelyazarkasa").Visible);
+                Assert.Equal(0, Alan<DataTable>(f, "salesTable").Rows.Count);
+                Assert.Equal("ÇAY", Sepet(f).Rows[0].Cells["malad"].Value);
                 string fis = File.ReadAllText(Path.Combine(YazarkasaKlasoru, "yazarkasa_fis.txt"));
                 Assert.Contains("SATIR;EKMEK;1;10;10", fis);
                 Assert.Contains("ODEME;NAKİT;45", fis);
@@ -152,16 +158,18 @@ namespace Enterprise.Tests.zendeza
                 Alan<Button>(f, "parcaliBtn").PerformClick();
                 Alan<TextBox>(f, "parcaliTxt").Text = "10";
                 Alan<Button>(f, "parcaliNakitBtn").PerformClick();
-                Alan<Button>(f, "parcaligonderBtn").PerformClick();
+                string mesaj = MesajiKapat(() =>
+                {
+                    Alan<Button>(f, "parcaligonderBtn").PerformClick();
+                    Bekle(() => !Alan<Panel>(f, "panelyazarkasa").Visible);
+                });
+                Assert.StartsWith("Yazarkasa fişi reddetti", mesaj);
+                // "Yazarkasa düzenle" resets the register's state; the refused receipt stays open
                 string durum = Path.Combine(YazarkasaKlasoru, "yzdrm.txt");
-                Bekle(() => File.ReadAllText(durum) == "HATA");
-                for (int i = 0; i < 30; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                Assert.Equal(1, Sepet(f).RowCount);
-                Assert.True(Alan<Panel>(f, "panelyazarkasa").Visible);
-                // "Yazarkasa düzenle" resets the register's state, and the waiting receipt is closed
                 Alan<ToolStripMenuItem>(f, "yazarkasaDuzenleToolStripMenuItem").PerformClick();
                 Assert.Equal("0", File.ReadAllText(durum));
-                Bekle(() => Sepet(f).RowCount == 0);
+                for (int i = 0; i < 30; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.Equal(1, Sepet(f).RowCount);
             }));
         }
 
@@ -174,7 +182,10 @@ namespace Enterprise.Tests.zendeza
             {
                 SatisIle(f =>
                 {
-                    File.AppendAllText(port, "ST,GS,   1.250kg\r\n");
+                    // one frame in two writes, as a scale may send it
+                    File.AppendAllText(port, "ST,GS,");
+                    Thread.Sleep(200);
+                    File.AppendAllText(port, "   1.250kg\r\n");
                     Bekle(() => Alan<Label>(f, "agirlikLbl").Text == "1,250");
                     Olay(Alan<FlowLayoutPanel>(f, "flowLayoutPanel2").Controls.OfType<Panel>().Single(p => p.Name == "3"), "OnClick", EventArgs.Empty);
                     Assert.Equal(1.25, Convert.ToDouble(Sepet(f).Rows[0].Cells["miktar"].Value));
@@ -226,9 +237,19 @@ namespace Enterprise.Tests.zendeza
                 int fatno = Sayi("select count(fatno) from fatno") + 1;
                 int belno = Sayi("select max(cast(belno as unsigned)) from fatura") + 1;
                 Calistir("update sirket set bdrm=''");
-                // renratia.exe is started from the program folder, which under the test host is not bin/
-                var hata = Record.Exception(() => Alan<Button>(f, "ftgonderBTn").PerformClick());
-                Assert.IsType<System.ComponentModel.Win32Exception>(hata);
+                // renratia.exe is started from the program folder (under the test host not bin/: it is linked there)
+                string renratia = Path.Combine(Application.StartupPath, "renratia.exe");
+                File.Delete(renratia);
+                Process.Start("ln", "-s \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "renratia.exe") + "\" \"" + renratia + "\"").WaitForExit();
+                var once = Directory.GetDirectories("/proc").Select(Path.GetFileName).ToList();
+                Alan<Button>(f, "ftgonderBTn").PerformClick();
+                string[] Komut(string p) => File.Exists("/proc/" + p + "/cmdline") ? File.ReadAllText("/proc/" + p + "/cmdline").Split('\0') : new string[0];
+                string pid = null;
+                Bekle(() => (pid = Directory.GetDirectories("/proc").Select(Path.GetFileName).Except(once).FirstOrDefault(p => Komut(p).Any(a => a.EndsWith("renratia.exe")))) != null);
+                string[] komut = Komut(pid);
+                Process.Start("kill", pid).WaitForExit();
+                File.Delete(renratia);
+                Assert.Contains(renratia, komut);
                 string musno = (string)Deger("select musno from musteri where vno=@p0", vno);
                 Assert.Equal("YENİ", Deger("select musadi from musteri where musno=@p0", musno));
                 Assert.Equal(2, Sayi("select count(*) from fatura where fatno=@p0 and mno=@p1 and belno=@p2", fatno.ToString(), musno, belno.ToString()));

@@ -167,6 +167,8 @@ namespace Enterprise.Tests.zendeza
             {
                 Olay(Kutucuk(f, "flowLayoutPanel2", "EKMEK"), "OnClick", EventArgs.Empty);
                 int satno = SatisNo(Sepet(f).Rows[0]);
+                // opened twice: each customer is listed once
+                Alan<Button>(f, "veresiyeBtn").PerformClick();
                 Alan<Button>(f, "veresiyeBtn").PerformClick();
                 Assert.True(Alan<Panel>(f, "veresiyePanel").Visible);
                 var musteriler = Alan<DataGridView>(f, "dataGridViewVeresiye");
