@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace renratia
@@ -19,9 +20,11 @@ namespace renratia
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             ApplicationContext baglam = new ApplicationContext();
+            // Mono keeps forms that were shown and closed but not disposed (the print preview's
+            // "Printing" dialog among them) in OpenForms: the run ends when no form is visible.
             Application.Idle += (s, e) =>
             {
-                if (Application.OpenForms.Count == 0)
+                if (Application.OpenForms.Cast<Form>().All(f => !f.Visible))
                 {
                     baglam.ExitThread();
                 }

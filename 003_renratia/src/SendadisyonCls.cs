@@ -295,26 +295,6 @@ namespace renratia
             }
             #endregion
 
-            #region ÖTV YENİ LİSTE
-            if (otv_tutari != 0)
-            {
-                taxSubtotalList.Add(new TaxSubtotalType()
-                {
-                    TaxableAmount = new TaxableAmountType() { currencyID = "TRY", Value = Math.Round(otv_tutari, 2) },
-                    TaxAmount = new TaxAmountType() { currencyID = "TRY", Value = Math.Round(otv_tutari, 2) },
-                    Percent = new PercentType1() { Value = 0 },
-                        TaxCategory = new TaxCategoryType()
-                        {
-                            TaxScheme = new TaxSchemeType()
-                            {
-                                Name = new NameType1() { Value = "Hesaplanan ÖTV 1.Liste" },
-                                TaxTypeCode = new TaxTypeCodeType() { Value = "0071" }
-                            }
-                        }
-                });
-            }
-            #endregion
-
 
 
             #region EĞER KDV  0 BİLE OLSA TAXTOTAL EKLENMELİ !

@@ -17,6 +17,8 @@ namespace renratia
         public static string sss = "";
         public static string ykuladi = "";
         public static string yparola = "";
+        /// <summary>What the login of this run gave; every main window of the run shows it.</summary>
+        static string girisDurumu = "";
 
         private DataGridView faturalar_dg;
         private RadioButton tumuRb;
@@ -107,6 +109,7 @@ namespace renratia
         {
             if (tokenn != "")
             {
+                durumLbl.Text = girisDurumu;
                 return;
             }
             try
@@ -120,7 +123,7 @@ namespace renratia
                 if (ServiceAuthorization.Token == "True")
                 {
                     tokenn = Convert.ToBase64String(Encoding.UTF8.GetBytes(ykuladi + ":" + yparola));
-                    durumLbl.Text = "Entegratöre giriş yapıldı: " + hesap["efat_kadi"];
+                    durumLbl.Text = girisDurumu = "Entegratöre giriş yapıldı: " + hesap["efat_kadi"];
                 }
                 else
                 {
@@ -135,6 +138,19 @@ namespace renratia
             }
         }
 
+        /// <summary>
+        /// The forms that send or list e-documents need the integrator: without a login (refused, or no
+        /// connection) the main window says so and opens none of them.
+        /// </summary>
+        private bool girisVar()
+        {
+            if (tokenn == "")
+            {
+                MessageBox.Show(durumLbl.Text + ": e-belge işlemleri için entegratöre giriş gerekir.", "Giriş", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            return tokenn != "";
+        }
+
         private void faturalariListele()
         {
             evvotia_db db = new evvotia_db();
@@ -147,7 +163,7 @@ namespace renratia
         /// </summary>
         private void faturalar_dg_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0)
+            if (e.RowIndex < 0 || !girisVar())
             {
                 return;
             }
@@ -156,7 +172,7 @@ namespace renratia
 
         private void adisyonBtn_Click(object sender, EventArgs e)
         {
-            if (faturalar_dg.CurrentRow != null)
+            if (faturalar_dg.CurrentRow != null && girisVar())
             {
                 ac(new Sendadisyon(), faturalar_dg.CurrentRow.Index, "ed");
             }
@@ -165,7 +181,7 @@ namespace renratia
         /// <summary>Seçili satışın e-İrsaliyesi.</summary>
         private void irsaliyeBtn_Click(object sender, EventArgs e)
         {
-            if (faturalar_dg.CurrentRow == null)
+            if (faturalar_dg.CurrentRow == null || !girisVar())
             {
                 return;
             }
@@ -180,13 +196,19 @@ namespace renratia
         /// <summary>Gelen ve giden e-belgelerin listesi ve kayda alınması.</summary>
         private void raporBtn_Click(object sender, EventArgs e)
         {
-            new rapor().Show();
+            if (girisVar())
+            {
+                new rapor().Show();
+            }
         }
 
         /// <summary>Müstahsil makbuzları: Sendmustahsil çiftçiden alışları kendisi listeler.</summary>
         private void mustahsilBtn_Click(object sender, EventArgs e)
         {
-            new Sendmustahsil().Show();
+            if (girisVar())
+            {
+                new Sendmustahsil().Show();
+            }
         }
 
         /// <summary>

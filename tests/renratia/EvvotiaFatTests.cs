@@ -52,7 +52,7 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
-        public void Yanlis_parola_mesajla_reddedilir()
+        public void Yanlis_parola_mesajla_reddedilir_ve_entegrator_formu_acilmaz()
         {
             Calistir("update efat_sirket set efat_parola='yanlis'");
             try
@@ -61,6 +61,11 @@ namespace Enterprise.Tests.renratia
                 {
                     Assert.Equal("Entegratör girişi reddedildi", Alan<Label>(f, "durumLbl").Text);
                     Assert.Equal("", evvotia_fat.tokenn);
+                    // an invoice or a bill opened after that: the main window says why and opens no form
+                    var dg = Alan<DataGridView>(f, "faturalar_dg");
+                    Assert.StartsWith("Entegratör girişi reddedildi: ", MesajiKapat(() => Cagir(f, "faturalar_dg_CellDoubleClick", dg, new DataGridViewCellEventArgs(0, 0))));
+                    Assert.StartsWith("Entegratör girişi reddedildi: ", MesajiKapat(() => Olay(Alan<Button>(f, "adisyonBtn"), "OnClick", EventArgs.Empty)));
+                    Assert.Equal(new Form[] { f }, Application.OpenForms.Cast<Form>());
                 });
                 Assert.StartsWith("Entegratör girişi başarısız", mesaj);
             }

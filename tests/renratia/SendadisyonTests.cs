@@ -186,14 +186,23 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
-        public void OTV_dahil_fiyatlar_satis_ve_cari_satirlarina_yazilir()
+        public void OTV_dahil_fiyatlar_satis_ve_cari_satirlarina_yazilir_ve_OTV_bir_kez_gider()
         {
             Fatura("8", "MEHMET", "DEMİR", "3456789012");
             OtvIle(() =>
             {
-                Ac(f => Assert.Contains("İşlem Tamamlandı", Tikla(f, "button4")));
+                string numara = null;
+                Ac(f =>
+                {
+                    Assert.Contains("İşlem Tamamlandı", Tikla(f, "button4"));
+                    numara = Gonder(f);
+                });
                 Assert.Equal(52.0833, Convert.ToDouble(Deger("select kggbfiy from satmal where kggsatno=801")), 4);
                 Assert.Equal(125.0, Convert.ToDouble(Deger("select cmaltutar from carit where csatisno=801")));
+                // the ÖTV subtotal is there once: the subtotals add up to the tax total
+                var vergi = Gonderilen(numara).Root.Element(Cac + "TaxTotal");
+                Assert.Single(vergi.Elements(Cac + "TaxSubtotal"), s => (string)s.Descendants(Cbc + "TaxTypeCode").Single() == "0071");
+                Assert.Equal((decimal)vergi.Element(Cbc + "TaxAmount"), vergi.Elements(Cac + "TaxSubtotal").Sum(s => (decimal)s.Element(Cbc + "TaxAmount")));
             });
         }
     }
