@@ -13,8 +13,8 @@ CREATE TABLE IF NOT EXISTS otoyedek (
   otv VARCHAR(5) DEFAULT '0', fin VARCHAR(5) DEFAULT '0', efm VARCHAR(5) DEFAULT '0', fcn VARCHAR(5) DEFAULT '0',
   fny VARCHAR(5) DEFAULT '0', sfdk VARCHAR(5) DEFAULT '0', ofi VARCHAR(5) DEFAULT '0', hbtadres VARCHAR(255) DEFAULT ''
 ) ENGINE=InnoDB;
-INSERT INTO otoyedek (pno, aus, oyz, cpn, fysy, fak)
-  SELECT '1', '0', '0', '1', '0', '-1' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM otoyedek);
+INSERT INTO otoyedek (pno, aus, oyz, cpn, fysy, fak, hbtadres)
+  SELECT '1', '0', '0', '1', '0', '-1', 'http://127.0.0.1:8121/renratia.exe' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM otoyedek);
 
 CREATE TABLE IF NOT EXISTS sirket (
   siradi VARCHAR(100), bdrm VARCHAR(5), drm VARCHAR(5) DEFAULT '', bdi VARCHAR(3) DEFAULT '1' NOT NULL
@@ -132,9 +132,9 @@ CREATE TABLE IF NOT EXISTS efat_sirket (
   mersis VARCHAR(50), sicil VARCHAR(50), efat_esifre VARCHAR(100), eirs_txt VARCHAR(60) DEFAULT '',
   efatc ENUM('-1','0') DEFAULT '-1', eirsc ENUM('-1','0') DEFAULT '-1', emuhc ENUM('-1','0') DEFAULT '-1', esmsc ENUM('-1','0') DEFAULT '0'
 ) ENGINE=InnoDB;
-INSERT INTO efat_sirket (efat_unvan, efat_vno, efat_vf, efat_tel_no, efat_fax_no, efat_eposta, efat_adres, efat_il, efat_ilce, efat_urn, efat_irs, efat_kadi, efat_parola, efat_website, mersis, sicil, efat_esifre)
+INSERT INTO efat_sirket (efat_unvan, efat_vno, efat_vf, efat_tel_no, efat_fax_no, efat_eposta, efat_adres, efat_il, efat_ilce, efat_urn, efat_irs, efat_kadi, efat_parola, efat_website, mersis, sicil, efat_esifre, eirs_txt)
   SELECT 'ÖRNEK GIDA LTD.', '1234567801', 'ÇANKAYA', '03120000000', '', 'bilgi@ornek.com.tr', 'KIZILAY MAH. 1', 'ANKARA', 'ÇANKAYA',
-         'urn:mail:defaultgb@ornek.com.tr', 'urn:mail:irsaliyegb@ornek.com.tr', 'ornekkullanici', 'ornekparola', 'www.ornek.com.tr', '', '', 'orneksifre'
+         'urn:mail:defaultgb@ornek.com.tr', 'urn:mail:irsaliyegb@ornek.com.tr', 'ornekkullanici', 'ornekparola', 'www.ornek.com.tr', '', '', 'orneksifre', 'urn:mail:irsaliyegb@ornek.com.tr'
   FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM efat_sirket);
 CREATE TABLE IF NOT EXISTS efat_seri (fat_seri VARCHAR(10), fat_sene VARCHAR(10), efat_sayac DOUBLE) ENGINE=InnoDB;
 INSERT INTO efat_seri SELECT 'EFT', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM efat_seri);

@@ -63,6 +63,10 @@ stop "$RUN/entegrator.pid"
 stop "$RUN/sms.pid"
 /usr/bin/python3 "$ROOT/stubs/sms/sms.py" 8120 "$RUN/sms.json" >"$RUN/sms.log" 2>&1 & echo $! > "$RUN/sms.pid"
 
+# the update server stand-in: serves the program's folder (otoyedek.hbtadres points at its renratia.exe)
+stop "$RUN/guncelleme.pid"
+/usr/bin/python3 "$ROOT/stubs/guncelleme/guncelleme.py" 8121 "$ROOT/bin" >"$RUN/guncelleme.log" 2>&1 & echo $! > "$RUN/guncelleme.pid"
+
 # the SMTP server stand-in (STARTTLS with a certificate for localhost that Mono is told to trust);
 # the mails it accepts are kept in .run/posta.json
 if [ ! -f "$RUN/smtp.crt" ]; then

@@ -645,6 +645,8 @@ namespace renratia
                 }
                 else
                 {
+                    fatura_bildir_btn.Visible = true;
+                    button1.Visible = true;
                     HizliService.HizliServiceClient islem = new HizliService.HizliServiceClient();
                     // The bearer header only reaches the request while this scope is open. It is
                     // attached to the current outgoing message, so every call that needs the token
@@ -662,6 +664,7 @@ namespace renratia
                             dataGridView1.DataSource = _result.gibUserLists;
                             // Every alias found goes into urn_cb. The title box ends up with the
                             // Title of the last row.
+                            urn_cb.Items.Clear();
                             for (int row = 0; row <= dataGridView1.RowCount - 1; row++)
                             {
                                 unvan_txt.Text = dataGridView1.Rows[row].Cells["Title"].Value.ToString();
@@ -669,11 +672,12 @@ namespace renratia
                             }
                             if (urn_cb.Items.Count > 0)
                             {
-                                // With the designer item order, removing the first entry leaves
-                                // EARSIVBELGE at index 2. The no-alias branch reaches the same
-                                // item at index 3 of the full list.
-                                senaryo_cb.Items.RemoveAt(0);
-                                senaryo_cb.SelectedIndex = 2;
+                                // EARSIVFATURA leaves the list (once a form) and EARSIVBELGE is
+                                // selected, as in the no-alias branch.
+                                senaryo_cb.Items.Remove("EARSIVFATURA");
+                                // (Mono keeps the index of the selection and shows the item that came to it)
+                                senaryo_cb.SelectedIndex = -1;
+                                senaryo_cb.SelectedItem = "EARSIVBELGE";
                                 urn_cb.SelectedIndex = 0;
                                 // Once an alias is found the sending mode is locked. In the
                                 // archive-only branch it stays editable.
@@ -686,7 +690,7 @@ namespace renratia
                             {
                                 //sadece arşiv
                                 MessageBox.Show("Müstahsilin GİB Sorgusu Bulunamadı. E-ARŞİV Üzeriden Fatura İşlenecektir.", "EARSİVBELGE SEÇENEĞİ", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                senaryo_cb.SelectedIndex = 3;// "EARSİVBELGE";
+                                senaryo_cb.SelectedItem = "EARSIVBELGE";
                                 urn_cb.Enabled = false;
                                 senaryo_cb.Enabled = false;
                                 eposta_txt.ReadOnly = false;
@@ -697,7 +701,7 @@ namespace renratia
                         else
                         {
                             MessageBox.Show(_result.Message);
-                            senaryo_cb.SelectedIndex = 3;// "EARSİVBELGE";
+                            senaryo_cb.SelectedItem = "EARSIVBELGE";
                         }
                     }
                 }

@@ -105,7 +105,9 @@ namespace renratia
             System.Net.WebClient client = new System.Net.WebClient();
             client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Completed);
             client.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(ProgressChanged);
-            client.DownloadFileAsync(new Uri(URL), IndirilecekDizin + "/" + DosyaAdi);
+            // written beside the file under another name and moved into place when it is all there (Completed):
+            // the running program's own file is not written over while it is mapped
+            client.DownloadFileAsync(new Uri(URL), IndirilecekDizin + "/" + DosyaAdi + ".yeni", IndirilecekDizin + "/" + DosyaAdi);
             MessageBox.Show(IndirilecekDizin);
 
         }
@@ -117,6 +119,11 @@ namespace renratia
 
         static void Completed(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error == null && !e.Cancelled)
+            {
+                System.IO.File.Delete((string)e.UserState);
+                System.IO.File.Move((string)e.UserState + ".yeni", (string)e.UserState);
+            }
             Console.WriteLine("Dosya indirme tamamlandı.");
             Console.Read();
         }
@@ -197,6 +204,7 @@ namespace renratia
 
                     if (res.IsSucceeded)
                     {
+                        res.documents = res.documents.Where(durumda).ToArray();
                         double total;
                         if (comboBox1.Text == "FİRMA ADI")
                         {
@@ -483,7 +491,7 @@ namespace renratia
 
         private void radioButton9_CheckedChanged(object sender, EventArgs e)
         {
-            if (radioButton9.Checked == true)
+            if (((RadioButton)sender).Checked == true)
             {
                 radioButton10.Checked = false; radioButton11.Checked = false; radioButton12.Checked = false;
             }

@@ -68,20 +68,25 @@ namespace renratia
         }
 
         /// <summary>
-        /// Shows only the listed documents that the status buttons ask for: transferred or not (radioButton8,
-        /// radioButton9), read or not (radioButton11, radioButton12); radioButton7 and radioButton10 show all.
+        /// Lists the documents again (as the filter box does), once a list of them is shown: the list keeps only
+        /// those that the status buttons ask for (durumda). No row is hidden, so none meets the current row.
         /// </summary>
         void ysorgu()
         {
-            dataGridView1.CurrentCell = null;
-            foreach (DataGridViewRow satir in dataGridView1.Rows)
+            if (dataGridView1.DataSource is System.Collections.Generic.List<Document>)
             {
-                if (satir.DataBoundItem is Document belge)
-                {
-                    satir.Visible = radioButton8.Checked ? belge.IsTransferred : radioButton9.Checked ? !belge.IsTransferred
-                        : radioButton11.Checked ? belge.IsRead : radioButton12.Checked ? !belge.IsRead : true;
-                }
+                button10_Click(dataGridView1, EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// Whether a document has the status that the buttons ask for: transferred or not (radioButton8,
+        /// radioButton9), read or not (radioButton11, radioButton12); radioButton7 and radioButton10 ask for none.
+        /// </summary>
+        bool durumda(Document belge)
+        {
+            return radioButton8.Checked ? belge.IsTransferred : radioButton9.Checked ? !belge.IsTransferred
+                : radioButton11.Checked ? belge.IsRead : radioButton12.Checked ? !belge.IsRead : true;
         }
 
         /// <summary>

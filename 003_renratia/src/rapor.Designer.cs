@@ -334,6 +334,7 @@ namespace renratia
             this.radioButton8.Name = "radioButton8";
             this.radioButton8.Size = new System.Drawing.Size(73, 22);
             this.radioButton8.Text = "Aktarılan";
+            this.radioButton8.CheckedChanged += new System.EventHandler(this.radioButton9_CheckedChanged);
             // 
             // radioButton9
             // 
@@ -562,6 +563,10 @@ namespace renratia
             // 
             // fatgrup
             // 
+            // the boxes that open over the document come first: in front of what they cover
+            this.fatgrup.Controls.Add(this.grb_stk);
+            this.fatgrup.Controls.Add(this.firma_dg);
+            this.fatgrup.Controls.Add(this.musteri_dg);
             this.fatgrup.Controls.Add(this.label4);
             this.fatgrup.Controls.Add(this.satfirma_txt);
             this.fatgrup.Controls.Add(this.label5);
@@ -581,10 +586,7 @@ namespace renratia
             this.fatgrup.Controls.Add(this.ma_chk);
             this.fatgrup.Controls.Add(this.kaydet_btn);
             this.fatgrup.Controls.Add(this.kapat_btn);
-            this.fatgrup.Controls.Add(this.firma_dg);
-            this.fatgrup.Controls.Add(this.musteri_dg);
             this.fatgrup.Controls.Add(this.dataGridView2);
-            this.fatgrup.Controls.Add(this.grb_stk);
             this.fatgrup.Location = new System.Drawing.Point(10, 135);
             this.fatgrup.Name = "fatgrup";
             this.fatgrup.Size = new System.Drawing.Size(1000, 480);

@@ -89,6 +89,17 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal(new[] { Gelen }, Numaralar(f));
                 Assert.Equal("1", Metin(f, "textBox3"));
                 Assert.Equal("5.710,00", Metin(f, "textBox4"));
+                // the status buttons (transferred or not, read or not) and the list that keeps the chosen status
+                var belge = (global::renratia.HizliService.Document)Liste(f).Rows[0].DataBoundItem;
+                foreach (var (dugme, gorunur) in new[] { ("radioButton9", !belge.IsTransferred), ("radioButton8", belge.IsTransferred), ("radioButton11", belge.IsRead), ("radioButton12", !belge.IsRead) })
+                {
+                    Alan<RadioButton>(f, dugme).Checked = true;
+                    Assert.Equal(gorunur ? new[] { Gelen } : new string[0], Numaralar(f));
+                    Tikla(f, "btn_tamam");
+                    Assert.Equal(gorunur ? new[] { Gelen } : new string[0], Numaralar(f));
+                }
+                Alan<RadioButton>(f, "radioButton10").Checked = true;
+                Assert.Equal(new[] { Gelen }, Numaralar(f));
                 foreach (var (alan, metin) in new[] { ("FİRMA ADI", "TOPTAN"), ("VERGİ/TC NO", "98765"), ("FATURA NO", "TPT2026"), ("FATURA TİPİ", "SATIS") })
                 {
                     Alan<ComboBox>(f, "comboBox1").Text = alan;
@@ -218,48 +229,35 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
-        public void Liste_Excel_e_aktarilir_ve_guncelleme_indirilir()
+        public void Liste_Excel_e_aktarilir_ve_guncelleme_calisan_programin_yerine_indirilir()
         {
             string kitap = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Kitap1.csv");
             File.Delete(kitap);
+            // the folder of a running program: its file is open while the update (the update server
+            // stand-in's renratia.exe) is downloaded in its place
             string klasor = Path.Combine(Path.GetTempPath(), "guncelleme");
             Directory.CreateDirectory(klasor);
-            File.Delete(Path.Combine(klasor, "renratia.exe"));
-            // the update server
-            var sunucu = new HttpListener();
-            sunucu.Prefixes.Add("http://127.0.0.1:8131/");
-            sunucu.Start();
-            sunucu.BeginGetContext(s =>
-            {
-                var istek = sunucu.EndGetContext(s);
-                byte[] govde = Encoding.UTF8.GetBytes("YENİ SÜRÜM");
-                istek.Response.OutputStream.Write(govde, 0, govde.Length);
-                istek.Response.Close();
-            }, null);
-            Calistir("update otoyedek set hbtadres='http://127.0.0.1:8131/renratia.exe'");
-            try
+            string program = Path.Combine(klasor, "renratia.exe");
+            File.WriteAllText(program, "ESKİ SÜRÜM");
+            byte[] yeni = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "renratia.exe"));
+            using (var calisan = new StreamReader(program))
             {
                 Ac(f =>
                 {
                     Listele(f);
                     Tikla(f, "button8");
                     Tikla(f, "guncelle_btn");
-                    Assert.Equal("http://127.0.0.1:8131/renratia.exe", Metin(f, "indiryol_txt"));
+                    Assert.Equal("http://127.0.0.1:8121/renratia.exe", Metin(f, "indiryol_txt"));
                     typeof(rapor).GetField("file_path1", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, klasor);
                     Assert.Equal(new[] { klasor }, Tikla(f, "indir_btn"));
-                    for (int i = 0; i < 100 && !File.Exists(Path.Combine(klasor, "renratia.exe")); i++) Thread.Sleep(50);
                 });
-                var satirlar = File.ReadAllLines(kitap);
-                Assert.Contains("Fatura No", satirlar[0].Split(';'));
-                Assert.Contains(Gelen, satirlar[1].Split(';'));
-                Thread.Sleep(200);
-                Assert.Equal("YENİ SÜRÜM", File.ReadAllText(Path.Combine(klasor, "renratia.exe")));
+                for (int i = 0; i < 100 && !File.ReadAllBytes(program).SequenceEqual(yeni); i++) Thread.Sleep(50);
+                Assert.Equal(yeni, File.ReadAllBytes(program));
+                Assert.Equal("ESKİ SÜRÜM", calisan.ReadToEnd());
             }
-            finally
-            {
-                sunucu.Close();
-                Calistir("update otoyedek set hbtadres=''");
-            }
+            var satirlar = File.ReadAllLines(kitap);
+            Assert.Contains("Fatura No", satirlar[0].Split(';'));
+            Assert.Contains(Gelen, satirlar[1].Split(';'));
         }
     }
 }

@@ -116,18 +116,27 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
-        public void Gecersiz_vergi_numarasi_gonderimi_ve_onizlemeyi_gizler()
+        public void Alislar_art_arda_acilir_gecersiz_vergi_numarasi_yalniz_o_ciftcide_gonderimi_gizler()
         {
-            foreach (var (no, mesaj) in new[] { ("12345", "GEÇERSİZ TC NO"), ("22334A55667", "T.C KİMLİK NO VEYA VERGİ NO HARF İÇEREMEZ") })
+            Ac(f =>
             {
-                Calistir("update firmag set firvergn=@p0 where firmakod=@p1", no, Alis);
-                Ac(f =>
+                // a registered farmer, opened twice in one opening of the form: EARSIVBELGE, its alias once
+                Calistir("update firmag set firvergn='12345678901' where firmakod=@p0", Alis);
+                for (int i = 0; i < 2; i++)
                 {
-                    Assert.Contains(Sec(f), m => m.StartsWith(mesaj));
-                    Assert.False(Alan<Button>(f, "fatura_bildir_btn").Visible);
-                    Assert.False(Alan<Button>(f, "button1").Visible);
-                });
-            }
+                    Sec(f);
+                    Assert.Equal("EARSIVBELGE", Metin(f, "senaryo_cb"));
+                    Assert.Single(Alan<ComboBox>(f, "urn_cb").Items);
+                }
+                foreach (var (no, mesaj) in new[] { ("12345", "GEÇERSİZ TC NO"), ("22334A55667", "T.C KİMLİK NO VEYA VERGİ NO HARF İÇEREMEZ"), ("22334455667", null) })
+                {
+                    Calistir("update firmag set firvergn=@p0 where firmakod=@p1", no, Alis);
+                    var mesajlar = Sec(f);
+                    Assert.True(mesaj == null || mesajlar.Any(m => m.StartsWith(mesaj)));
+                    Assert.Equal(mesaj == null, Alan<Button>(f, "fatura_bildir_btn").Visible);
+                    Assert.Equal(mesaj == null, Alan<Button>(f, "button1").Visible);
+                }
+            });
         }
 
         [Fact]
