@@ -16,7 +16,8 @@ namespace TalmeLin.Ornek
             string anahtar = DateTime.Now.ToString("yyyyMMddHHmmss");
             string simdi = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
-            // Şema eklemeleri: eksik sütun, indeks ve benzersizlikleri ekler (varsa bir şey yapmaz).
+            // Şema eklemeleri: eksik sütunları ve indeksleri ekler (var olanda hata yutulur, bir şey değişmez);
+            // olusturb ise albile.karekod'a her çalışmada bir benzersiz indeks daha ekler (karekod, karekod_2 …).
             db.olusturc(); db.olustura(); db.olusturaa(); db.olusturbdi(); db.olusturgln(); db.olusturkeyno();
             db.olusturd(); db.olusturm(); db.olusturn(); db.olusture(); db.olusturb(); db.olusturj();
             db.olusturazug(); db.olusturz(); db.olusturx(); db.olustury(); db.olusturf(); db.olusturg(); db.olusturh();

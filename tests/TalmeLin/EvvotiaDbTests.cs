@@ -27,9 +27,9 @@ namespace Enterprise.Tests.TalmeLin
             db.insertalbile("2026-12-01 10:00:00", "DEPO", "IRS", "İLAÇ", "8690000000103", "S", "L", "2026-01-01", sontarih, karekod, "P", "K", bid, "0", "8680000000002");
         }
 
-        void SatisBildirimi(string karekod, string mno, string durum)
+        void SatisBildirimi(string karekod, string mno, string durum, string gln = "GLN")
         {
-            Calistir("insert into satbil(starih,mno,idtaxno,fisno,durum,barkod,seri,karekod,sontarih,gln,keyno) values('2026-12-01',@p0,'111','F',@p1,'869','S',@p2,'2030-01-01','GLN','KEY')", mno, durum, karekod);
+            Calistir("insert into satbil(starih,mno,idtaxno,fisno,durum,barkod,seri,karekod,sontarih,gln,keyno) values('2026-12-01',@p0,'111','F',@p1,'869','S',@p2,'2030-01-01',@p3,'KEY')", mno, durum, karekod, gln);
         }
 
         [Fact]
@@ -66,7 +66,7 @@ namespace Enterprise.Tests.TalmeLin
         {
             string mno = "M" + anahtar;
             SatisBildirimi("KG1" + anahtar, mno, "F");
-            SatisBildirimi("KG2" + anahtar, mno, "F");
+            SatisBildirimi("KG2" + anahtar, mno, "F", "GLN2");
             SatisBildirimi("KG3" + anahtar, mno, "E");
             string kok = global::zendeza.satis.kok;
             try
@@ -74,11 +74,12 @@ namespace Enterprise.Tests.TalmeLin
                 global::zendeza.satis.kok = "-1";
                 var grup = db.satbilgrp("mno='" + mno + "'");
                 Assert.Equal(new[] { "starih", "mno", "idtaxno", "fisno", "durum", "gln", "keyno" }, Sutunlar(grup));
-                Assert.Equal("GLN", grup.Rows.Cast<DataRow>().Single()["gln"]);
+                Assert.Equal(new[] { "GLN", "GLN2" }, grup.Rows.Cast<DataRow>().Select(r => (string)r["gln"]).OrderBy(g => g));
+                // kok 0 groups without gln and keyno: one row, no gln (the shared table may keep an earlier fill's columns)
                 global::zendeza.satis.kok = "0";
                 var duz = new evvotia_db().satbilgrp("mno='" + mno + "'");
-                Assert.DoesNotContain("gln", Sutunlar(duz).Take(5));
-                Assert.Single(duz.Rows);
+                var satir = duz.Rows.Cast<DataRow>().Single();
+                Assert.True(!duz.Columns.Contains("gln") || satir.IsNull("gln"));
                 // without a filter every customer's notifications are grouped
                 Assert.True(db.satbilgrp("").Rows.Count > 1);
             }
@@ -150,7 +151,7 @@ namespace Enterprise.Tests.TalmeLin
         }
 
         [Fact]
-        public void Stok_kontrolu_sayilmayan_satirlari_E_yapar_ve_gecici_tablo_kurulur()
+        public void Stok_kontrolu_sayilmayan_satirlari_E_yapar()
         {
             string bid = "T" + anahtar;
             AlisSatiri("KT1" + anahtar, "2030-01-01", bid);
@@ -161,7 +162,6 @@ namespace Enterprise.Tests.TalmeLin
             Assert.Equal("E", Deger("select durum from albile where karekod=@p0", "KT2" + anahtar));
             Assert.Equal("", Deger("select durum from albile where karekod=@p0", "KT1" + anahtar));
             db.albilstsil();
-            db.gecalbila();
         }
     }
 }

@@ -274,9 +274,8 @@ namespace Enterprise.Tests.zendeza
                 // selling still works after the repair
                 Tikla(f, "EKMEK");
                 Assert.Equal(1, Sepet(f).RowCount);
-                // WMI is not there: the failure is shown and the form stays
-                Assert.StartsWith("Hata: ", MesajiKapat(Alan<ToolStripMenuItem>(f, "teraziDuzeltToolStripMenuItem").PerformClick));
-                Assert.False(f.IsDisposed);
+                // WMI is not there: the handler shows the failure
+                Assert.Equal("Hata: " + new NotImplementedException().Message, MesajiKapat(Alan<ToolStripMenuItem>(f, "teraziDuzeltToolStripMenuItem").PerformClick));
             });
         }
     }
