@@ -363,7 +363,7 @@ namespace renratia
             {
                 lineTaxTotalList.Add(new TaxTotalType()
                 {
-                    TaxAmount = new TaxAmountType() { currencyID = "TRY", Value = Math.Round(kdv_0 + kdv_1 + kdv_8 + kdv_18 + otv_tut, 2) },
+                    TaxAmount = new TaxAmountType() { currencyID = "TRY", Value = Math.Round(kdv_0 + kdv_1 + kdv_8 + kdv_18 + otv_tutari, 2) },
                     TaxSubtotal = taxSubtotalList.ToArray()
                 });
             }

@@ -154,8 +154,8 @@ namespace Enterprise.Tests.renratia
         }
 
         /// <summary>
-        /// Runs the work with ÖTV on and 2,50 ÖTV a unit of PEYNİR (M003), with the sale and account
-        /// lines of the invoice lines 801 (50 × 2 = 120 with VAT) and 802 (110).
+        /// Runs the work with ÖTV on, 2,50 ÖTV a unit of PEYNİR (M003) and 1,25 of ÇAY (M004), with the
+        /// sale and account lines of the invoice lines 801 (50 × 2 = 120 with VAT) and 802 (110).
         /// </summary>
         internal static void OtvIle(Action is_)
         {
@@ -163,6 +163,7 @@ namespace Enterprise.Tests.renratia
             Calistir("insert into carit (csatisno, cbirimf, cmaltutar) values (801, 50, 120), (802, 100, 110)");
             Calistir("update otoyedek set otv='-1'");
             Calistir("update mab set otv='2,50' where malkod='M003'");
+            Calistir("update mab set otv='1,25' where malkod='M004'");
             try
             {
                 is_();
@@ -170,7 +171,7 @@ namespace Enterprise.Tests.renratia
             finally
             {
                 Calistir("update otoyedek set otv='0'");
-                Calistir("update mab set otv='0' where malkod='M003'");
+                Calistir("update mab set otv='0' where malkod in ('M003', 'M004')");
                 Calistir("delete from satmal where kggsatno in (801, 802)");
                 Calistir("delete from carit where csatisno in (801, 802)");
             }
@@ -369,17 +370,26 @@ namespace Enterprise.Tests.renratia
         [Fact]
         public void OTV_dahil_fiyatlar_satis_ve_cari_satirlarina_yazilir()
         {
-            Fatura("2", "AHMET", "YILMAZ", "12345678901");
-            // PEYNİR: 2 × 2,50 ÖTV on 120 gives 125 and a unit price of 50 × 125 / 120; ÇAY has none
+            Fatura("8", "MEHMET", "DEMİR", "3456789012");
+            // PEYNİR: 2 × 2,50 ÖTV on 120 gives 125 and a unit price of 50 × 125 / 120; ÇAY: 1,25 on 110 gives 111,25
             OtvIle(() =>
             {
-                Ac(f => Assert.Contains("İşlem Tamamlandı", Tikla(f, "button4")));
+                string numara = null;
+                Ac(f =>
+                {
+                    Assert.Contains("İşlem Tamamlandı", Tikla(f, "button4"));
+                    Assert.Contains("e-Arşiv Gönderim Başarılı", Tikla(f, "fatura_bildir_btn"));
+                    numara = Metin(f, "fatura_no_txt");
+                });
                 foreach (var (tablo, fiyat, tutar, no) in new[] { ("satmal", "kggbfiy", "kggtutar", "kggsatno"), ("carit", "cbirimf", "cmaltutar", "csatisno") })
                 {
                     Assert.Equal(52.0833, Convert.ToDouble(Deger("select " + fiyat + " from " + tablo + " where " + no + "=801")), 4);
                     Assert.Equal(125.0, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=801")));
-                    Assert.Equal(110.0, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=802")));
+                    Assert.Equal(111.25, Convert.ToDouble(Deger("select " + tutar + " from " + tablo + " where " + no + "=802")));
                 }
+                // the ÖTV of both lines is in the tax total: it is the sum of its subtotals
+                var vergi = Gonderilen(numara).Root.Element(Cac + "TaxTotal");
+                Assert.Equal(vergi.Elements(Cac + "TaxSubtotal").Sum(s => (decimal)s.Element(Cbc + "TaxAmount")), (decimal)vergi.Element(Cbc + "TaxAmount"));
             });
         }
 

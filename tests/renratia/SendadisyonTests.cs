@@ -199,7 +199,7 @@ namespace Enterprise.Tests.renratia
                 });
                 Assert.Equal(52.0833, Convert.ToDouble(Deger("select kggbfiy from satmal where kggsatno=801")), 4);
                 Assert.Equal(125.0, Convert.ToDouble(Deger("select cmaltutar from carit where csatisno=801")));
-                // the ÖTV subtotal is there once: the subtotals add up to the tax total
+                // the ÖTV subtotal is there once, with both lines' ÖTV: the subtotals add up to the tax total
                 var vergi = Gonderilen(numara).Root.Element(Cac + "TaxTotal");
                 Assert.Single(vergi.Elements(Cac + "TaxSubtotal"), s => (string)s.Descendants(Cbc + "TaxTypeCode").Single() == "0071");
                 Assert.Equal((decimal)vergi.Element(Cbc + "TaxAmount"), vergi.Elements(Cac + "TaxSubtotal").Sum(s => (decimal)s.Element(Cbc + "TaxAmount")));
