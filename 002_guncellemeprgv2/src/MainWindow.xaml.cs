@@ -110,7 +110,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/karekodprg.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/karekodprg.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\karekodprg.rar");
                             }
                         }
@@ -121,7 +121,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/karekodtoptan.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/karekodtoptan.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\karekodtoptan.rar");
                             }
                         }
@@ -132,7 +132,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/karekodtoptan2.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/karekodtoptan2.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\karekodtoptan2.rar");
                             }
                         }
@@ -143,7 +143,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/evvotia6.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/evvotia6.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia6.rar");
                             }
                         }
@@ -154,7 +154,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/evvotia7.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/evvotia7.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia7.rar");
                             }
                         }
@@ -165,7 +165,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/evvotia8.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/evvotia8.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia8.rar");
                             }
                         }
@@ -176,7 +176,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/tic3.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/tic3.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\tic3.rar");
                             }
                         }
@@ -187,7 +187,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/tic4.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/tic4.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\tic4.rar");
                             }
                         }
@@ -198,7 +198,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/tic2.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/tic2.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\tic2.rar");
                             }
                         }
@@ -209,7 +209,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/market3.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/market3.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\market3.rar");
                             }
                         }
@@ -220,7 +220,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/market4.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/market4.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\market4.rar");
                             }
                         }
@@ -231,7 +231,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/rest.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/rest.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\rest.rar");
                             }
                         }
@@ -242,7 +242,7 @@ namespace guncellemeprg_v2
                             {
                                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                                Uri u = new Uri("http://update-server.example/downloads/hal2.rar");
+                                Uri u = new Uri("https://update-server.example/downloads/hal2.rar");
                                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\hal2.rar");
                             }
                         } 
@@ -266,6 +266,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\karekodprg.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -281,6 +282,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\karekodtoptan.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -294,6 +296,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\karekodtoptan2.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -307,6 +310,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\evvotia6.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -320,6 +324,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\evvotia7.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -333,6 +338,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\evvotia8.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -346,6 +352,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\tic3.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -359,6 +366,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\tic4.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -372,6 +380,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\tic2.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -385,6 +394,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\market3.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -398,6 +408,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\market4.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -411,6 +422,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\rest.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -424,6 +436,7 @@ namespace guncellemeprg_v2
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo("Winrar.exe", "e \"c:\\" + klasorlbl.Content + "\\hal2.rar\"  \"c:\\" + klasorlbl.Content + "\"");
                 prc.Start();
+                prc.WaitForExit();
                 islemraporlbl.Content = "GÜNCELLEME İŞLEMİ TAMAMLANDI";
                 kapanabilir = 1;
                 ShowAutoClosingMessageBox("GÜNCELLEME İŞLEMİ TAMAMLANDI", "BİLGİ MESAJI", 5000);
@@ -433,15 +446,20 @@ namespace guncellemeprg_v2
                 }
             }
         }
-        private void tbsguncelle(object sender, EventArgs e)
+        private void tbsguncelle(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
+                return;
+            }
             File.Delete("C:\\\\prg1\\\\guncelleme.txt");
             using (WebClient w = new WebClient())
             {
                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
 
-                Uri u = new Uri("http://update-server.example/downloads/evvotia_tbs.exe");
+                Uri u = new Uri("https://update-server.example/downloads/evvotia_tbs.exe");
                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia_tbs.exe");
                 progressBar1.Value = 50;
                 
@@ -449,12 +467,17 @@ namespace guncellemeprg_v2
 
         }
 
-        private void hbtguncelle(object sender, EventArgs e)
+        private void hbtguncelle(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
+                return;
+            }
             using (WebClient w = new WebClient())
             {
                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(indirmebittimsj);
-                Uri u = new Uri("	http://update-server.example/downloads/renratia.exe");
+                Uri u = new Uri("	https://update-server.example/downloads/renratia.exe");
                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\renratia.exe");
             }
         }
@@ -467,7 +490,7 @@ namespace guncellemeprg_v2
                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle1);
                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
 
-                Uri u = new Uri("http://update-server.example/downloads/evvotia_tbs.exe");
+                Uri u = new Uri("https://update-server.example/downloads/evvotia_tbs.exe");
                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia_tbs.exe");
             }
         }
@@ -488,7 +511,7 @@ namespace guncellemeprg_v2
                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(indirmebittimsj1);
                 w.DownloadProgressChanged += Web2_DownloadProgressChanged;
 
-                Uri u = new Uri("http://update-server.example/downloads/renratia.exe");
+                Uri u = new Uri("https://update-server.example/downloads/renratia.exe");
                 w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\renratia.exe");
             }
         }
@@ -519,8 +542,13 @@ namespace guncellemeprg_v2
             vericek();
         }
 
-        private void indirmebittimsj(object sender, EventArgs e)
+        private void indirmebittimsj(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
+                return;
+            }
             guncelle();
             islemraporlbl.Content = "İndirme işlemi bitti.";
             vericek();
@@ -583,7 +611,7 @@ namespace guncellemeprg_v2
                 using (WebClient w = new WebClient())
                 {
                     w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Web_DownloadFileCompleted);
-                    Uri u = new Uri("http://update-server.example/downloads/guncelleme.txt");
+                    Uri u = new Uri("https://update-server.example/downloads/guncelleme.txt");
                     w.DownloadFileAsync(u, @"C:\prg1\guncelleme.txt");
                 }
             }
@@ -599,7 +627,7 @@ namespace guncellemeprg_v2
             using (WebClient w = new WebClient())
             {
                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(versiyons_DownloadFileCompleted);
-                Uri u = new Uri("http://update-server.example/downloads/versions.txt");
+                Uri u = new Uri("https://update-server.example/downloads/versions.txt");
                 w.DownloadFileAsync(u, @"C:\prg1\versions.txt");
             }
             versiyonkontrol();
@@ -667,7 +695,7 @@ namespace guncellemeprg_v2
                 {
                     w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(onlineac);
                     w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                    Uri u = new Uri("http://update-server.example/downloads/onlinedestek.exe");
+                    Uri u = new Uri("https://update-server.example/downloads/onlinedestek.exe");
                     w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\onlinedestek.exe");
                 }
             }
@@ -689,7 +717,7 @@ namespace guncellemeprg_v2
                 {
                     w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(anydeskac);
                     w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                    Uri u = new Uri("http://update-server.example/downloads/AnyDesk.exe");
+                    Uri u = new Uri("https://update-server.example/downloads/AnyDesk.exe");
                     w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\AnyDesk.exe");
                 }
             }
@@ -879,7 +907,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/karekodprg.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/karekodprg.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\karekodprg.rar");
                         }
                     }
@@ -890,7 +918,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/karekodtoptan.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/karekodtoptan.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\karekodtoptan.rar");
                         }
                     }
@@ -901,7 +929,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/karekodtoptan2.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/karekodtoptan2.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\karekodtoptan2.rar");
                         }
                     }
@@ -912,7 +940,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/evvotia6.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/evvotia6.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia6.rar");
                         }
                     }
@@ -923,7 +951,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/evvotia7.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/evvotia7.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia7.rar");
                         }
                     }
@@ -934,7 +962,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(tbsguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/evvotia8.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/evvotia8.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\evvotia8.rar");
                         }
                     }
@@ -945,7 +973,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/tic3.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/tic3.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\tic3.rar");
                         }
                     }
@@ -956,7 +984,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/tic4.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/tic4.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\tic4.rar");
                         }
                     }
@@ -967,7 +995,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/tic2.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/tic2.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\tic2.rar");
                         }
                     }
@@ -978,7 +1006,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/market3.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/market3.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\market3.rar");
                         }
                     }
@@ -989,7 +1017,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/market4.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/market4.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\market4.rar");
                         }
                     }
@@ -1000,7 +1028,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/rest.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/rest.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\rest.rar");
                         }
                     }
@@ -1011,7 +1039,7 @@ namespace guncellemeprg_v2
                         {
                             w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(hbtguncelle);
                             w.DownloadProgressChanged += Web2_DownloadProgressChanged;
-                            Uri u = new Uri("http://update-server.example/downloads/hal2.rar");
+                            Uri u = new Uri("https://update-server.example/downloads/hal2.rar");
                             w.DownloadFileAsync(u, @"C:\" + klasorlbl.Content + "\\hal2.rar");
                         }
                     }
@@ -1123,7 +1151,7 @@ namespace guncellemeprg_v2
         private void versiyonlblayarlar_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
 
-            if (versiyonlblayarlar.SelectedItem.ToString() == "Diğer")
+            if (versiyonlblayarlar.SelectedItem?.ToString() == "Diğer")
             {
                 versiyonlblayarlartext.Visibility = Visibility.Visible;
                 digersecildi = 1;
