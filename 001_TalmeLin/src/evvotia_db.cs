@@ -838,67 +838,115 @@ namespace TalmeLin
             myComd.CommandText = "UPDATE satbil set durum='E', hatam=? WHERE  karekod=?";
             parametreler(hatam, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilc(string karekod, string durum, string hatam)
         {
             myComd.CommandText = "UPDATE satbil set durum='Y', hatam=? WHERE  karekod=?";
             parametreler(hatam, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilhe(string karekod, string durum, string hatam)
         {
             myComd.CommandText = "UPDATE satbil set durum='E', hatam=? WHERE  durum='H' AND karekod=?";
             parametreler(hatam, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilh(string karekod, string durum, string hatam)
         {
             myComd.CommandText = "UPDATE satbil set durum='H', hatam=? WHERE  durum=? AND karekod=?";
             parametreler(hatam, durum, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilsy( string karekod)
         {
             myComd.CommandText = "UPDATE satbil set durum='E'  WHERE  karekod=?";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilsd(string karekod, string durum)
         {
             myComd.CommandText = "UPDATE albile set durum='D' WHERE  durum=? AND karekod=?";
             parametreler(durum, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void drmguncelle(string durum)
         {
             myComd.CommandText = "UPDATE sirket set drm=? WHERE  drm='S'";
             parametreler(durum);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public  void satbilyr(string karekod,string hatam, string bdurum)
         {
             myComd.CommandText = "UPDATE satbil set hatam=?, durum='BE' WHERE   karekod=? and durum='B'";
             parametreler(hatam, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myComd.CommandText = "UPDATE satbil set hatam=?, durum='FE' WHERE   karekod=? and durum='F'";
-            myComd.ExecuteNonQuery();
+            try
+            {
+                myComd.ExecuteNonQuery();
+                myComd.CommandText = "UPDATE satbil set hatam=?, durum='FE' WHERE   karekod=? and durum='F'";
+                myComd.ExecuteNonQuery();
            
-            myCon.Close();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public  void satbilhtc(string karekod, string bdurum, string mesaj)
         {
@@ -907,8 +955,14 @@ namespace TalmeLin
             myComd.CommandText = "UPDATE satbil set durum='H', hatam=? WHERE   karekod=?";
             parametreler(mesaj, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilhy(string karekod, string bdurum,string mesaj)
         {
@@ -917,24 +971,48 @@ namespace TalmeLin
             parametreler(mesaj, karekod);
 
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilhd()
         {
             myComd.CommandText = "UPDATE satbil set durum='F', hatam=''";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
      
         public void albildis()
         {
 
-            myComd.CommandText = "DELETE FROM albile where karekod  IN (SELECT * from ( select MIN(a.karekod) FROM albile as a group by a.karekod having count(*) > 1) as p)";
+            myComd.CommandText = "create temporary table albiltek select * from albile where karekod IN (select karekod from albile group by karekod having count(*) > 1) group by karekod";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+                myComd.CommandText = "DELETE FROM albile where karekod  IN (SELECT * from ( select MIN(a.karekod) FROM albile as a group by a.karekod having count(*) > 1) as p)";
+                myComd.ExecuteNonQuery();
+                myComd.CommandText = "insert into albile select * from albiltek";
+                myComd.ExecuteNonQuery();
+                myComd.CommandText = "drop temporary table albiltek";
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbily(string karekod, string bdurum, string mesaj)
         {
@@ -942,19 +1020,31 @@ namespace TalmeLin
             myComd.CommandText = "UPDATE satbil set durum='BE', hatam=? WHERE   karekod=? and durum='B'";
             parametreler(mesaj, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myComd.CommandText = "UPDATE satbil set durum='FE', hatam=?  WHERE   karekod=? and durum='F'";
-            myComd.ExecuteNonQuery();
+            try
+            {
+                myComd.ExecuteNonQuery();
+                myComd.CommandText = "UPDATE satbil set durum='FE', hatam=?  WHERE   karekod=? and durum='F'";
+                myComd.ExecuteNonQuery();
 
-            myCon.Close();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void stokesitle()
         {
             myComd.CommandText = "select * from albile where not exists (select karekod from albilst where albilst.karekod = albile.karekod group by albilst.karekod)";
                                   
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilyd(string karekod, string bdurum)
         {
@@ -962,28 +1052,46 @@ namespace TalmeLin
             myComd.CommandText = "UPDATE albile set durum='DE' WHERE   karekod=? and durum='D'";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilye(string bdurum)
         {
            
             myComd.CommandText = "UPDATE satbil set durum='B' WHERE   durum='BE'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myComd.CommandText = "UPDATE satbil set durum='F' WHERE   durum='FE'";
-            myComd.ExecuteNonQuery();
+            try
+            {
+                myComd.ExecuteNonQuery();
+                myComd.CommandText = "UPDATE satbil set durum='F' WHERE   durum='FE'";
+                myComd.ExecuteNonQuery();
 
-            myCon.Close();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albily(string karekod)
         {
             myComd.CommandText = "delete from albila WHERE   karekod=?";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
+            try
+            {
+                myComd.ExecuteNonQuery();
 
-            myCon.Close();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public DataTable albilag(string karekod)
         {
@@ -999,63 +1107,111 @@ namespace TalmeLin
             myComd.CommandText = "UPDATE albila set ad=? WHERE  barkod=?";
             parametreler(ad, barkod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void updatealbily(string ad, string barkod)
         {
             myComd.CommandText = "UPDATE albile set ad=? WHERE  barkod=?";
             parametreler(ad, barkod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void updatealbilx(string ad, string gln)
         {
             myComd.CommandText = "UPDATE albilx set gonadi=? WHERE  gonfirma=?";
             parametreler(ad, gln);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void updatealbil(string ad, string gln)
         {
             myComd.CommandText = "UPDATE albil set gonadi=? WHERE  gonfirma=?";
             parametreler(ad, gln);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void updatealbile(string ad, string gln)
         {
             myComd.CommandText = "UPDATE albile set firma=? WHERE  gln1=?";
             parametreler(ad, gln);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void updateste(string tarih,string kod)
         {
             myComd.CommandText = "UPDATE robot set tarih=? WHERE  kod=? and onay='-1'";
             parametreler(tarih, kod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilgu(string karekod)
         {
             myComd.CommandText = "UPDATE albile set durum='Y' WHERE   karekod=?";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void gecalbila()
         {
             myComd.CommandText = "create  temporary table gecalbila like albila";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertfirma(string firmakod, string firma, string gln, decimal rehbers)
         {
@@ -1069,13 +1225,19 @@ namespace TalmeLin
             }
             catch (Exception)
             {
-                myComd.Parameters.Clear();
-                myComd.CommandText = "alter table firmag modify bilgi varchar(150) collate utf8_turkish_ci default '0' not null";
-                myComd.ExecuteNonQuery();
-                myComd.CommandText = "insert into firmag(firmakod, firadi, gln, rehbers) values(?,?,?,?)";
-                parametreler(firmakod, firma, gln, rehbers.ToString());
-                myComd.ExecuteNonQuery();
-                myCon.Close();
+                try
+                {
+                    myComd.Parameters.Clear();
+                    myComd.CommandText = "alter table firmag modify bilgi varchar(150) collate utf8_turkish_ci default '0' not null";
+                    myComd.ExecuteNonQuery();
+                    myComd.CommandText = "insert into firmag(firmakod, firadi, gln, rehbers) values(?,?,?,?)";
+                    parametreler(firmakod, firma, gln, rehbers.ToString());
+                    myComd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    myCon.Close();
+                }
             }
         }
         public void insertalbilx(string hid, string firma, string sender, string receiver, string belgeno, string dtarih, string islemturu,int sayi)
@@ -1083,24 +1245,42 @@ namespace TalmeLin
             myComd.CommandText = "insert into albilx(bid, gonadi, alici, gonfirma, belgeno, btarih, biltip, sayi) values(?,?,?,?,?,?,?,?)";
             parametreler(hid, firma, sender, receiver, belgeno, dtarih, islemturu, sayi.ToString());
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbil(string hid, string firma, string sender, string receiver, string belgeno, string dtarih, string islemturu,int sayi)
         {
             myComd.CommandText = "insert into albil(bid, gonadi, alici, gonfirma, belgeno, btarih, biltip, sayi) values(?,?,?,?,?,?,?,?)";
             parametreler(hid, firma, sender, receiver, belgeno, dtarih, islemturu, sayi.ToString());
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbilay(string karekod)
         {
             myComd.CommandText = "insert into albila(karekod) values(?)";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbilab(string deger)
         {
@@ -1108,16 +1288,28 @@ namespace TalmeLin
             myComd.CommandText = x;
             parametreler(deger);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbilaay(string karekod)
         {
             myComd.CommandText = "insert into albilaa(karekod) values(?)";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbila(string atarih, string firma, string belge, string ad,string barkod, string seri, string lot,string urettarih, string sontarih,string karekod, string palet, string koli, string bid,string gln)
         {
@@ -1141,23 +1333,41 @@ namespace TalmeLin
         {
             myComd.CommandText = "insert into albile(atarih, firma, belge, ad, barkod, seri, lot,urettarih, sontarih, karekod, palet, koli, bid, gid) select atarih, firma, belge, ad, barkod, seri, lot,urettarih, sontarih, karekod, palet, koli, bid, gid from albilv";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbilet(string dgr)
         {
             myComd.CommandText = "insert into albile(atarih, firma, belge, ad, barkod, seri, lot, urettarih, sontarih, karekod, palet, koli, bid, gid, gln) values "+dgr;
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbileg(string gln)
         {
             myComd.CommandText = "update albile,albilv set albile.durum='', albile.gln=? where albile.karekod=albilv.karekod";
             parametreler(gln);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbiley(string deger)
         {
@@ -1230,30 +1440,54 @@ namespace TalmeLin
             myComd.CommandText = "insert into albilv(atarih, firma, belge, ad, barkod, seri, lot,urettarih, sontarih, karekod, palet, koli, bid, gid) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
             parametreler(atarih, firma, belge, ad, barkod, seri, lot, urettarih, sontarih, karekod, palet, koli, bid, gid);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalbilst(string ad, string barkod,string karekod)
         {
             myComd.CommandText = "insert into albilst(ad, barkod, karekod) values(?,?,?)";
             parametreler(ad, barkod, karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilstsil()
         {
             myComd.CommandText = "delete from albilst";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilvsil()
         {
             myComd.CommandText = "delete from albilv";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void olusturc()
@@ -1536,74 +1770,134 @@ namespace TalmeLin
         {
             myComd.CommandText = "delete from albil";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void almalsil()
         {
             myComd.CommandText = "delete from almal";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void malbilgsil()
         {
             myComd.CommandText = "delete from malbilg";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilxsil()
         {
             myComd.CommandText = "delete from albilx";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilasil()
         {
             myComd.CommandText = "delete from albila";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilaasil()
         {
             myComd.CommandText = "delete from albilaa";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbilsil(string karekod)
         {
             myComd.CommandText = "delete from satbil where karekod=?";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilssil(string karekod)
         {
             myComd.CommandText = "delete from albile where karekod=?";
             parametreler(karekod);
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void albilesil()
         {
             myComd.CommandText = "delete from albile";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void satbiltumsil(string ldrt)
         {
 
             myComd.CommandText = "delete from satbil  where "+ldrt;
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void skartekle(string malkod, string malad, decimal kdv, string birim, string gtn, decimal malkody, string grub)
         {
@@ -1618,14 +1912,20 @@ namespace TalmeLin
 
             catch (Exception)
             {
-                myComd.Parameters.Clear();
-                myComd.CommandText = "alter table mab modify malkody decimal  not null";
+                try
+                {
+                    myComd.Parameters.Clear();
+                    myComd.CommandText = "alter table mab modify malkody decimal  not null";
 
-                myComd.ExecuteNonQuery();
-                myComd.CommandText = "insert into mab(malkod, malad, kdv, birim, barkod,malkody) values(?,?,?,?,?,?)";
-                parametreler(malkod, malad, kdv.ToString(), birim, gtn, malkody.ToString());
-                myComd.ExecuteNonQuery();
-                myCon.Close();
+                    myComd.ExecuteNonQuery();
+                    myComd.CommandText = "insert into mab(malkod, malad, kdv, birim, barkod,malkody) values(?,?,?,?,?,?)";
+                    parametreler(malkod, malad, kdv.ToString(), birim, gtn, malkody.ToString());
+                    myComd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    myCon.Close();
+                }
             }
         }
         public void sskodeklee(decimal say)
@@ -1633,8 +1933,14 @@ namespace TalmeLin
             myComd.CommandText = "insert into rehbers(rehbers) values(?)";
             parametreler(say.ToString());
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void sskodekle(decimal say)
         {
@@ -1642,16 +1948,28 @@ namespace TalmeLin
             myComd.CommandText = "insert into malgrno(malgrno) values(?)";
             parametreler(say.ToString());
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void rehbers(decimal rehbers)
         {
             myComd.CommandText = "insert into rehbers(rehbers) values(?)";
             parametreler(rehbers.ToString());
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void insertalmal(string malkod,string maladi,string firadi, decimal fiyat,decimal miktar, string birim, decimal kdv,string tarih, decimal kcmgrno,string faturano,decimal isk1,decimal isk2, string durum, decimal tutar,decimal mevcut,string acik,string vtarih,string seri,string barkod,decimal fiy1,decimal fiy2,decimal fiy3,string grb)
         {
@@ -1734,8 +2052,14 @@ namespace TalmeLin
             myComd.CommandText = "insert into malgrno(malgrno) values(?)";
             parametreler(say.ToString());
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
     }
 }

@@ -151,6 +151,41 @@ namespace Enterprise.Tests.TalmeLin
         }
 
         [Fact]
+        public void Yinelenen_karekodun_ilk_satiri_kalir()
+        {
+            string karekod = "KY" + anahtar;
+            // the unique karekod (olusturb) is dropped, as on a database that had none, and added again at the end
+            foreach (var dizin in Deger("select group_concat(distinct index_name) from information_schema.statistics where table_schema='enterprise' and table_name='albile' and column_name='karekod'").ToString().Split(','))
+                Calistir("alter table albile drop index " + dizin);
+            try
+            {
+                AlisSatiri(karekod, "2030-01-01", "Y" + anahtar);
+                AlisSatiri(karekod, "2031-01-01", "Y" + anahtar);
+                db.albildis();
+                Assert.Equal(1, Sayi("select count(*) from albile where karekod=@p0", karekod));
+                Assert.Equal(new DateTime(2030, 1, 1), (DateTime)Deger("select sontarih from albile where karekod=@p0", karekod));
+            }
+            finally
+            {
+                Calistir("delete from albile where karekod=@p0", karekod);
+                db.olusturb();
+            }
+        }
+
+        [Fact]
+        public void Hata_veren_komuttan_sonra_baglanti_yeniden_acilir()
+        {
+            string karekod = "KH" + anahtar;
+            db.albilvsil();
+            db.insertalbilv("2026-12-01 10:00:00", "DEPO", "IRS", "İLAÇ", "869", "S", "L", "2026-01-01", "2030-01-01", karekod, "P", "K", "H" + anahtar, "0");
+            AlisSatiri(karekod, "2030-01-01", "H" + anahtar);
+            // the same line again: the unique karekod refuses it
+            Assert.ThrowsAny<Exception>(() => db.insertalbiley());
+            db.albilvsil();
+            Assert.Equal(0, Sayi("select count(*) from albilv"));
+        }
+
+        [Fact]
         public void Stok_kontrolu_sayilmayan_satirlari_E_yapar()
         {
             string bid = "T" + anahtar;
