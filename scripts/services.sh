@@ -16,8 +16,7 @@ service mariadb stop >/dev/null 2>&1 || true
 
 # MariaDB: initialised once; every start resets root's password and loads the schema (init.sql).
 stop "$RUN/mysqld.pid"
-# sql-mode: the MySQL 5 default that the programs were written against (003 writes some amounts as quoted
-# text with a decimal comma, which a strict server refuses and MySQL 5 read as far as it went)
+# sql-mode: the MySQL 5 default that the programs were written against
 if [ ! -d "$RUN/mysql/mysql" ]; then
   mariadb-install-db --user=root --datadir="$RUN/mysql" --auth-root-authentication-method=socket >"$RUN/mysql-install.log" 2>&1
 fi

@@ -137,10 +137,10 @@ namespace renratia
                 mfax = musDetay_dt.Rows[0]["fax1"].ToString();
             }
 
-            if (tl.Length > 0)
+            if (tl.Length > 2)
             {
-                // Only numbers whose third character is "5" are texted, and anything else is
-                // skipped with no message. Substring(2, 1) needs at least three characters.
+                // Only numbers whose third character is "5" are texted, and anything else,
+                // shorter numbers too, is skipped with no message.
                 // Example: "0 512-345 67 89" becomes "5123456789" after the first two characters,
                 // dashes and spaces are removed.
                 if (tl.Substring(2, 1) == "5")
@@ -253,6 +253,12 @@ namespace renratia
             catch (WebException webEx)
             {
                 WebResponse errResp = webEx.Response;
+                if (errResp == null)
+                {
+                    obj.IsSucceeded = false;
+                    obj.Message = webEx.Message;
+                    return obj;
+                }
                 using (Stream respStream = errResp.GetResponseStream())
                 {
                     StreamReader reader = new StreamReader(respStream, System.Text.Encoding.GetEncoding("utf-8"));

@@ -317,6 +317,8 @@ namespace renratia
                 // 4.50 and 1.71, so 16.21 in all. Only the second and third are rounded to 2
                 // places.
                 iskonto_tutar = haric_tutar / 100 * decimal.Parse(dt_gv.Rows[i].Cells["iskonto"].Value.ToString());
+                iskonto_tutar1 = 0;
+                iskonto_tutar2 = 0;
                 if (decimal.Parse(dt_gv.Rows[i].Cells["isk2"].Value.ToString()) > 0)
                 {
                     iskonto_tutar1 = Math.Round((haric_tutar - iskonto_tutar) / 100 * decimal.Parse(dt_gv.Rows[i].Cells["isk2"].Value.ToString()), 2);

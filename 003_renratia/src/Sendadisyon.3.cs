@@ -113,7 +113,7 @@ namespace renratia
                         say = 1;
                     }
                 }
-                if (x1 == 7 && say != 2 && y1 != "0")
+                if (x1 == 7 && say != 2)
                 {
                     if (her != 15)
                     {
@@ -121,7 +121,7 @@ namespace renratia
                         say = 2;
                     }
                 }
-                if (x1 == 10 && say != 3 && y1 != "0")
+                if (x1 == 10 && say != 3)
                 {
                     if (her != 15)
                     {
@@ -129,7 +129,7 @@ namespace renratia
                         say = 3;
                     }
                 }
-                if (x1 == 13 && say != 4 && y1 != "0")
+                if (x1 == 13 && say != 4)
                 {
                     if (her != 15)
                     {
@@ -327,6 +327,11 @@ namespace renratia
                             belgernge = belgernge.Substring(0, 3);
                         }
                     }
+                    else
+                    {
+                        // the list could not be read: the counter and the number stay as they are
+                        throw new Exception(UserList.Message);
+                    }
                     // The counter is stored and the number rebuilt only when fam is "2".
                     if (fam == "2")
                     {
@@ -415,6 +420,11 @@ namespace renratia
                             sonbelgeno = Convert.ToDouble(st1);
                             belgernge = belgernge.Substring(0, 3);
                         }
+                    }
+                    else
+                    {
+                        // the list could not be read: the counter and the number stay as they are
+                        throw new Exception(UserList.Message);
                     }
                     if (sonbelgeno > 0)
                     {

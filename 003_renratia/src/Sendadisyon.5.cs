@@ -75,6 +75,7 @@ namespace renratia
                 int satiryay = 70;
                 Image returnImage = Image.FromFile("glogo.bmp");
                 e.Graphics.DrawImage(returnImage, new Point(1, 1));
+                returnImage.Dispose();
 
                 // Each of these becomes 15 when its header field wraps onto a second line. Every
                 // later y position adds all of them, so everything below shifts down one line per
@@ -191,13 +192,12 @@ namespace renratia
 
                     string md = dt_gv.Rows[i].Cells["malad"].Value.ToString();
 
-                    // esna becomes 15 the first time an item name wraps and is never reset. Every
-                    // later row and every total moves down one line from that point. A second
-                    // wrapped name adds nothing more.
+                    // esna grows by 15 each time an item name wraps. Every later row and every
+                    // total moves down one line for each wrapped name above it.
                     if (md.Length > sx)
                     {
-                        esna = 15;
-                        e.Graphics.DrawString(md.Substring(0, sx), yaz, sb, 0, 395 + i * 15 + satiryay + efay + exay + etx + xntx + enay);
+                        e.Graphics.DrawString(md.Substring(0, sx), yaz, sb, 0, 395 + i * 15 + satiryay + efay + exay + etx + xntx + esna + enay);
+                        esna += 15;
                         e.Graphics.DrawString(md.Substring(sx, md.Length - sx), yaz, sb, 0, 395 + i * 15 + satiryay + efay + exay + etx + xntx + esna + enay);
                     }
                     else
@@ -270,9 +270,10 @@ namespace renratia
                     e.Graphics.DrawString(tmpkdv3.ToString("#,##0.00") + " TL", yaz, sb, 160,  420 + i * 15 + satiryay + efay + exay + etx + xntx + esna + enay + ext + eny + enz + ent);
                 }
                 // The overall VAT total is printed only when all three rounded per-rate amounts
-                // are zero.
+                // are zero, on a line of its own.
                 if (tmpkdv1 == 0 && tmpkdv2 == 0 && tmpkdv3 == 0)
                 {
+                    ent = 15;
                     e.Graphics.DrawString("Toplam Kdv:", yaz, sb, 10, 420 + i * 15 + satiryay + efay + exay + etx + xntx + esna + enay + ext + eny + enz + ent);
                     e.Graphics.DrawString(tmpkdvtop.ToString("#,##0.00"), yaz, sb, 160,  420 + i * 15 + satiryay + efay + exay + etx + xntx + esna + enay + ext + eny + enz + ent);
                 }
@@ -302,13 +303,14 @@ namespace renratia
                 e.Graphics.DrawString(Satir_5.Text, yaz, sb, 1, 550 + i * 15 + satiryay + efay + exay + esna + etx + xntx + enay + ext + eny + enz + ent);
                 e.Graphics.DrawString(Satir_6.Text, yaz, sb, 1, 560 + i * 15 + satiryay + efay + exay + esna + etx + xntx + enay + ext + eny + enz + ent);
             }
-            catch (Exception)
+            catch (Exception hata)
             {
+                MessageBox.Show(hata.Message);
             }
         }
+        ToolTip yad = new ToolTip();
         private void button6_MouseMove(object sender, MouseEventArgs e)
         {
-            ToolTip yad = new ToolTip();
             yad.Active = true;
             yad.SetToolTip(this.button6, "8 cm lik fiş önizlemeyi açar");
             yad.UseFading = false;
@@ -318,7 +320,6 @@ namespace renratia
         }
         private void button1_MouseMove(object sender, MouseEventArgs e)
         {
-            ToolTip yad = new ToolTip();
             yad.Active = true;
             yad.SetToolTip(this.button1, "A4 Boyutunda önizlemeyi açar");
             yad.UseFading = false;

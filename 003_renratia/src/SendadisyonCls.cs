@@ -31,6 +31,13 @@ namespace renratia
             Sendadisyon fat1 = new Sendadisyon();
             evvotia_db dbb = new evvotia_db();
              string UBL = CreateUbl(senaryo, documentId, documentUUID, dt_products, musDetay, sirketDetay, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_toplamı, eposta, gonderim_sekli, satirlar, otv_tut, otv_tutari, tvk, byn, vDate, iDate, kdv_0_kalem, kdv_0);
+            // a refused tax number comes back as the error text, not as a document
+            if (UBL.StartsWith("Hata :"))
+            {
+                MessageBox.Show(UBL);
+                bdrm = "Z";
+                return UBL;
+            }
             
             if (gonderilsin)
             {
@@ -612,7 +619,7 @@ namespace renratia
             OrderReferenceType orderreference = new OrderReferenceType();
             IDType siparisid = new IDType();
             IssueDateType siparisissueDate = new IssueDateType();
-            siparisid.Value = fat1.textBox1.Text;
+            siparisid.Value = Sendadisyon.dfatNo;
             orderreference.ID = siparisid;
             siparisissueDate.Value = Sendadisyon.starih;
             orderreference.IssueDate = siparisissueDate;

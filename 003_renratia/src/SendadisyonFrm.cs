@@ -617,7 +617,7 @@ namespace renratia
             int onbin, bin, yuz, on, bir;
             // Parsing the decimal's text with float.Parse uses the current culture on both sides,
             // so the decimal separator agrees.
-            double hesap = float.Parse(toplam_tutar.ToString());
+            double hesap = float.Parse(Math.Round(toplam_tutar, 2).ToString());
 
             int sayi = int.Parse(Math.Truncate(hesap).ToString()); //4120,25
 
@@ -667,8 +667,13 @@ namespace renratia
             sayi = sayi % 1000;
             switch (bin)
             {
+                // after the ten-thousands a zero still writes "bin" and a 1 "birbin"
+                case 0:
+                    if (onbin > 0)
+                        binler = "bin";
+                    break;
                 case 1:
-                    binler = "bin";
+                    binler = onbin > 0 ? "birbin" : "bin";
                     break;
                 case 2:
                     binler = "ikibin";

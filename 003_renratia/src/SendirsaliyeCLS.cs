@@ -254,7 +254,7 @@ namespace renratia
             supplierparty.PhysicalLocation = new UBLDespatchAdvice.LocationType1
             {
                 ID = new UBLDespatchAdvice.IDType { Value = "Depo Şube" },
-                Address = muhsepadr
+                Address = supplierparty.PostalAddress
             };
 
             UBLDespatchAdvice.SupplierPartyType SupplierParty = new UBLDespatchAdvice.SupplierPartyType();
@@ -798,7 +798,7 @@ namespace renratia
             {
                 ID = new UBLDespatchAdvice.IDType()
                 {
-                    Value = _Sendirsaliye.textBox2.Text
+                    Value = Sendirsaliye.dfatNo
                 },
                 IssueDate = new UBLDespatchAdvice.IssueDateType
                 {

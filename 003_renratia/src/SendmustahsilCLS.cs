@@ -339,6 +339,7 @@ namespace renratia
             for (int i = 0; i < dt_products.Rows.Count; i++)
             {
                 #region unitkod
+                unitkod = "C62";
                 if (dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "Adet" || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "ADET" || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "adet" || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "AD." ||
                     dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "ad." || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "Ad." || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "TANE" || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "tane" || dt_products.Rows[i].Cells["kcbirim"].Value.ToString() == "Tane")
                 {
@@ -570,7 +571,10 @@ namespace renratia
                     }
                     else
                     {
-                        MessageBox.Show(result[0].Message);
+                        // the caller shows the service's message and keeps the receipt open
+                        cevap.IsSucceeded = false;
+                        cevap.Message = result[0].Message;
+                        return cevap;
                     }
                 }
             }

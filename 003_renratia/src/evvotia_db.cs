@@ -274,13 +274,13 @@ namespace renratia
 
         /// <summary>
         /// Adds fmik to kggfatkest of the sale lines with that kggsatno, so repeated calls
-        /// accumulate. A negative fmik subtracts. Both numbers are turned into text using the
-        /// current culture.
+        /// accumulate. A negative fmik subtracts. fmik is written with a decimal point (invariant
+        /// culture).
         /// </summary>
         public DataTable fatsat(Double fmik,Double islemno)
         {
             fatsat_dt.Rows.Clear();
-            myComd.CommandText = "update satmal set kggfatkest=kggfatkest+" + fmik + " where kggsatno=" + islemno;
+            myComd.CommandText = "update satmal set kggfatkest=kggfatkest+" + fmik.ToString(CultureInfo.InvariantCulture) + " where kggsatno=" + islemno;
             myAdapt.SelectCommand = myComd;
             myAdapt.Fill(fatsat_dt);
             return fatsat_dt;
@@ -1445,13 +1445,13 @@ namespace renratia
 
         /// <summary>
         /// Only the text arguments are bound. The numbers are written into the text in quotes,
-        /// using the current culture, so the values list must follow the ? marks alone: ten of
+        /// with a decimal point (invariant culture), so the values list must follow the ? marks alone: ten of
         /// them, in column order. durum is always written as 'Y'.
         /// </summary>
         public void insertmalbilg(String malkod,String malad,String malfirma,decimal malbf,decimal maladett,String malbirim,decimal malkdv,String malgt,decimal malgrno,String faturano,String bdurum,decimal malkdvalis,decimal mevcutmikt,String acik,String mavtarih,decimal malalfiy,String grup,decimal s1,decimal s2,decimal s3,String barkod)
         {
             myPrmComd.CommandText = "insert into malbilg(malkod, malad, malfirma, malbf, maladett, malbirim, malkdv, malgt, malgrno, faturano, bdurum, malkdvalis, mevcutmikt, acik, mavtarih, malalfiy, malgrubu, mal1fiy, mal2fiy, mal3fiy, malbarkod) " +
-                "values(?,?,?,'" + malbf + "','" + maladett + "', ?,'" + malkdv + "',?,'" + malgrno + "',?,'Y','" + malkdvalis + "','" + mevcutmikt + "',?,?,'" + malalfiy + "',?,'" + s1 + "','" + s2 + "','" + s3 + "',?)";
+                "values(?,?,?,'" + malbf.ToString(CultureInfo.InvariantCulture) + "','" + maladett.ToString(CultureInfo.InvariantCulture) + "', ?,'" + malkdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + malgrno.ToString(CultureInfo.InvariantCulture) + "',?,'Y','" + malkdvalis.ToString(CultureInfo.InvariantCulture) + "','" + mevcutmikt.ToString(CultureInfo.InvariantCulture) + "',?,?,'" + malalfiy.ToString(CultureInfo.InvariantCulture) + "',?,'" + s1.ToString(CultureInfo.InvariantCulture) + "','" + s2.ToString(CultureInfo.InvariantCulture) + "','" + s3.ToString(CultureInfo.InvariantCulture) + "',?)";
             parametreEkle(malkod, malad, malfirma, malbirim, malgt, faturano, acik, mavtarih, grup, barkod);
             myCon.Open();
             myPrmComd.ExecuteNonQuery();
@@ -1464,7 +1464,7 @@ namespace renratia
         public void insertsatmal(String malkod, String maladi, String musno, String musadi, String mussoy, decimal fiyat,decimal miktar,String birim,decimal kdv,String tarih,decimal kcmgrno,String faturano,String durum,decimal tutar,decimal mevcut,String acik,String vtarih,String odemesekli)
         {
             myPrmComd.CommandText = "insert into satmal(kggmalkod, kggmaladi, kggmusno, kggmusadi, kggmussoy, kggbfiy, kggmiktart, kggbirim, kggkdv, kggtarih, kggsatno, kgghalno, durum, kggtutar, kggfatkest, acik, kggvadet, kggodsek) " +
-                "values(?,?,?,?,?,'" + fiyat + "','" + miktar + "', ?,'" + kdv + "',?,'" + kcmgrno + "',?,'Y','" + tutar + "','" + mevcut + "',?,?,?)";
+                "values(?,?,?,?,?,'" + fiyat.ToString(CultureInfo.InvariantCulture) + "','" + miktar.ToString(CultureInfo.InvariantCulture) + "', ?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + kcmgrno.ToString(CultureInfo.InvariantCulture) + "',?,'Y','" + tutar.ToString(CultureInfo.InvariantCulture) + "','" + mevcut.ToString(CultureInfo.InvariantCulture) + "',?,?,?)";
             parametreEkle(malkod, maladi, musno, musadi, mussoy, birim, tarih, faturano, acik, vtarih, odemesekli);
             myCon.Open();
             myPrmComd.ExecuteNonQuery();
@@ -1477,7 +1477,7 @@ namespace renratia
         public void insertcarit(String malkod,String maladi, String musno, String musadi, String mussoy, decimal fiyat, decimal miktar, String birim, decimal kdv, String tarih, decimal kcmgrno, String durum, decimal tutar, String acik, String vtarih, String odemesekli,String fiyn)
         {
             myPrmComd.CommandText = "insert into carit(cmalkod, cmaladi, cmusno, cad, csoyad, cbirimf, cmalmiktart, cmalbir, ckdv, csattarih, csatisno, durum, cmaltutar, ckadres, cvadetar, codsekil, cfiyn) " +
-                "values(?,?,?,?,?,'" + fiyat + "','" + miktar + "', ?,'" + kdv + "',?,'" + kcmgrno + "','Y','" + tutar + "',?,?,?,?)";
+                "values(?,?,?,?,?,'" + fiyat.ToString(CultureInfo.InvariantCulture) + "','" + miktar.ToString(CultureInfo.InvariantCulture) + "', ?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + kcmgrno.ToString(CultureInfo.InvariantCulture) + "','Y','" + tutar.ToString(CultureInfo.InvariantCulture) + "',?,?,?,?)";
             parametreEkle(malkod, maladi, musno, musadi, mussoy, birim, tarih, acik, vtarih, odemesekli, fiyn);
             myCon.Open();
             myPrmComd.ExecuteNonQuery();
@@ -1490,7 +1490,7 @@ namespace renratia
         public void insertalmal(String malkod, String maladi, String firadi, decimal fiyat, decimal miktar, String birim, decimal kdv, String tarih, decimal kcmgrno, String faturano,decimal isk1,decimal isk2, String durum, decimal tutar, decimal mevcut, String acik, String vtarih,String grup, decimal s1, decimal s2, decimal s3, String barkod)
         {
             myPrmComd.CommandText = "insert into almal(kcmalkodu, kcmaladi, kcfiradi, kcbirimf, kcmiktart, kcbirim, kckdv, kctarih, kcmgrno, faturano, isk1, isk2, durum, kctutar, mevcutmik, acik, vtarih, kcgrubu, fiy1, fiy2, fiy3, kcbarkod ) " +
-                "values(?,?,?,'" + fiyat + "','" + miktar + "', ?,'" + kdv + "',?,'" + kcmgrno + "',?,'" + isk1 + "','" + isk2 + "','Y','" + tutar + "','" + mevcut + "',?,?,?,'" + s1 + "','" + s2 + "','" + s3 + "',?)";
+                "values(?,?,?,'" + fiyat.ToString(CultureInfo.InvariantCulture) + "','" + miktar.ToString(CultureInfo.InvariantCulture) + "', ?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + kcmgrno.ToString(CultureInfo.InvariantCulture) + "',?,'" + isk1.ToString(CultureInfo.InvariantCulture) + "','" + isk2.ToString(CultureInfo.InvariantCulture) + "','Y','" + tutar.ToString(CultureInfo.InvariantCulture) + "','" + mevcut.ToString(CultureInfo.InvariantCulture) + "',?,?,?,'" + s1.ToString(CultureInfo.InvariantCulture) + "','" + s2.ToString(CultureInfo.InvariantCulture) + "','" + s3.ToString(CultureInfo.InvariantCulture) + "',?)";
             parametreEkle(malkod, maladi, firadi, birim, tarih, faturano, acik, vtarih, grup, barkod);
             myCon.Open();
             myPrmComd.ExecuteNonQuery();
@@ -1504,7 +1504,7 @@ namespace renratia
         public void insertfirtak(String firad, String acik, String durum, String odtar,String odtip, decimal tut, String tmn, String csad, String cstar, String acikla,decimal islemkod, String sembol, String kulkod,String ozkod,decimal kur)
         {
             myPrmComd.CommandText = "insert into firtak(firad,acik,durum,odtar,odtip,tut,tmn,csad,cstar,acikla,islemkod,sembol,kulkod,ozkod,kur) " +
-                "values(?,?,?,?,?,'" + tut + "', ?,?,?,?,'" + islemkod + "',?,?,?,'" + kur + "')";
+                "values(?,?,?,?,?,'" + tut.ToString(CultureInfo.InvariantCulture) + "', ?,?,?,?,'" + islemkod.ToString(CultureInfo.InvariantCulture) + "',?,?,?,'" + kur.ToString(CultureInfo.InvariantCulture) + "')";
             parametreEkle(firad, acik, durum, odtar, odtip, tmn, csad, cstar, acikla, sembol, kulkod, ozkod);
             myCon.Open();
             myPrmComd.ExecuteNonQuery();
@@ -1516,7 +1516,7 @@ namespace renratia
         /// </summary>
         public void skartekle(String malkod, String malad, decimal kdv, String birim, String malkody)
         {
-            myPrmComd.CommandText = "insert into mab(malkod, malad, kdv, birim, malkody) values(?,?,'" + kdv + "',?,?)";
+            myPrmComd.CommandText = "insert into mab(malkod, malad, kdv, birim, malkody) values(?,?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,?)";
             parametreEkle(malkod, malad, birim, malkody);
             myCon.Open();
             myPrmComd.ExecuteNonQuery();

@@ -142,11 +142,12 @@ namespace renratia
                     // row is the empty new-row entry.
                     for (int i = 0; i <= dataGridView2.Rows.Count - 2; i++)
                     {
-                        // A zero rate leaves kdv at the previous line's value, or at 0 for the
-                        // first line, because kdv is declared outside the loop. The booking path
-                        // below resets it to 0 instead.
+                        // kdv is declared outside the loop: a zero rate sets it to 0 for this
+                        // line, as the booking path below does.
                         if (decimal.Parse(dataGridView2.Rows[i].Cells["kdv"].Value.ToString()) != 0)
                             kdv = decimal.Parse(dataGridView2.Rows[i].Cells["kdv"].Value.ToString());
+                        else
+                            kdv = 0;
                         string xmalatis = "";
                         xmalatis = dataGridView2.Rows[i].Cells["mal_adi"].Value.ToString();
                         // Single quotes are stripped. Both the lookup and any new stock card use
@@ -156,8 +157,8 @@ namespace renratia
                         stokdetay_dt = _evvotia_db.stokkartiara(xmalatis);
                         string stkmalkod;
                         // grub, barkod and s1 to s3 are declared outside the loop. A line whose
-                        // item has no stock card therefore carries over the values of the last
-                        // matched line.
+                        // item has no stock card starts them empty, so it carries nothing over
+                        // from the last matched line.
                         if (stokdetay_dt.Rows.Count > 0)
                         {
                             grub = stokdetay_dt.Rows[0]["grub"].ToString();
@@ -169,6 +170,11 @@ namespace renratia
                         }
                         else
                         {
+                            grub = "";
+                            barkod = "";
+                            stks1 = 0;
+                            stks2 = 0;
+                            stks3 = 0;
 
                             int gox;
                             int sayac = 0;

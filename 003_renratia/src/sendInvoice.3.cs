@@ -247,6 +247,8 @@ namespace renratia
                 // 1.71, for 16.21 in all. The first step is not rounded; the other two are rounded
                 // to two decimals.
                 iskonto_tutar = (haric_tutar / yuz) * Decimal.Parse(dt_gv.Rows[i].Cells["iskonto"].Value.ToString());
+                iskonto_tutar1 = 0;
+                iskonto_tutar2 = 0;
                 if (Decimal.Parse(dt_gv.Rows[i].Cells["isk2"].Value.ToString()) > 0)
                 {
                     iskonto_tutar1 = Math.Round(((haric_tutar - iskonto_tutar) / yuz) * Decimal.Parse(dt_gv.Rows[i].Cells["isk2"].Value.ToString()), 2);
@@ -571,7 +573,7 @@ namespace renratia
             // The amount passes through float, and cents are taken from the fractional remainder.
             // For 1234.56 the integer part is 1234 and krs rounds to 56. Math.Round on double
             // rounds halves to even.
-            pul = float.Parse(toplam_tutar.ToString());
+            pul = float.Parse(Math.Round(toplam_tutar, 2).ToString());
             tam_sayi = int.Parse(Math.Truncate(pul).ToString());
             krs = Math.Round(100 * (pul - tam_sayi), 0);
             // The integer part is split into ten-thousands, thousands, hundreds, tens and ones.
@@ -613,9 +615,13 @@ namespace renratia
             switch (b)
             {
                 // A single thousand is "bin", not "bir bin", and likewise a single hundred is
-                // "yüz".
+                // "yüz". After the ten-thousands a zero still writes "bin" and a 1 "birbin".
+                case 0:
+                    if (ob > 0)
+                        binler = "bin";
+                    break;
                 case 1:
-                    binler = "bin";
+                    binler = ob > 0 ? "birbin" : "bin";
                     break;
                 case 2:
                     binler = "ikibin";

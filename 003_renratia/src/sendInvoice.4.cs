@@ -148,13 +148,10 @@ namespace renratia
                 {
                     if (kl != 2)
                     {
-                        if (t != "0")
+                        if (ktp != 15)
                         {
-                            if (ktp != 15)
-                            {
-                                b += " milyon";
-                                kl = 2;
-                            }
+                            b += " milyon";
+                            kl = 2;
                         }
                     }
                 }
@@ -163,13 +160,10 @@ namespace renratia
                 {
                     if (kl != 3)
                     {
-                        if (t != "0")
+                        if (ktp != 15)
                         {
-                            if (ktp != 15)
-                            {
-                                b += " milyar";
-                                kl = 3;
-                            }
+                            b += " milyar";
+                            kl = 3;
                         }
                     }
                 }
@@ -178,13 +172,10 @@ namespace renratia
                 {
                     if (kl != 4)
                     {
-                        if (t != "0")
+                        if (ktp != 15)
                         {
-                            if (ktp != 15)
-                            {
-                                b += " trilyon";
-                                kl = 4;
-                            }
+                            b += " trilyon";
+                            kl = 4;
                         }
                     }
                 }
@@ -391,8 +382,8 @@ namespace renratia
                     double smm = 0;
                     string ek = "";
                     DocumentList Resultt = hzl.GetDocumentList(apt, dtrh, sd, fd, false, false, false, "ALL", null);
-                    // If the call does not succeed, smm stays 0 and the branches below store the
-                    // series as starting from zero.
+                    // If the call does not succeed, its message goes to the catch below and the
+                    // counter and number stay as they are.
                     if (Resultt.IsSucceeded == true)
                     {
                         // Only ids containing the year string are kept, newest creation date
@@ -414,6 +405,10 @@ namespace renratia
                             smm = Convert.ToDouble(kk);
                             ek = ek.Substring(0, 3);
                         }
+                    }
+                    else
+                    {
+                        throw new Exception(Resultt.Message);
                     }
                     if (fam == "2")
                     {
@@ -523,6 +518,10 @@ namespace renratia
                             smm = Convert.ToDouble(kk);
                             ek = ek.Substring(0, 3);
                         }
+                    }
+                    else
+                    {
+                        throw new Exception(Resultt.Message);
                     }
                     if (fam == "2")
                     {

@@ -231,9 +231,9 @@ namespace renratia
                 kodlanacakTel2 = musDetay_dt.Rows[0]["fax1"].ToString();
             }
 
-            if (gonderilecekTel.Length > 0)
+            if (gonderilecekTel.Length > 2)
             {
-                // Substring(2, 1) needs at least three characters. A number whose third character
+                // A number of fewer than three characters is not texted. A number whose third character
                 // is 5 loses its first two characters, so 905001112233 becomes 5001112233, and
                 // then dashes and spaces are removed.
                 if (gonderilecekTel.Substring(2, 1) == "5")
@@ -328,7 +328,7 @@ namespace renratia
 
         /// <summary>
         /// This holds the outcome of UrlShorten. ShortUrl is set only when IsSucceeded is true;
-        /// otherwise Message holds the error response body.
+        /// otherwise Message holds the error response body, or the error itself when no response came.
         /// </summary>
         public class ShortUrlModel
         {
@@ -372,6 +372,12 @@ namespace renratia
             catch (WebException wex)
             {
                 var resp = wex.Response;
+                if (resp == null)
+                {
+                    model.IsSucceeded = false;
+                    model.Message = wex.Message;
+                    return model;
+                }
                 using (var s = resp.GetResponseStream())
                 {
                     var sr = new StreamReader(s, Encoding.GetEncoding("utf-8"));

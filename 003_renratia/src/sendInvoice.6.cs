@@ -121,8 +121,8 @@ namespace renratia
             }
 
 
-            // Any exception from here on ends the drawing without a message. The page then prints
-            // with only what was drawn up to that point.
+            // Any exception from here on ends the drawing and its message is shown. The page then
+            // prints with only what was drawn up to that point.
             try
             {
                 Font normal = new Font("Arial", yfont);
@@ -137,6 +137,7 @@ namespace renratia
                 // If it is missing, the exception skips all the text on the page.
                 Image f1 = Image.FromFile("glogo.bmp");
                 e.Graphics.DrawImage(f1, new Point(1, 1));
+                f1.Dispose();
 
                 int adresgiris = 0;
                 int adresgiris1 = 0;
@@ -284,12 +285,12 @@ namespace renratia
                     decimal dFiyat = Convert.ToDecimal(dt_gv.Rows[jj].Cells["bfiyat"].Value.ToString());
                     decimal fiyatson = Convert.ToDecimal(dt_gv.Rows[jj].Cells["haric_tutar"].Value.ToString());
                     string urunadi = dt_gv.Rows[jj].Cells["malad"].Value.ToString();
-                    // x is set to 15 by the first long product name and is never reset. Every
-                    // later row and the whole totals block stay 15 lower.
+                    // x grows by 15 with each long product name. Every later row and the whole
+                    // totals block stay one line lower for each of them.
                     if (urunadi.Length > ad)
                     {
-                        x = 15;
-                        e.Graphics.DrawString(urunadi.Substring(0, ad), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + met_yok + adresgiris + adresgiris1 + ebelgeyok);
+                        e.Graphics.DrawString(urunadi.Substring(0, ad), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + met_yok + adresgiris + adresgiris1 + x + ebelgeyok);
+                        x += 15;
                         // The rest of a long name goes 15 below its row, using the same step the
                         // next row uses.
                         e.Graphics.DrawString(urunadi.Substring(ad, urunadi.Length - ad), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + adresgiris + met_yok + adresgiris1 + x + ebelgeyok);
@@ -361,9 +362,11 @@ namespace renratia
                 }
 
 
-                // The total VAT line is shown only when none of the per-rate lines was drawn.
+                // The total VAT line is shown only when none of the per-rate lines was drawn, on
+                // a line of its own.
                 if (dkdv1 == 0 && dkdv8 == 0 && dkdv18 == 0)
                 {
+                    ssskira3 = 15;
                     e.Graphics.DrawString("Toplam Kdv:", normal, lowerBrush, 10, 420 + jj * 15 + artis + unvangiris + adresgiris + adresgiris1 + met_yok + x + ssskira0 + ssskira1 + ssskira2 + ssskira3 + ebelgeyok);
                     e.Graphics.DrawString(dkdv.ToString("#,##0.00"), normal, lowerBrush, 160, 420 + jj * 15 + artis + unvangiris + adresgiris + adresgiris1 + met_yok + x + ssskira0 + ssskira1 + ssskira2 + ssskira3 + ebelgeyok);
                 }
@@ -400,9 +403,9 @@ namespace renratia
 
             }
 
-            catch (Exception)
+            catch (Exception hata)
             {
-
+                MessageBox.Show(hata.Message);
             }
 
         }
@@ -411,9 +414,9 @@ namespace renratia
 
 
 
+        ToolTip tt1 = new ToolTip(), tt = new ToolTip();
         private void button6_MouseMove(object sender, MouseEventArgs e)
         {
-            ToolTip tt1 = new ToolTip();
             tt1.Active = true;
             tt1.SetToolTip(this.button6, "8 cm lik fiş önizlemeyi açar");
             tt1.UseFading = false;
@@ -424,7 +427,6 @@ namespace renratia
 
         private void button1_MouseMove(object sender, MouseEventArgs e)
         {
-            ToolTip tt = new ToolTip();
             tt.Active = true;
             tt.SetToolTip(this.button1, "A4 Boyutunda önizlemeyi açar");
             tt.UseFading = false;

@@ -36,6 +36,13 @@ namespace renratia
             sendInvoice snd = new sendInvoice();
             evvotia_db dbs = new evvotia_db();
             string result = CreateUbl(senaryo, documentId, documentUUID, dt_products, musDetay, sirketDetay, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem, genel_toplam, toplam_tutar, iskonto_toplamı, gfatno, eposta, gonderim_sekli, satirlar, otv_tut, otv_tutari, tvk, byn, vDate, iDate, kdv_0_kalem, kdv_0);
+            // a refused tax number comes back as the error text, not as a document
+            if (result.StartsWith("Hata :"))
+            {
+                MessageBox.Show(result);
+                bdrm = "Z";
+                return result;
+            }
             if (gonderilsin == true)
             {
 
@@ -406,6 +413,14 @@ namespace renratia
             //--- Hiç Kdv Yoksa ---
             if (kdv_1 == 0 && kdv_8 == 0 && kdv_18 == 0 && kdv_0 == 0)
             {
+                // with no exemption reason chosen, 351 goes as SendadisyonCls sends it
+                string val1 = "351";
+                string val2 = "KDV - İstisna Olmayan Diğer";
+                if (sendInvoice.ist1 != "")
+                {
+                    val1 = sendInvoice.ist1.Substring(0, 3).ToString();
+                    val2 = sendInvoice.ist1.Substring(4, sendInvoice.ist1.Length - 4).ToString();
+                }
                 SubToplamListesi.Add(new TaxSubtotalType
                 {
                     TaxableAmount = new TaxableAmountType { currencyID = "TRY", Value = 0 },
@@ -418,8 +433,8 @@ namespace renratia
                             Name = new NameType1 { Value = "KDV Tutarı" },
                             TaxTypeCode = new TaxTypeCodeType { Value = "0015" }
                         },
-                        TaxExemptionReasonCode = new TaxExemptionReasonCodeType { Value = sendInvoice.ist1.Substring(0, 3).ToString() },
-                        TaxExemptionReason = new TaxExemptionReasonType { Value = sendInvoice.ist1.Substring(4, sendInvoice.ist1.Length - 4).ToString() }
+                        TaxExemptionReasonCode = new TaxExemptionReasonCodeType { Value = val1 },
+                        TaxExemptionReason = new TaxExemptionReasonType { Value = val2 }
                     }
                 });
             }

@@ -169,7 +169,9 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal("9876543210", Metin(f, "satanvkn_txt"));
                 Assert.Equal("10.12.2026", Metin(f, "starih_txt"));
                 Assert.Equal(new[] { "TOPTAN UN 50KG", "TOZ ŞEKER" }, Satirlar(f));
+                Alan<DataGridView>(f, "dataGridView2").Rows[0].Cells["miktar"].Value = "2,5";
                 Assert.Equal("Bilgiler Kaydedildi.", Tikla(f, "kaydet_btn").Last());
+                Assert.Equal(2.5, Convert.ToDouble(Deger("select kcmiktart from almal where faturano=@p0 and kcmaladi='TOPTAN UN 50KG'", Gelen)));
                 // the firm card is created, the stock cards too, and the purchase lines written
                 Assert.Equal("9876543210", Deger("select firvergn from firmag where firadi=@p0", Toptan).ToString());
                 Assert.Equal(2L, Convert.ToInt64(Deger("select count(*) from mab where malad in ('TOPTAN UN 50KG', 'TOZ ŞEKER')")));
@@ -195,7 +197,15 @@ namespace Enterprise.Tests.renratia
                 // the incoming document booked as bought from a customer: a new customer card, the amounts negative
                 Ac(f, Gelen);
                 Alan<CheckBox>(f, "ma_chk").Checked = true;
+                // the first line on the stock card EKMEK (group FIRIN), 3 of it; the second, a new card, at 0 %
+                var satirlar = Alan<DataGridView>(f, "dataGridView2");
+                satirlar.Rows[0].Cells["mal_adi"].Value = "EKMEK";
+                satirlar.Rows[0].Cells["miktar"].Value = "3";
+                satirlar.Rows[1].Cells["kdv"].Value = "0";
                 Assert.Equal("Bilgiler Kaydedildi.", Tikla(f, "kaydet_btn").Last());
+                Assert.Equal(1683.33, Convert.ToDouble(Deger("select kggbfiy from satmal where kgghalno=@p0 and kggmaladi='EKMEK'", Gelen)));
+                Assert.Equal(0.0, Convert.ToDouble(Deger("select kggkdv from satmal where kgghalno=@p0 and kggmaladi='TOZ ŞEKER'", Gelen)));
+                Assert.Equal("|", Deger("select concat(kcgrubu, '|', kcbarkod) from almal where faturano=@p0 and kcmaladi='TOZ ŞEKER'", Gelen).ToString());
                 Assert.Equal(Toptan, Deger("select musadi from musteri where vno='9876543210'").ToString());
                 Assert.Equal(-5710.0, Convert.ToDouble(Deger("select sum(kggtutar) from satmal where kgghalno=@p0", Gelen)));
                 Assert.Equal(5710.0, Convert.ToDouble(Deger("select sum(kctutar) from almal where faturano=@p0", Gelen)));

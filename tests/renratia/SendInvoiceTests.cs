@@ -198,6 +198,46 @@ namespace Enterprise.Tests.renratia
             Assert.Contains(mesajlar, m => m.StartsWith("Müşterinin PK Bilgileri Bulundu"));
         }
 
+        /// <summary>
+        /// A second discount of 5 % on PEYNİR only (5,00 beside ÇAY's 10,00), then a sale of 10.000.000: the
+        /// discount total and the amount in words (the form's static yazi).
+        /// </summary>
+        internal static void IkinciIskontoVeMilyon<T>(Func<string> yazi) where T : Form
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            Calistir("update fatura set isk2=5 where fatno=@p0 and islemkod='801'", Fatno);
+            Ac<T>(f => Assert.Equal("15,00", Metin(f, "iskonto_toplami_txt")));
+            Calistir("delete from fatura where fatno=@p0 and islemkod='802'", Fatno);
+            Calistir("update fatura set isk2=0, kdv=0, bfiyat=5000000, tutar=10000000 where fatno=@p0", Fatno);
+            Ac<T>(f => Assert.Equal("Yalnız   On milyon  TL  DİR", yazi()));
+        }
+
+        /// <summary>With the sender's number of 9 digits the document is not sent and the reason is shown.</summary>
+        internal static void DokuzHaneliVergiNumarasi<T>() where T : Form
+        {
+            Fatura("8", "MEHMET", "DEMİR", "3456789012");
+            Calistir("update efat_sirket set efat_vno='123456780'");
+            try
+            {
+                Ac<T>(f =>
+                {
+                    Assert.Contains("Hata :Vergi Kimlik No 10 yada 11 Haneli Olmalıdır.", Tikla(f, "fatura_bildir_btn"));
+                    Assert.True(Alan<Button>(f, "fatura_bildir_btn").Enabled);
+                });
+                Assert.Equal("", FaturaAlani("efat_ears"));
+            }
+            finally
+            {
+                Calistir("update efat_sirket set efat_vno='1234567801'");
+            }
+        }
+
+        [Fact]
+        public void Ikinci_iskonto_yalniz_kendi_satirinda_milyonlar_yaziyla_yazilir() => IkinciIskontoVeMilyon<sendInvoice>(() => sendInvoice.yazi);
+
+        [Fact]
+        public void Vergi_numarasi_on_ya_da_on_bir_haneli_degilse_fatura_gonderilmez_nedeni_soylenir() => DokuzHaneliVergiNumarasi<sendInvoice>();
+
         [Fact]
         public void Kayitli_aliciya_gonderilen_fatura_UBL_TR_olarak_iletilir_ve_kaydedilir()
         {

@@ -54,6 +54,12 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
+        public void Ikinci_iskonto_yalniz_kendi_satirinda_milyonlar_yaziyla_yazilir() => IkinciIskontoVeMilyon<Sendadisyon>(() => Sendadisyon.yazi);
+
+        [Fact]
+        public void Vergi_numarasi_on_ya_da_on_bir_haneli_degilse_adisyon_gonderilmez_nedeni_soylenir() => DokuzHaneliVergiNumarasi<Sendadisyon>();
+
+        [Fact]
         public void Adisyon_e_Adisyon_olarak_gonderilir_ve_kaydedilir()
         {
             Fatura("8", "MEHMET", "DEMİR", "3456789012");
@@ -76,6 +82,8 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal(FaturaAlani("efat_zarf"), (string)belge.Element(Cbc + "UUID"));
                 Assert.Equal(new[] { "PEYNİR", "ÇAY" }, belge.Elements(Cac + "CreditNoteLine").Select(l => (string)l.Element(Cac + "Item").Element(Cbc + "Name")));
                 Assert.Equal(219m, (decimal)belge.Element(Cac + "LegalMonetaryTotal").Element(Cbc + "PayableAmount"));
+                // the order is the sale on the form
+                Assert.Equal(Fatno, (string)belge.Element(Cac + "OrderReference").Element(Cbc + "ID"));
                 Assert.Equal("xslt", (string)belge.Elements(Cac + "AdditionalDocumentReference").Last().Element(Cbc + "DocumentType"), StringComparer.OrdinalIgnoreCase);
             });
         }

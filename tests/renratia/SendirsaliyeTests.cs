@@ -102,7 +102,12 @@ namespace Enterprise.Tests.renratia
                 var belge = JObject.Parse(File.ReadAllText(Depo("entegrator.json")))["belgeler"].Last(b => (string)b["DocumentId"] == numara);
                 Assert.Equal("5", (string)belge["AppType"]);
                 Assert.Equal("SEVK", (string)belge["DocumentTypeCode"]);
-                Assert.Equal("{urn:oasis:names:specification:ubl:schema:xsd:DespatchAdvice-2}DespatchAdvice", Gonderilen(numara).Root.Name.ToString());
+                var irsaliye = Gonderilen(numara).Root;
+                Assert.Equal("{urn:oasis:names:specification:ubl:schema:xsd:DespatchAdvice-2}DespatchAdvice", irsaliye.Name.ToString());
+                // the goods leave from the sender's address, for the order that is the sale on the form
+                var depo = irsaliye.Element(Cac + "DespatchSupplierParty").Element(Cac + "Party").Element(Cac + "PhysicalLocation");
+                Assert.Equal(Deger("select efat_adres from efat_sirket").ToString(), (string)depo.Descendants(Cbc + "StreetName").Single());
+                Assert.Equal(Fatno, (string)irsaliye.Element(Cac + "OrderReference").Element(Cbc + "ID"));
             });
         }
 

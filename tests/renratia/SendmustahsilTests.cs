@@ -155,6 +155,23 @@ namespace Enterprise.Tests.renratia
         [Fact]
         public void Makbuz_bildirilir_alis_isaretlenir_ve_sayac_ilerler()
         {
+            Calistir("update almal set kcbirim='ÇUVAL' where faturano=@p0 and kcmaladi='BİBER'", Alis);
+            // refused: the service's message once, the receipt stays open and unmarked
+            Calistir("update efat_sirket set efat_vno='9999999999'");
+            try
+            {
+                Ac(f =>
+                {
+                    Sec(f);
+                    Assert.StartsWith("Belgede hesabın VKN'si", Tikla(f, "fatura_bildir_btn").Single());
+                    Assert.True(Alan<Button>(f, "fatura_bildir_btn").Enabled);
+                });
+                Assert.Equal("", AlisAlani("emuh_drm"));
+            }
+            finally
+            {
+                Calistir("update efat_sirket set efat_vno='1234567801'");
+            }
             Ac(f =>
             {
                 Sec(f);
@@ -175,6 +192,7 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal("22334455667", (string)belge.Element(FaturaTestleri.Cac + "AccountingCustomerParty").Descendants(FaturaTestleri.Cbc + "ID").First());
                 Assert.Equal(1724m, decimal.Parse((string)belge.Element(FaturaTestleri.Cac + "LegalMonetaryTotal").Element(FaturaTestleri.Cbc + "PayableAmount"), CultureInfo.InvariantCulture));
                 Assert.Equal(new[] { "Komisyon Kesintisi", "Komisyon Kdv", "Sgk. Kesintisi" }, belge.Elements(FaturaTestleri.Cac + "AllowanceCharge").Select(a => (string)a.Element(FaturaTestleri.Cbc + "AllowanceChargeReason")));
+                Assert.Equal(new[] { "KGM", "C62" }, belge.Elements(FaturaTestleri.Cac + "CreditNoteLine").Select(l => (string)l.Element(FaturaTestleri.Cbc + "CreditedQuantity").Attribute("unitCode")));
             });
         }
 
