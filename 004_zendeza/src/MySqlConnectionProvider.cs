@@ -69,7 +69,8 @@ namespace zendeza
             }
 
 
-            if (dsnKey != null)
+            // an empty name would open the ODBC.INI key itself
+            if (dsnKey != null && sagan != "")
             {
                 string sunucu = dsnKey.GetValue("Server")?.ToString();
                 string databaseal = dsnKey.GetValue("Database")?.ToString();

@@ -281,7 +281,8 @@ namespace zendeza
                     baglanti.Close();
                 }
 
-                using (MySqlConnection kontrol = baglanti)
+                // a copy of the shared connection: disposing it leaves the form's connection usable
+                using (MySqlConnection kontrol = (MySqlConnection)baglanti.Clone())
                 {
                     if (kontrol.State == ConnectionState.Closed)
                     {
@@ -357,8 +358,8 @@ namespace zendeza
                     RestartCOMPort(deviceID);
                 }
 
-                // The PowerShell processes have been started by this point, but they may still be
-                // running.
+                // Each PowerShell process has ended by this point: the port is enabled only after it
+                // was disabled.
                 MessageBox.Show("Tüm COM portları yeniden başlatıldı.", "Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 // "0" turns off the automatic port search after the restart.
@@ -402,7 +403,7 @@ namespace zendeza
                 CreateNoWindow = true
             };
 
-            Process.Start(psi);
+            Process.Start(psi).WaitForExit();
         }
 
 

@@ -469,13 +469,14 @@ namespace zendeza
                 baglanti.Close();
             }
             // Group 1 is clicked last so that it ends up highlighted and stored in seciligrup as
-            // the starting group.
-            grup2btn.PerformClick();
-            grup3btn.PerformClick();
-            grup4btn.PerformClick();
-            grup5btn.PerformClick();
+            // the starting group. The handlers are called directly: the form is not visible yet
+            // during Load, and PerformClick does nothing for a button that cannot be selected.
+            grup2btn_Click(grup2btn, EventArgs.Empty);
+            grup3btn_Click(grup3btn, EventArgs.Empty);
+            grup4btn_Click(grup4btn, EventArgs.Empty);
+            grup5btn_Click(grup5btn, EventArgs.Empty);
 
-            grup1btn.PerformClick();
+            grup1btn_Click(grup1btn, EventArgs.Empty);
         }
         private void grup1btn_Click(object sender, EventArgs e)
         {
