@@ -499,7 +499,7 @@ namespace renratia
             yaziyeni();
             yenile();
             string ddyyll = "";
-            Regex regex = new Regex("[0-9]");
+            Regex regex = new Regex("^[0-9]+$");
 
             bool answer = regex.IsMatch(target_tcvkn_txt.Text, 0);
             if (answer == false)

@@ -1025,7 +1025,7 @@ namespace renratia
                 {
                     ID = new IDType
                     {
-                        schemeID = "VKN",
+                        schemeID = vnoo.Trim().Length == 11 ? "TCKN" : "VKN",
                         Value = vnoo
                     }
                 });

@@ -462,9 +462,8 @@ namespace renratia
 
             string ad;
             ad = "";
-            // The match is true if the text holds any digit at all. With no digit, sending is
-            // hidden.
-            Regex bool1 = new Regex("[0-9]");
+            // The match is true only for digits alone. Otherwise sending is hidden.
+            Regex bool1 = new Regex("^[0-9]+$");
             bool bool2 = bool1.IsMatch(target_tcvkn_txt.Text, 0);
             if (bool2 == false)
             {

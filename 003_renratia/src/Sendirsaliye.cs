@@ -147,7 +147,7 @@ namespace renratia
             satirlar[0] = satir_1.Text;
             satirlar[1] = satir_2.Text;
             satirlar[2] = satir_3.Text;
-            // tbilgileri adds to a table it never clears: the carrier is read from a cleared one
+            // the carrier goes on in a table of its own (tbilgileri's table is shared)
             DataTable tasiyici = _evvotia_db.tbilgileri(Convert.ToInt32(tasiyici_dg.CurrentRow.Cells["id"].Value));
             DataTable secilen = tasiyici.Clone();
             secilen.ImportRow(tasiyici.Rows[tasiyici.Rows.Count - 1]);

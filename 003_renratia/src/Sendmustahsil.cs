@@ -286,10 +286,10 @@ namespace renratia
             dt_gv.Columns["sum(kctutar)"].Width = 190;
             toptutar_txt.TextAlign = HorizontalAlignment.Right;
             muhtoplam_dt = _evvotia_db.muh_toplam();
-            // The summary total is parsed and formatted with the current culture. A row with no
-            // purchases gives an empty string, and Double.Parse throws on it.
+            // The summary total is parsed and formatted with the current culture. With no
+            // purchases the sum is empty and the total shows 0,00.
             toptutar_txt.Text = muhtoplam_dt.Rows[0]["round(sum(kctutar),2)"].ToString();
-            double f = Double.Parse(muhtoplam_dt.Rows[0]["round(sum(kctutar),2)"].ToString());
+            Double.TryParse(muhtoplam_dt.Rows[0]["round(sum(kctutar),2)"].ToString(), out double f);
             toptutar_txt.Text = String.Format("{0:#,##0.00}", f);
 
 
@@ -816,13 +816,14 @@ namespace renratia
             HizliService.HizliServiceClient islem = new HizliService.HizliServiceClient();
             MessageBox.Show(ETTN_txt.Text);
             // The cancellation targets whatever ETTN is in the box, with a fixed reason text. Like
-            // every other call it carries the bearer header.
+            // every other call it carries the bearer header; the service's answer is shown.
             using (new OperationContextScope(islem.InnerChannel))
             {
                 var requestProperty = new System.ServiceModel.Channels.HttpRequestMessageProperty();
                 requestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
                 OperationContext.Current.OutgoingMessageProperties[System.ServiceModel.Channels.HttpRequestMessageProperty.Name] = requestProperty;
                 var _resultInvalid = islem.CancelEArsivInvoice(ETTN_txt.Text, "İPTAL EDİYORUM");
+                MessageBox.Show(_resultInvalid.Message);
             }
 
         }

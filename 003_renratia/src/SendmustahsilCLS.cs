@@ -376,12 +376,15 @@ namespace renratia
                 #endregion
 
                 #region taxtotal
+                // the line's own stopaj: its amount at the purchase's stopaj rate
+                decimal satirtutar = Convert.ToDecimal(dt_products.Rows[i].Cells["tutar"].Value.ToString());
+                decimal satirstopaj = Math.Round(satirtutar * (Sendmustahsil.stopajksto / 100), 2);
                 List<TaxSubtotalType> TaxSettings = new List<TaxSubtotalType>();
                 List<TaxTotalType> TaxTotal = new List<TaxTotalType>();
                 TaxSettings.Add(new TaxSubtotalType()
                 {
-                    TaxableAmount = new TaxableAmountType { currencyID = "TRY", Value = Sendmustahsil.toplam_tutar },
-                    TaxAmount = new TaxAmountType { Value = Sendmustahsil.kalan, currencyID = "TRY" },
+                    TaxableAmount = new TaxableAmountType { currencyID = "TRY", Value = satirtutar },
+                    TaxAmount = new TaxAmountType { Value = satirstopaj, currencyID = "TRY" },
                     Percent = new PercentType1 { Value = Sendmustahsil.stopajksto },
                     TaxCategory = new TaxCategoryType
                     {
@@ -396,7 +399,7 @@ namespace renratia
 
                 TaxTotal.Add(new TaxTotalType()
                 {
-                    TaxAmount = new TaxAmountType { currencyID = "TRY", Value = Sendmustahsil.kalan },
+                    TaxAmount = new TaxAmountType { currencyID = "TRY", Value = satirstopaj },
                     TaxSubtotal = TaxSettings.ToArray()
 
                 });

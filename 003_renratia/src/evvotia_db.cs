@@ -22,8 +22,9 @@ namespace renratia
         OleDbCommand oleComd = new OleDbCommand();
 
         /// <summary>
-        /// There is one shared connection. Each method opens and closes it, or leaves that to the
-        /// adapter. Opening it while it is already open throws.
+        /// There is one shared connection. Each method opens and closes it (in a finally, so a
+        /// failed statement closes it too), or leaves that to the adapter. Opening it while it is
+        /// already open throws.
         /// </summary>
         private static OdbcConnection myCon = new OdbcConnection();
         private static OdbcCommand myComd = new OdbcCommand();
@@ -240,8 +241,14 @@ namespace renratia
         {
             myComd.CommandText = "insert into malgrno(malgrno) values('" + say+ "')";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -718,8 +725,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE fatura set ears_iptal='1' where efat_fat_no=?";
             parametreEkle(fatNo);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -749,26 +762,50 @@ namespace renratia
             myPrmComd.CommandText = "SELECT SUM((( (((100 - iskonto) / 100 * tutar)*((100 - isk2) / 100)*((100 - isk3) / 100))/ (1 + kdv * 0.01) * kdv * 0.01))) " +
                 "from fatura where fatno=? AND kdv=1";
             myCon.Open();
-            // When there are no lines at that rate, SUM returns NULL, not 0, and its text is what
-            // gets added to the list.
-            liste.Add(myPrmComd.ExecuteScalar().ToString());
-            myCon.Close();
+            try
+            {
+                // When there are no lines at that rate, SUM returns NULL, not 0, and its text is what
+                // gets added to the list.
+                liste.Add(myPrmComd.ExecuteScalar().ToString());
+            }
+            finally
+            {
+                myCon.Close();
+            }
             myPrmComd.CommandText = "SELECT SUM((( (((100 - iskonto) / 100 * tutar)*((100 - isk2) / 100)*((100 - isk3) / 100))/ (1 + kdv * 0.01) * kdv * 0.01))) " +
                 "from fatura where fatno=? AND kdv=10";
             myCon.Open();
-            liste.Add(myPrmComd.ExecuteScalar().ToString());
-            myCon.Close();
+            try
+            {
+                liste.Add(myPrmComd.ExecuteScalar().ToString());
+            }
+            finally
+            {
+                myCon.Close();
+            }
             myPrmComd.CommandText = "SELECT SUM((( (((100 - iskonto) / 100 * tutar)*((100 - isk2) / 100)*((100 - isk3) / 100))/ (1 + kdv * 0.01) * kdv * 0.01))) " +
                 "from fatura where fatno=? AND kdv=20";
             myCon.Open();
-            liste.Add(myPrmComd.ExecuteScalar().ToString());
-            myCon.Close();
+            try
+            {
+                liste.Add(myPrmComd.ExecuteScalar().ToString());
+            }
+            finally
+            {
+                myCon.Close();
+            }
             // For rate 0 the product is always 0, so this entry is either 0 or the NULL text.
             myPrmComd.CommandText = "SELECT SUM((( (((100 - iskonto) / 100 * tutar)*((100 - isk2) / 100)*((100 - isk3) / 100))/ (1 + kdv * 0.01) * kdv * 0.01))) " +
                 "from fatura where fatno=? AND kdv=0";
             myCon.Open();
-            liste.Add(myPrmComd.ExecuteScalar().ToString());
-            myCon.Close();
+            try
+            {
+                liste.Add(myPrmComd.ExecuteScalar().ToString());
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return liste;
         }
         /// <summary>
@@ -780,8 +817,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE fatura set efat_zarf=?, efat_fat_no=?, efat_ears=? where fatno=?";
             parametreEkle(zarf_id, efat_id, fatTuru, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -797,8 +840,14 @@ namespace renratia
             myPrmComd.CommandText = "insert into yazarurun (faturano,faturatarih,musteritc,faturatur,satisid) values(?, ?, ?, ?, ?)";
             parametreEkle(faturano, ftarih_düzenleme, vno, senar, islkod);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Renumbers sale lines from the old number to the new one. The new number is bound first,
@@ -809,8 +858,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE satmal set faturano=? where faturano=?";
             parametreEkle(faturano, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Sets the number on every line of the invoice. eirsg does the same for eirs_irs_no.
@@ -820,24 +875,42 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE fatura set efat_fat_no=? where fatno=?";
             parametreEkle(faturano, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void eirsg(String faturano, String fatno)
         {
             myPrmComd.CommandText = "UPDATE fatura set eirs_irs_no=? where fatno=?";
             parametreEkle(faturano, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void eCat(String faturano, String fatno)
         {
             myPrmComd.CommandText = "UPDATE carit set faturano=? where faturano=?";
             parametreEkle(faturano, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void eAat(String faturano, String fatno)
@@ -845,8 +918,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE almal set faturano=? where faturano=?";
             parametreEkle(faturano, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// No WHERE, so every row of efat_seri gets this counter. Callers treat the table as
@@ -856,15 +935,27 @@ namespace renratia
         {
             myComd.CommandText = "UPDATE efat_seri set efat_sayac='" + sayac + "'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void eadseri(Double sayac)
         {
             myComd.CommandText = "UPDATE ead_seri set ead_sayac='" + sayac + "'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Stores the counter in eas of the tanim rows whose eak matches. tnm_eft below uses ons
@@ -875,16 +966,28 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE tanim set eas='" + sayac + "' where eak=?";
             parametreEkle(onkk);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void tnm_eft(Double sayac, String onkk)
         {
             myPrmComd.CommandText = "UPDATE tanim set ons='" + sayac + "' where onk=?";
             parametreEkle(onkk);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Creates tvk only if it is missing, so repeated calls change nothing.
@@ -893,8 +996,14 @@ namespace renratia
         {
             myComd.CommandText = "create table if not exists tvk (ad VARCHAR(225) collate utf8_turkish_ci default ''  null) character set utf8 collate utf8_general_ci ENGINE=MyISAM";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -905,8 +1014,14 @@ namespace renratia
         {
             myComd.CommandText = "create table if not exists ead_seri (fat_seri VARCHAR(10) collate utf8_turkish_ci default '' not null,fat_sene VARCHAR(10) collate utf8_turkish_ci default ''  not null,ead_sayac double) character set utf8 collate utf8_general_ci ENGINE=MyISAM";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -946,8 +1061,14 @@ namespace renratia
                     // quote.
                     myComd.CommandText = "insert into tvk(ad) values('" + drm + "')";
                     myCon.Open();
-                    myComd.ExecuteNonQuery();
-                    myCon.Close();
+                    try
+                    {
+                        myComd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        myCon.Close();
+                    }
                 }
             }
             // This is the table as it was read before the inserts. A call that seeds tvk returns
@@ -963,15 +1084,27 @@ namespace renratia
         {
             myComd.CommandText = "UPDATE ear_seri set efat_sayac='" + sayac + "'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void eIrsseri(Double sayac)
         {
             myComd.CommandText = "UPDATE eirs_seri set eirs_sayac='" + sayac + "'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Sets irsno on every line of the invoice.
@@ -981,16 +1114,28 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE fatura set irsno=? where fatno=?";
             parametreEkle(irsno, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void eMuhseri(Double sayac)
         {
             myComd.CommandText = "UPDATE emuh_seri set emuh_sayac='" + sayac + "'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1002,8 +1147,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE almal set emuh_zarf=?, emuh_fat_no=?, emuh_drm=? where faturano=?";
             parametreEkle(zarf_id, efat_id, fatTuru, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1020,8 +1171,14 @@ namespace renratia
             // Six values, in the order of the ? marks, with fatno last.
             parametreEkle(zarf_id, efat_id, fatTuru, irsno, ftarih_düzenleme, fatno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1179,10 +1336,16 @@ namespace renratia
             String seri = "";
             myComd.CommandText = "SELECT fat_seri FROM efat_seri LIMIT 1";
             myCon.Open();
-            seri=myComd.ExecuteScalar().ToString();
-            myComd.CommandText = "SELECT fat_sene FROM efat_seri LIMIT 1";
-            seri =seri+ myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                seri=myComd.ExecuteScalar().ToString();
+                myComd.CommandText = "SELECT fat_sene FROM efat_seri LIMIT 1";
+                seri =seri+ myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return seri;
         }
 
@@ -1191,10 +1354,16 @@ namespace renratia
             String seri = "";
             myComd.CommandText = "SELECT fat_seri FROM ead_seri LIMIT 1";
             myCon.Open();
-            seri=myComd.ExecuteScalar().ToString();
-            myComd.CommandText = "SELECT fat_sene FROM ead_seri LIMIT 1";
-            seri =seri+ myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                seri=myComd.ExecuteScalar().ToString();
+                myComd.CommandText = "SELECT fat_sene FROM ead_seri LIMIT 1";
+                seri =seri+ myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return seri;
         }
 
@@ -1203,10 +1372,16 @@ namespace renratia
             String seri = "";
             myComd.CommandText = "SELECT fat_seri FROM ear_seri LIMIT 1";
             myCon.Open();
-            seri=myComd.ExecuteScalar().ToString();
-            myComd.CommandText = "SELECT fat_sene FROM ear_seri LIMIT 1";
-            seri =seri+ myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                seri=myComd.ExecuteScalar().ToString();
+                myComd.CommandText = "SELECT fat_sene FROM ear_seri LIMIT 1";
+                seri =seri+ myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return seri;
         }
 
@@ -1215,10 +1390,16 @@ namespace renratia
             String seri = "";
             myComd.CommandText = "SELECT fat_seri FROM eirs_seri LIMIT 1";
             myCon.Open();
-            seri=myComd.ExecuteScalar().ToString();
-            myComd.CommandText = "SELECT fat_sene FROM eirs_seri LIMIT 1";
-            seri =seri+ myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                seri=myComd.ExecuteScalar().ToString();
+                myComd.CommandText = "SELECT fat_sene FROM eirs_seri LIMIT 1";
+                seri =seri+ myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return seri;
         }
 
@@ -1227,10 +1408,16 @@ namespace renratia
             String seri = "";
             myComd.CommandText = "SELECT fat_seri FROM emuh_seri LIMIT 1";
             myCon.Open();
-            seri=myComd.ExecuteScalar().ToString();
-            myComd.CommandText = "SELECT fat_sene FROM emuh_seri LIMIT 1";
-            seri =seri+ myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                seri=myComd.ExecuteScalar().ToString();
+                myComd.CommandText = "SELECT fat_sene FROM emuh_seri LIMIT 1";
+                seri =seri+ myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return seri;
         }
 
@@ -1359,8 +1546,8 @@ namespace renratia
 
         /// <summary>
         /// This table is never cleared, so each call adds the rows again on top of those from
-        /// earlier calls. The same holds for tnmBilgi, mab_ara, mab_arac, fir_ara,
-        /// tbilgileri, tbilgileris, yazibuyut, efat_satir and irs_satir.
+        /// earlier calls. The same holds for mab_ara, mab_arac, fir_ara, tbilgileris,
+        /// yazibuyut, efat_satir and irs_satir.
         /// </summary>
         public DataTable smsBilgileri()
         {
@@ -1371,6 +1558,7 @@ namespace renratia
         }
         public DataTable tnmBilgi(string onk)
         {
+            tnmBilgi_dt.Rows.Clear();
             myPrmComd.CommandText = "SELECT kod,onk,eak,iak,ons,eas,ias FROM tanim where onk=?";
             parametreEkle(onk);
             myAdapt.SelectCommand = myPrmComd;
@@ -1417,11 +1605,12 @@ namespace renratia
         }
 
         /// <summary>
-        /// Needs the id column added by olusturtasid. tbilgileri and tbilgileris both add to
-        /// tasiyici_dt.
+        /// Needs the id column added by olusturtasid. tbilgileri clears tasiyici_dt first,
+        /// tbilgileris adds to it.
         /// </summary>
         public DataTable tbilgileri(int id)
         {
+            tasiyici_dt.Rows.Clear();
             myComd.CommandText = "SELECT unvan,sad,ssoyad,vno,stc,aplaka,dplaka FROM tasiyici where id='"+id+"'";
             myAdapt.SelectCommand = myComd;
             myAdapt.Fill(tasiyici_dt);
@@ -1454,8 +1643,14 @@ namespace renratia
                 "values(?,?,?,'" + malbf.ToString(CultureInfo.InvariantCulture) + "','" + maladett.ToString(CultureInfo.InvariantCulture) + "', ?,'" + malkdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + malgrno.ToString(CultureInfo.InvariantCulture) + "',?,'Y','" + malkdvalis.ToString(CultureInfo.InvariantCulture) + "','" + mevcutmikt.ToString(CultureInfo.InvariantCulture) + "',?,?,'" + malalfiy.ToString(CultureInfo.InvariantCulture) + "',?,'" + s1.ToString(CultureInfo.InvariantCulture) + "','" + s2.ToString(CultureInfo.InvariantCulture) + "','" + s3.ToString(CultureInfo.InvariantCulture) + "',?)";
             parametreEkle(malkod, malad, malfirma, malbirim, malgt, faturano, acik, mavtarih, grup, barkod);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Ten ? marks, bound in column order. kggfatkest starts from mevcut, and fatsat adds to it
@@ -1467,8 +1662,14 @@ namespace renratia
                 "values(?,?,?,?,?,'" + fiyat.ToString(CultureInfo.InvariantCulture) + "','" + miktar.ToString(CultureInfo.InvariantCulture) + "', ?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + kcmgrno.ToString(CultureInfo.InvariantCulture) + "',?,'Y','" + tutar.ToString(CultureInfo.InvariantCulture) + "','" + mevcut.ToString(CultureInfo.InvariantCulture) + "',?,?,?)";
             parametreEkle(malkod, maladi, musno, musadi, mussoy, birim, tarih, faturano, acik, vtarih, odemesekli);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1480,8 +1681,14 @@ namespace renratia
                 "values(?,?,?,?,?,'" + fiyat.ToString(CultureInfo.InvariantCulture) + "','" + miktar.ToString(CultureInfo.InvariantCulture) + "', ?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + kcmgrno.ToString(CultureInfo.InvariantCulture) + "','Y','" + tutar.ToString(CultureInfo.InvariantCulture) + "',?,?,?,?)";
             parametreEkle(malkod, maladi, musno, musadi, mussoy, birim, tarih, acik, vtarih, odemesekli, fiyn);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Ten ? marks, bound in column order. Prices, quantities, discounts and the code go into
@@ -1493,8 +1700,14 @@ namespace renratia
                 "values(?,?,?,'" + fiyat.ToString(CultureInfo.InvariantCulture) + "','" + miktar.ToString(CultureInfo.InvariantCulture) + "', ?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,'" + kcmgrno.ToString(CultureInfo.InvariantCulture) + "',?,'" + isk1.ToString(CultureInfo.InvariantCulture) + "','" + isk2.ToString(CultureInfo.InvariantCulture) + "','Y','" + tutar.ToString(CultureInfo.InvariantCulture) + "','" + mevcut.ToString(CultureInfo.InvariantCulture) + "',?,?,?,'" + s1.ToString(CultureInfo.InvariantCulture) + "','" + s2.ToString(CultureInfo.InvariantCulture) + "','" + s3.ToString(CultureInfo.InvariantCulture) + "',?)";
             parametreEkle(malkod, maladi, firadi, birim, tarih, faturano, acik, vtarih, grup, barkod);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1507,8 +1720,14 @@ namespace renratia
                 "values(?,?,?,?,?,'" + tut.ToString(CultureInfo.InvariantCulture) + "', ?,?,?,?,'" + islemkod.ToString(CultureInfo.InvariantCulture) + "',?,?,?,'" + kur.ToString(CultureInfo.InvariantCulture) + "')";
             parametreEkle(firad, acik, durum, odtar, odtip, tmn, csad, cstar, acikla, sembol, kulkod, ozkod);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1519,8 +1738,14 @@ namespace renratia
             myPrmComd.CommandText = "insert into mab(malkod, malad, kdv, birim, malkody) values(?,?,'" + kdv.ToString(CultureInfo.InvariantCulture) + "',?,?)";
             parametreEkle(malkod, malad, birim, malkody);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1532,13 +1757,25 @@ namespace renratia
             myPrmComd.CommandText = "insert into musteri(musno, musadi, mussoy, vno, rehbers) values(?,?,?,?,'" + rehbers + "')";
             parametreEkle(musno, musadi, mussoy, vno);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
 
             myComd.CommandText = "insert into rehbers(rehbers) values('" + 5 + "')";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1551,8 +1788,14 @@ namespace renratia
                 + ",?,?,?,'" + rehbers + "')";
             parametreEkle(firmakod, firadi, firvergn, firvergd, bilgi, adres, eposta, telefon);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1564,8 +1807,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE tasiyici set unvan=?,vno=?,sad=?,ssoyad=?,stc=?,aplaka=?,dplaka=?";
             parametreEkle(unvan, vno, sad, ssoy, tc, plaka, dorse);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1576,8 +1825,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE tasiyici set unvan=?,vno=?,sad=?,ssoyad=?,stc=?,aplaka=?,dplaka=? where id='" + id + "'";
             parametreEkle(unvan, vno, sad, ssoy, tc, plaka, dorse);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void ekletasiyici(string unvan, string vno, string sad, string ssoy, string tc, string plaka, string dorse)
@@ -1585,8 +1840,14 @@ namespace renratia
             myPrmComd.CommandText = "insert into tasiyici(unvan,vno,sad,ssoyad,stc,aplaka,dplaka) values(?,?,?,?,?,?,?)";
             parametreEkle(unvan, vno, sad, ssoy, tc, plaka, dorse);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Deletes the carrier with this id.
@@ -1595,8 +1856,14 @@ namespace renratia
         {
             myComd.CommandText = "delete from tasiyici where id='" + id + "'";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1608,8 +1875,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE efat_sirket set efat_unvan=?,efat_vno=?,efat_vf=?,efat_tel_no=?,efat_fax_no=?,efat_eposta=?,efat_adres=?,efat_il=?,efat_ilce=?,efat_urn=?,efat_kadi=?,efat_parola=?, efat_website=?, mersis=?, sicil=?, efat_esifre=?, eirs_txt=?, efatc=?, eirsc=?, emuhc=?, esmsc=?";
             parametreEkle(unvan, vno, vd, telNo, faxNo, ePosta, adres, il, ilce, urn, kadi, parola, website, mersis, sicil, esifre, eirs_txt, eftc, eirc, emhc, emsc);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1622,8 +1895,14 @@ namespace renratia
             String kadi = "";
             myComd.CommandText = "SELECT efat_kadi from efat_sirket";
             myCon.Open();
-            kadi = myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                kadi = myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return kadi;
         }
 
@@ -1642,8 +1921,14 @@ namespace renratia
             String sifre = "";
             myComd.CommandText = "SELECT efat_parola from efat_sirket";
             myCon.Open();
-            sifre = myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                sifre = myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return sifre;
         }
 
@@ -1652,8 +1937,14 @@ namespace renratia
             String urn = "";
             myComd.CommandText = "SELECT efat_urn from efat_sirket";
             myCon.Open();
-            urn = myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                urn = myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return urn;
         }
 
@@ -1662,8 +1953,14 @@ namespace renratia
             String irs = "";
             myComd.CommandText = "SELECT eirs_txt from efat_sirket";
             myCon.Open();
-            irs = myComd.ExecuteScalar().ToString();
-            myCon.Close();
+            try
+            {
+                irs = myComd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
             return irs;
         }
 
@@ -1675,8 +1972,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE efat_seri set efat_sayac='" + efat_tam_seri_v + "', fat_seri=?, fat_sene=?";
             parametreEkle(efat_seri_v, efat_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1687,16 +1990,28 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE mab set maladiy=? where malad=?";
             parametreEkle(maladiy, maladi);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void firma_guncelle(string firadiy, string firadi)
         {
             myPrmComd.CommandText = "UPDATE firmag set firadiy=? where firadi=?";
             parametreEkle(firadiy, firadi);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1707,8 +2022,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE efat_seri set efat_sayac='" + efat_tam_seri_v + "', fat_sene=?";
             parametreEkle(efat_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void ear_seri_kaydet(Double ear_tam_seri_v, String ear_seri_v, String ear_sene_v)
@@ -1716,8 +2037,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE ear_seri set efat_sayac='" + ear_tam_seri_v + "', fat_seri=?, fat_sene=?";
             parametreEkle(ear_seri_v, ear_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void ead_seri_kaydet(Double ear_tam_seri_v, String ear_seri_v, String ear_sene_v)
@@ -1725,16 +2052,28 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE ead_seri set ead_sayac='" + ear_tam_seri_v + "', fat_seri=?, fat_sene=?";
             parametreEkle(ear_seri_v, ear_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void ead_seri_kaydety(Double efat_tam_seri_v, String efat_sene_v)
         {
             myPrmComd.CommandText = "UPDATE ead_seri set ead_sayac='" + efat_tam_seri_v + "', fat_sene=?";
             parametreEkle(efat_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         /// <summary>
         /// Adds a starting row with counter 0, so the series readers have a row to read. A second
@@ -1745,8 +2084,14 @@ namespace renratia
         {
             myComd.CommandText = "insert into ead_seri(ead_sayac,fat_seri,fat_sene) values('0','0','2024')";
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
 
@@ -1755,8 +2100,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE ear_seri set efat_sayac='" + ear_tam_seri_v + "', fat_sene=?";
             parametreEkle(ear_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public void eirs_seri_kaydety(Double ear_tam_seri_v, String ear_sene_v)
@@ -1764,16 +2115,28 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE eirs_seri set eirs_sayac='" + ear_tam_seri_v + "', fat_sene=?";
             parametreEkle(ear_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void eirs_seri_kaydet(Double eirs_tam_seri_v, String efat_seri_v, String efat_sene_v)
         {
             myPrmComd.CommandText = "UPDATE eirs_seri set eirs_sayac='" + eirs_tam_seri_v + "', fat_seri=?, fat_sene=?";
             parametreEkle(efat_seri_v, efat_sene_v);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1785,8 +2148,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE emuh_seri set emuh_sayac='" + emuh_tam_seri_v + "', fat_seri=?, fat_sene=?, drm=?, brs=?";
             parametreEkle(efat_seri_v, efat_sene_v, drm, brs);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -1797,15 +2166,27 @@ namespace renratia
         {
             myComd.CommandText = "UPDATE satmal set kggbfiy=" + bfiy.ToString(CultureInfo.InvariantCulture) + ", kggtutar=" + tutar.ToString(CultureInfo.InvariantCulture) + " where kggsatno=" + islemkod;
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
         public void otv_kaydetc(Double bfiy, double tutar, Double islemkod)
         {
             myComd.CommandText = "UPDATE carit set cbirimf=" + bfiy.ToString(CultureInfo.InvariantCulture) + ", cmaltutar=" + tutar.ToString(CultureInfo.InvariantCulture) + " where csatisno=" + islemkod;
             myCon.Open();
-            myComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         public DataTable efat_satir()
@@ -2396,8 +2777,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE efat_satir set satir_1=?, satir_2=?, satir_3=?, satir_4=?, satir_5=?, satir_6=?, r1=?, r2=?, r3=?, r4=?, r5=?, r6=?, b1=?, b2=?, b3=?, b4=?, b5=?, b6=?";
             parametreEkle(satir1, satir2, satir3, satir4, satir5, satir6, cr1, cr2, cr3, cr4, cr5, cr6, cb1, cb2, cb3, cb4, cb5, cb6);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
 
         /// <summary>
@@ -2408,8 +2795,14 @@ namespace renratia
             myPrmComd.CommandText = "UPDATE eirs_satir set satir_1=?, satir_2=?, satir_3=?";
             parametreEkle(satir1, satir2, satir3);
             myCon.Open();
-            myPrmComd.ExecuteNonQuery();
-            myCon.Close();
+            try
+            {
+                myPrmComd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCon.Close();
+            }
         }
     }
 }

@@ -124,6 +124,10 @@ namespace renratia
                 System.IO.File.Delete((string)e.UserState);
                 System.IO.File.Move((string)e.UserState + ".yeni", (string)e.UserState);
             }
+            else
+            {
+                MessageBox.Show(e.Error?.Message);
+            }
             Console.WriteLine("Dosya indirme tamamlandı.");
             Console.Read();
         }

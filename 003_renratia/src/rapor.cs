@@ -341,18 +341,16 @@ namespace renratia
 
                                     string phone = telefon_txt.Text;
 
-                                    // Keeps only the digit runs. Int32.TryParse rejects any run
-                                    // above 2147483647, so an unbroken 10- or 11-digit number can
-                                    // be dropped whole. Only groups typed with separators are sure
-                                    // to survive.
+                                    // Keeps only the digit runs; an unbroken 10- or 11-digit
+                                    // number is kept whole.
                                     string[] parts = Regex.Split(phone, @"\D+");
                                     int dizi = 0;
                                     string divert = "";
                                     string ppp = "";
                                     foreach (string pp in parts)
                                     {
-                                        int i;
-                                        if (Int32.TryParse(pp, out i))
+                                        long i;
+                                        if (Int64.TryParse(pp, out i))
                                         {
                                             ppp += pp;
                                         }

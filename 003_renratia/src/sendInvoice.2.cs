@@ -518,8 +518,8 @@ namespace renratia
             yenile();
 
             System.String efsr = "";
-            // A value with at least one digit passes this check. The 10–11 length check follows.
-            System.Text.RegularExpressions.Regex r2 = new System.Text.RegularExpressions.Regex("[0-9]");
+            // Only digits pass this check. The 10–11 length check follows.
+            System.Text.RegularExpressions.Regex r2 = new System.Text.RegularExpressions.Regex("^[0-9]+$");
             bool isMatch2 = r2.IsMatch(target_tcvkn_txt.Text, 0);
             if (isMatch2 == false)
             {

@@ -1095,7 +1095,7 @@ namespace renratia
             {
                 partylistAlici.Add(new PartyIdentificationType
                 {
-                    ID = new IDType { schemeID = "VKN", Value = vnoo }
+                    ID = new IDType { schemeID = vnoo.Trim().Length == 11 ? "TCKN" : "VKN", Value = vnoo }
                 });
 
                 partyBuy.PartyIdentification = partylistAlici.ToArray();

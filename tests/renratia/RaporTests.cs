@@ -170,7 +170,9 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal("10.12.2026", Metin(f, "starih_txt"));
                 Assert.Equal(new[] { "TOPTAN UN 50KG", "TOZ ŞEKER" }, Satirlar(f));
                 Alan<DataGridView>(f, "dataGridView2").Rows[0].Cells["miktar"].Value = "2,5";
+                Alan<TextBox>(f, "telefon_txt").Text = "05321234567";
                 Assert.Equal("Bilgiler Kaydedildi.", Tikla(f, "kaydet_btn").Last());
+                Assert.Equal("0-532-123 45 67", Deger("select firtlf from firmag where firadi=@p0", Toptan).ToString());
                 Assert.Equal(2.5, Convert.ToDouble(Deger("select kcmiktart from almal where faturano=@p0 and kcmaladi='TOPTAN UN 50KG'", Gelen)));
                 // the firm card is created, the stock cards too, and the purchase lines written
                 Assert.Equal("9876543210", Deger("select firvergn from firmag where firadi=@p0", Toptan).ToString());
@@ -210,6 +212,29 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal(-5710.0, Convert.ToDouble(Deger("select sum(kggtutar) from satmal where kgghalno=@p0", Gelen)));
                 Assert.Equal(5710.0, Convert.ToDouble(Deger("select sum(kctutar) from almal where faturano=@p0", Gelen)));
             });
+        }
+
+        [Fact]
+        public void Musteri_numarasi_doluysa_kayit_hata_verir_sonraki_kayit_calisir()
+        {
+            // a card made by hand already has the number the new customer card gets
+            string no = Deger("select max(rehbers)+1 from musteri").ToString();
+            Calistir("insert into musteri (musno, musadi) values (@p0, 'ENGEL')", no);
+            try
+            {
+                Ac(f =>
+                {
+                    Ac(f, Gelen);
+                    Alan<CheckBox>(f, "ma_chk").Checked = true;
+                    Assert.ThrowsAny<Exception>(() => Tikla(f, "kaydet_btn"));
+                    Calistir("delete from musteri where musno=@p0 and musadi='ENGEL'", no);
+                    Assert.Equal("Bilgiler Kaydedildi.", Tikla(f, "kaydet_btn").Last());
+                });
+            }
+            finally
+            {
+                Calistir("delete from musteri where musno=@p0 and musadi='ENGEL'", no);
+            }
         }
 
         [Fact]

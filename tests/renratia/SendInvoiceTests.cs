@@ -239,6 +239,28 @@ namespace Enterprise.Tests.renratia
         public void Vergi_numarasi_on_ya_da_on_bir_haneli_degilse_fatura_gonderilmez_nedeni_soylenir() => DokuzHaneliVergiNumarasi<sendInvoice>();
 
         [Fact]
+        public void Onekli_seri_her_satista_kendi_tanimindan_alinir()
+        {
+            // with fcn on, the sale's onk picks its row of tanim: prefix and counter
+            Calistir("insert into tanim (kod, onk, eak, eas, ons) values ('T1', 'TA1', 'TA1', '4', '4'), ('T2', 'TB1', 'TB1', '7', '7')");
+            Calistir("update otoyedek set fcn='-1'");
+            try
+            {
+                Fatura("2", "AHMET", "YILMAZ", "12345678901");
+                foreach (var (onk, numara) in new[] { ("TA1", "TA12026000000005"), ("TB1", "TB12026000000008") })
+                {
+                    Calistir("update fatura set onk=@p0 where fatno=@p1", onk, Fatno);
+                    Ac(f => Assert.Equal(numara, Metin(f, "fatura_no_txt")));
+                }
+            }
+            finally
+            {
+                Calistir("update otoyedek set fcn='0'");
+                Calistir("delete from tanim where kod in ('T1', 'T2')");
+            }
+        }
+
+        [Fact]
         public void Kayitli_aliciya_gonderilen_fatura_UBL_TR_olarak_iletilir_ve_kaydedilir()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
@@ -259,6 +281,8 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal(Deger("select efat_zarf from fatura where fatno=@p0", Fatno), (string)belge.Root.Element(Cbc + "UUID"));
                 Assert.Equal(new[] { "PEYNİR", "ÇAY" }, belge.Root.Elements(Cac + "InvoiceLine").Select(l => (string)l.Element(Cac + "Item").Element(Cbc + "Name")));
                 Assert.Equal("12345678901", (string)belge.Root.Element(Cac + "AccountingCustomerParty").Descendants(Cbc + "ID").First());
+                // an 11-digit number is a person's: TCKN
+                Assert.Equal("TCKN", (string)belge.Root.Element(Cac + "BuyerCustomerParty").Descendants(Cbc + "ID").Single().Attribute("schemeID"));
                 var toplam = belge.Root.Element(Cac + "LegalMonetaryTotal");
                 Assert.Equal(219m, (decimal)toplam.Element(Cbc + "PayableAmount"));
                 Assert.Equal(10m, (decimal)toplam.Element(Cbc + "AllowanceTotalAmount"));

@@ -89,6 +89,15 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
+        public void On_bir_haneli_alici_TCKN_olarak_gider()
+        {
+            Fatura("2", "AHMET", "YILMAZ", "12345678901");
+            string numara = null;
+            Ac(f => numara = Gonder(f));
+            Assert.Equal("TCKN", (string)Gonderilen(numara).Root.Element(Cac + "BuyerCustomerParty").Descendants(Cbc + "ID").Single().Attribute("schemeID"));
+        }
+
+        [Fact]
         public void Reddedilen_adisyon_servisin_mesajini_gosterir_ve_bir_sey_degistirmez()
         {
             Fatura("8", "MEHMET", "DEMİR", "3456789012");

@@ -90,6 +90,27 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
+        public void Hic_alis_yokken_form_sifir_toplamla_acilir()
+        {
+            // an installation without purchases: almal is empty
+            Calistir("create table almal_bos like almal");
+            Calistir("rename table almal to almal_yedek, almal_bos to almal");
+            try
+            {
+                Ac(f =>
+                {
+                    Assert.Equal(0, Liste(f).RowCount);
+                    Assert.Equal("0,00", Metin(f, "toptutar_txt"));
+                });
+            }
+            finally
+            {
+                Calistir("rename table almal to almal_bos, almal_yedek to almal");
+                Calistir("drop table almal_bos");
+            }
+        }
+
+        [Fact]
         public void Secilen_alisin_kesintileri_ve_odenecegi_hesaplanir_yeni_makbuza_numara_verilir()
         {
             double sayac = Sayac();
@@ -193,6 +214,8 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal(1724m, decimal.Parse((string)belge.Element(FaturaTestleri.Cac + "LegalMonetaryTotal").Element(FaturaTestleri.Cbc + "PayableAmount"), CultureInfo.InvariantCulture));
                 Assert.Equal(new[] { "Komisyon Kesintisi", "Komisyon Kdv", "Sgk. Kesintisi" }, belge.Elements(FaturaTestleri.Cac + "AllowanceCharge").Select(a => (string)a.Element(FaturaTestleri.Cbc + "AllowanceChargeReason")));
                 Assert.Equal(new[] { "KGM", "C62" }, belge.Elements(FaturaTestleri.Cac + "CreditNoteLine").Select(l => (string)l.Element(FaturaTestleri.Cbc + "CreditedQuantity").Attribute("unitCode")));
+                // each line's stopaj: 2 % of its own 1000
+                Assert.Equal(new[] { 20m, 20m }, belge.Elements(FaturaTestleri.Cac + "CreditNoteLine").Select(l => decimal.Parse((string)l.Element(FaturaTestleri.Cac + "TaxTotal").Element(FaturaTestleri.Cbc + "TaxAmount"), CultureInfo.InvariantCulture)));
             });
         }
 
@@ -214,7 +237,7 @@ namespace Enterprise.Tests.renratia
                 Assert.Equal(numara, Metin(f, "fatura_no_txt"));
                 Assert.False(Alan<Button>(f, "fatura_bildir_btn").Enabled);
                 Assert.Contains("E Müstahsil Makbuz Gönderim Başarılı", Tikla(f, "tekrar_bildir_btn"));
-                Assert.Equal(new[] { ettn }, Tikla(f, "button2"));
+                Assert.Equal(new[] { ettn, "Belge iptal edildi" }, Tikla(f, "button2"));
             });
             Assert.Equal(sayac, Sayac());
             var belgeler = JObject.Parse(File.ReadAllText(Depo("entegrator.json")))["belgeler"].Where(b => (string)b["UUID"] == ettn).ToList();
