@@ -12,9 +12,9 @@ namespace renratia
            
             get
             {   
-                // The value is fetched once and then cached. An empty result counts as not yet
-                // fetched, so the next read sends the request again.
-                if (string.IsNullOrEmpty(jsonToken))
+                // The value is fetched once it succeeds and then cached. Until the service answers
+                // "True", the next read sends the request again.
+                if (jsonToken != "True")
                     jsonToken = GetToken();
                 
                 return jsonToken;
@@ -80,12 +80,12 @@ namespace renratia
 
                 var jObj = JObject.Parse(responseJson);
                 // Overwrites the stored user name and password with the returned values. A missing
-                // field throws on ToString.
-                evvotia_fat.ykuladi = jObj["username"].ToString();
-                evvotia_fat.yparola = jObj["password"].ToString();
+                // field gives null.
+                evvotia_fat.ykuladi = jObj["username"]?.ToString();
+                evvotia_fat.yparola = jObj["password"]?.ToString();
 
 
-                return jObj["IsSucceeded"].ToString();
+                return jObj["IsSucceeded"]?.ToString();
             }
               
         }

@@ -275,6 +275,8 @@ namespace renratia
                         MessageBox.Show(res.Message);
                     }
                 }
+                // each keystroke in textBox5 lists again: the channel is released every time
+                cSDI.Close();
             }
             catch (Exception ex)
             {

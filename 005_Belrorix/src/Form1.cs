@@ -127,6 +127,7 @@ namespace Belrorix
             }
             catch (Exception ex)
             {
+                baglanti.Close();
                 MessageBox.Show(ex.ToString());
             }
 
