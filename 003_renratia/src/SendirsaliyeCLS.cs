@@ -598,7 +598,7 @@ namespace renratia
                         },
                         ActualDespatchTime = new UBLDespatchAdvice.ActualDespatchTimeType
                         {
-                            Value = Convert.ToDateTime(actueldespachtime)
+                            Value = Convert.ToDateTime(time)
                         }
                     }
                 };
