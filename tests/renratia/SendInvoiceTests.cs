@@ -308,6 +308,21 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
+        public void KDV_siz_fatura_istisna_secilmeden_gonderilir()
+        {
+            // both lines at 0 %, no discount; the exemption reason is cleared
+            Fatura("8", "MEHMET", "DEMİR", "3456789012");
+            Calistir("update fatura set kdv=0, iskonto=0 where fatno=@p0", Fatno);
+            Ac(f =>
+            {
+                Alan<ComboBox>(f, "ist1_cb").SelectedIndex = -1;
+                Alan<ComboBox>(f, "ist1_cb").Text = "";
+                Assert.Contains("e-Arşiv Gönderim Başarılı", Tikla(f, "fatura_bildir_btn"));
+            });
+            Assert.All(Gonderilen(FaturaAlani("efat_fat_no")).Root.Element(Cac + "TaxTotal").Descendants(Cbc + "TaxExemptionReasonCode"), k => Assert.Equal("351", (string)k));
+        }
+
+        [Fact]
         public void Reddedilen_gonderim_servisin_mesajini_gosterir_ve_bir_sey_degistirmez()
         {
             Fatura("2", "AHMET", "YILMAZ", "12345678901");
@@ -376,6 +391,9 @@ namespace Enterprise.Tests.renratia
             try
             {
                 Ac(f => Tikla(f, "fatura_bildir_btn"));
+                Ac(f => Assert.Empty(Tikla(f, "sms_buton")));
+                // a number of two characters: not texted, and the button goes on working
+                Calistir("update musteri set mustlf='12' where musno='2'");
                 Ac(f => Assert.Empty(Tikla(f, "sms_buton")));
                 Assert.Empty(Yeni("sms.json", once));
             }

@@ -192,6 +192,24 @@ namespace Enterprise.Tests.renratia
         }
 
         [Fact]
+        public void Iki_haneli_telefona_SMS_gitmez_gonderim_tamamlanir()
+        {
+            Fatura("8", "MEHMET", "DEMİR", "3456789012");
+            int once = Yeni("sms.json", 0).Count;
+            Calistir("update musteri set mustlf='12' where musno='8'");
+            try
+            {
+                Ac(f => Assert.Equal(new[] { "e-Adisyon Gönderim Başarılı", "Bilgiler Kaydedildi" }, Tikla(f, "fatura_bildir_btn")));
+                Assert.Equal("ed", FaturaAlani("efat_ears"));
+                Assert.Empty(Yeni("sms.json", once));
+            }
+            finally
+            {
+                Calistir("update musteri set mustlf='' where musno='8'");
+            }
+        }
+
+        [Fact]
         public void Deneme_e_postasi_adisyonun_HTML_ini_iletir()
         {
             Fatura("8", "MEHMET", "DEMİR", "3456789012");
