@@ -446,13 +446,20 @@ namespace guncellemeprg_v2
                 }
             }
         }
+        /// <summary>A failed download is told and ends the update there.</summary>
+        private bool indirmeBasarisiz(AsyncCompletedEventArgs e)
+        {
+            if (e.Error == null)
+            {
+                return false;
+            }
+            islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
+            return true;
+        }
+
         private void tbsguncelle(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
-                return;
-            }
+            if (indirmeBasarisiz(e)) return;
             File.Delete("C:\\\\prg1\\\\guncelleme.txt");
             using (WebClient w = new WebClient())
             {
@@ -469,11 +476,7 @@ namespace guncellemeprg_v2
 
         private void hbtguncelle(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
-                return;
-            }
+            if (indirmeBasarisiz(e)) return;
             using (WebClient w = new WebClient())
             {
                 w.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(indirmebittimsj);
@@ -544,11 +547,7 @@ namespace guncellemeprg_v2
 
         private void indirmebittimsj(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                islemraporlbl.Content = "İNDİRME BAŞARISIZ: " + e.Error.Message;
-                return;
-            }
+            if (indirmeBasarisiz(e)) return;
             guncelle();
             islemraporlbl.Content = "İndirme işlemi bitti.";
             vericek();

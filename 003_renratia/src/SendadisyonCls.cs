@@ -146,7 +146,6 @@ namespace renratia
             decimal toplam_tutar, decimal iskonto_toplamı, string eposta, string gonderim_sekli, string[] satirlar, decimal otv_tut, decimal otv_tutari,
             decimal tvk, decimal byn, DateTime vDate, DateTime iDate, decimal kdv_0_kalem,decimal kdv_0)
         {
-            Sendadisyon fat1;
          
 
             List<TaxSubtotalType> taxSubtotalList = new List<TaxSubtotalType>();
@@ -610,8 +609,6 @@ namespace renratia
                 });
             }
 
-
-            fat1 = new Sendadisyon();
 
 
 

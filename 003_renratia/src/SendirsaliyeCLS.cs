@@ -22,7 +22,6 @@ namespace renratia
 {
     class SendirsaliyeCLS
     {
-        private Sendirsaliye _Sendirsaliye;
         private string kad;
         private string kparola;
         private string unitkod;
@@ -198,57 +197,6 @@ namespace renratia
             {
                 schemeID = "VKN_TCKN",
                 Value = vknTckn.ToString().Replace("\r\n", "")
-            };
-
-            UBLDespatchAdvice.AddressType muhsepadr = new UBLDespatchAdvice.AddressType();
-
-            muhsepadr.ID = new UBLDespatchAdvice.IDType
-            {
-                Value = Guid.NewGuid().ToString()
-
-            };
-            if (musDetay.Rows.Count > 0)
-            {
-                //musteri //
-                if (Sendirsaliye.fm == "M")
-                {
-                    muhsepadr.StreetName = new UBLDespatchAdvice.StreetNameType
-                    {
-                        Value = musDetay.Rows[0]["musadr"].ToString()
-                    };
-                    muhsepadr.CitySubdivisionName = new UBLDespatchAdvice.CitySubdivisionNameType
-                    {
-                        Value = musDetay.Rows[0]["musilce"].ToString(),
-                    };
-                    muhsepadr.CityName = new UBLDespatchAdvice.CityNameType
-                    {
-                        Value = musDetay.Rows[0]["mussehir"].ToString()
-                    };
-                }
-                else //firma
-                {
-                    muhsepadr.StreetName = new UBLDespatchAdvice.StreetNameType
-                    {
-                        Value = musDetay.Rows[0]["firadr"].ToString()
-                    };
-                    muhsepadr.CitySubdivisionName = new UBLDespatchAdvice.CitySubdivisionNameType
-                    {
-                        Value = musDetay.Rows[0]["firsemt"].ToString()
-                    };
-                    muhsepadr.CityName = new UBLDespatchAdvice.CityNameType
-                    {
-                        Value = musDetay.Rows[0]["firsehir"].ToString()
-                    };
-
-                }
-            }
-
-            muhsepadr.Country = new UBLDespatchAdvice.CountryType
-            {
-                Name = new UBLDespatchAdvice.NameType1
-                {
-                    Value = "Türkiye"
-                }
             };
 
             supplierparty.PhysicalLocation = new UBLDespatchAdvice.LocationType1
@@ -792,8 +740,6 @@ namespace renratia
 
             var siparisTarih = Sendirsaliye.starih;
 
-            _Sendirsaliye = new Sendirsaliye();
-
             lstSiparis.Add(new UBLDespatchAdvice.OrderReferenceType
             {
                 ID = new UBLDespatchAdvice.IDType()
@@ -929,8 +875,6 @@ namespace renratia
 
 
 
-                      _Sendirsaliye = new Sendirsaliye();
-
                       List<InputDocument> documents = new List<InputDocument>();
                       documents.Add(new InputDocument
                       {
@@ -945,7 +889,7 @@ namespace renratia
                           DocumentUUID = documentUUID,
                           IsDraft = false,
                           IsDraftSend = false,
-                          LocalId = _Sendirsaliye.textBox2.Text,
+                          LocalId = Sendirsaliye.dfatNo,
                           UpdateDocument = false,
                           XmlContent = xmlIrsaliye
                       });

@@ -102,6 +102,7 @@ namespace Enterprise.Tests.renratia
                 var belge = JObject.Parse(File.ReadAllText(Depo("entegrator.json")))["belgeler"].Last(b => (string)b["DocumentId"] == numara);
                 Assert.Equal("5", (string)belge["AppType"]);
                 Assert.Equal("SEVK", (string)belge["DocumentTypeCode"]);
+                Assert.Equal(Fatno, (string)belge["LocalId"]);
                 var irsaliye = Gonderilen(numara).Root;
                 Assert.Equal("{urn:oasis:names:specification:ubl:schema:xsd:DespatchAdvice-2}DespatchAdvice", irsaliye.Name.ToString());
                 // the goods leave from the sender's address, for the order that is the sale on the form
