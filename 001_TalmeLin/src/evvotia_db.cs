@@ -540,7 +540,6 @@ namespace TalmeLin
                     {
                         int idx = ColumnsNameData.IndexOf(":");
                         string ColumnsNameString = ColumnsNameData.Substring(0, idx - 1);
-                        string ColumnsValue = ColumnsNameData.Substring(idx + 1);
                         if (!ColumnsName.Contains(ColumnsNameString))
                         {
                             ColumnsName.Add(ColumnsNameString.Replace("\"", ""));
@@ -595,15 +594,12 @@ namespace TalmeLin
             string dosya = System.Windows.Forms.Application.StartupPath + "\\gld.txt";
             System.IO.FileStream fs = new System.IO.FileStream(dosya, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             System.IO.StreamReader sr = new System.IO.StreamReader(fs);
-            string satir;
-            satir = sr.ReadLine();
-            yazi = satir;
+            yazi = sr.ReadLine();
 
             dosya = System.Windows.Forms.Application.StartupPath + "\\glk.txt";
             System.IO.FileStream fsxy = new System.IO.FileStream(dosya, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             System.IO.StreamReader srxy = new System.IO.StreamReader(fsxy);
-            string satryy = srxy.ReadLine();
-            yazi1 = satryy;
+            yazi1 = srxy.ReadLine();
 
             sr.Close();
             fs.Close();
@@ -778,10 +774,9 @@ namespace TalmeLin
         }
         public DataTable satbilayr(string starih,string mno,string idtaxno,string fisno,string durum)
         {
-            string tr = starih;
             satbilayr_dt.Rows.Clear();
             myComd.CommandText = "select barkod,seri,lot,karekod,sontarih,palet,koli,bid,pd,islemkod,hatam from satbil where (starih=? and mno=? and idtaxno=? and fisno=? and durum='F'  and sontarih>=?) or (starih=? and mno=? and idtaxno=? and fisno=? and durum='B'  and sontarih>=?)  or (starih=? and mno=? and idtaxno=? and fisno=? and durum='C'  and sontarih>=?)  or (starih=? and mno=? and idtaxno=? and fisno=? and durum='R'  and sontarih>=?) order by starih desc";
-            parametreler(starih, mno, idtaxno, fisno, tr, starih, mno, idtaxno, fisno, tr, starih, mno, idtaxno, fisno, tr, starih, mno, idtaxno, fisno, tr);
+            parametreler(starih, mno, idtaxno, fisno, starih, starih, mno, idtaxno, fisno, starih, starih, mno, idtaxno, fisno, starih, starih, mno, idtaxno, fisno, starih);
             myAdapt.SelectCommand = myComd;
             myAdapt.Fill(satbilayr_dt);
             return satbilayr_dt;
@@ -1284,8 +1279,7 @@ namespace TalmeLin
         }
         public void insertalbilab(string deger)
         {
-            string x = "insert into albilst(barkod) values(?)";
-            myComd.CommandText = x;
+            myComd.CommandText = "insert into albilst(barkod) values(?)";
             parametreler(deger);
             myCon.Open();
             try
@@ -1313,7 +1307,6 @@ namespace TalmeLin
         }
         public void insertalbila(string atarih, string firma, string belge, string ad,string barkod, string seri, string lot,string urettarih, string sontarih,string karekod, string palet, string koli, string bid,string gln)
         {
-            string x= "";
             try
             {
                 myComd.CommandText = "insert into albila(atarih, firma, belge, ad, barkod, seri, lot, urettarih, sontarih, karekod, palet, koli, bid, gln) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
@@ -1323,9 +1316,8 @@ namespace TalmeLin
 
                 myCon.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                x = x + " " + e.Message.ToString();
                 myCon.Close();
             }
         }
@@ -1373,9 +1365,7 @@ namespace TalmeLin
         {
             try
             {
-                string sorgu = "insert into albile(atarih, firma, belge, ad, barkod, seri, lot, urettarih, sontarih, karekod, palet, koli, bid, gid, gln) values";
-                sorgu = sorgu + deger;
-                myComd.CommandText = sorgu;
+                myComd.CommandText = "insert into albile(atarih, firma, belge, ad, barkod, seri, lot, urettarih, sontarih, karekod, palet, koli, bid, gid, gln) values" + deger;
                 myCon.Open();
                 myComd.ExecuteNonQuery();
                 myCon.Close();
@@ -1390,9 +1380,7 @@ namespace TalmeLin
         {
             try
             {
-                string sorgu = "insert into albila(karekod) values";
-                sorgu = sorgu + deger;
-                myComd.CommandText = sorgu;
+                myComd.CommandText = "insert into albila(karekod) values" + deger;
                 myCon.Open();
                 myComd.ExecuteNonQuery();
                 myCon.Close();
