@@ -1,4 +1,4 @@
--- The shared database of 001_TalmeLin, 003_renratia and 004_zendeza (the DSN "enterprise" in bag.mdb).
+-- The shared database of TalmeLin, 003_renratia and 004_zendeza (the DSN "enterprise" in bag.mdb).
 -- Loaded by scripts/services.sh at every start: tables are created when missing, and the rows that
 -- the programs read at start are added when their table is empty.
 CREATE DATABASE IF NOT EXISTS enterprise CHARACTER SET utf8mb4 COLLATE utf8mb4_turkish_ci;
@@ -175,10 +175,10 @@ INSERT INTO doviz SELECT '$', 34.5, '2026-12-01' FROM DUAL WHERE NOT EXISTS (SEL
 CREATE TABLE IF NOT EXISTS tvk (ad VARCHAR(225) DEFAULT '' NULL) ENGINE=MyISAM;
 INSERT INTO tvk SELECT '601-YAPIM İŞLERİ İLE BU İŞLERLE BİRLİKTE İFA EDİLEN MÜHENDİSLİK-MİMARLIK VE ETÜT-PROJE HİZMETLERİ' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tvk);
 
--- payments (indexed by 001's olusturz…)
+-- payments (indexed by TalmeLin's olusturz…)
 CREATE TABLE IF NOT EXISTS tahsil (vmusno VARCHAR(20), tahno INT, vadetutar DOUBLE, tahtip VARCHAR(20)) ENGINE=InnoDB;
 
--- barcode tracking (001_TalmeLin): purchase notifications (albil, albilx) and their lines (albile, albila,
+-- barcode tracking (TalmeLin): purchase notifications (albil, albilx) and their lines (albile, albila,
 -- albilaa, albilv, albilst, albily), sales notifications (satbil), firm cards, purchases, counters
 CREATE TABLE IF NOT EXISTS albil (
   bid VARCHAR(100), gonadi VARCHAR(200), alici VARCHAR(100), gonfirma VARCHAR(100), belgeno VARCHAR(100),
