@@ -446,7 +446,7 @@ namespace guncellemeprg_v2
                 }
             }
         }
-        /// <summary>A failed download is told and ends the update there.</summary>
+        /// <summary>Başarısız indirmeyi bildirir; güncelleme orada biter.</summary>
         private bool indirmeBasarisiz(AsyncCompletedEventArgs e)
         {
             if (e.Error == null)
@@ -499,7 +499,7 @@ namespace guncellemeprg_v2
         }
         private void Web2_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            labelprogres.Text = string.Format("{0}    {1} / {2} MB. {3} % tamamlandı...", (string)e.UserState, (Convert.ToDouble(e.BytesReceived) / 1048.576 / 1000).ToString("0.00"), (Convert.ToDouble(e.TotalBytesToReceive) / 1048.576 / 1000).ToString("0.00"), e.ProgressPercentage);
+            labelprogres.Text = string.Format("{0}    {1} / {2} MB. {3} % tamamlandı...", e.UserState, (Convert.ToDouble(e.BytesReceived) / 1048.576 / 1000).ToString("0.00"), (Convert.ToDouble(e.TotalBytesToReceive) / 1048.576 / 1000).ToString("0.00"), e.ProgressPercentage);
             progressBar1.Value = e.ProgressPercentage;
         }
 
@@ -856,8 +856,8 @@ namespace guncellemeprg_v2
 
                         if (normalizedPath.StartsWith(normalizedBasePath, StringComparison.OrdinalIgnoreCase))
                         {
-                            System.Windows.Forms.DialogResult dialogResult = (System.Windows.Forms.DialogResult)System.Windows.MessageBox.Show("Program şuanda açık, kapatmak ister misiniz?", "Devam Etmek İçin Lütfen Seçim Yapın.", MessageBoxButton.YesNo, MessageBoxImage.Question);
-                            if (dialogResult == System.Windows.Forms.DialogResult.Yes)
+                            MessageBoxResult dialogResult = System.Windows.MessageBox.Show("Program şuanda açık, kapatmak ister misiniz?", "Devam Etmek İçin Lütfen Seçim Yapın.", MessageBoxButton.YesNo, MessageBoxImage.Question);
+                            if (dialogResult == MessageBoxResult.Yes)
                             {
                                 int pid = Convert.ToInt32(obj["ProcessId"]);
                                 Process process = Process.GetProcessById(pid);
@@ -865,7 +865,7 @@ namespace guncellemeprg_v2
                                 prgdurum = 0;
                                 break;
                             }
-                            else if (dialogResult == System.Windows.Forms.DialogResult.No)
+                            else if (dialogResult == MessageBoxResult.No)
                             {
                                 prgdurum = 1;
                                 break;
@@ -1094,8 +1094,7 @@ namespace guncellemeprg_v2
                         {
                             if (files.Split('\\').Last() == "evvotia.exe" || files.Split('\\').Last() == "renratia.exe" || files.Split('\\').Last() == "evvotia_tbs.exe")
                             {
-                                string a = Path.GetFileName(listBox1.Items[i].ToString());
-                                konumlblayarlar.Items.Add(a);
+                                konumlblayarlar.Items.Add(Path.GetFileName(listBox1.Items[i].ToString()));
                                 konumlblayarlar.Items.Refresh();
                                 string[] items = new string[konumlblayarlar.Items.Count];
                                 konumlblayarlar.Items.CopyTo(items, 0);
