@@ -119,10 +119,10 @@ namespace renratia
         {
             // AppType 2 is used for TEMELFATURA and TICARIFATURA and 3 for every other scenario.
             // pdf_button_Click uses the same mapping.
-            int pt = 3;
+            int appType = 3;
             if (senaryo_cb.Text == "TEMELFATURA" || senaryo_cb.Text == "TICARIFATURA")
             {
-                pt = 2;
+                appType = 2;
             }
             string tl = telefon_nu_txt.Text;
             string mtl,mfax;
@@ -188,7 +188,7 @@ namespace renratia
                         ftarih = dt_gv.Rows[0].Cells["ftarih"].Value.ToString().Substring(0, 10);
                     }
                     DateTime localDate = DateTime.Now;
-                    string _Link = "Identifier=" + sirketDetay_dt.Rows[0]["efat_vno"].ToString() + "|AppType=" + pt.ToString() + "|Uuid=" + ettnn;
+                    string _Link = "Identifier=" + sirketDetay_dt.Rows[0]["efat_vno"].ToString() + "|AppType=" + appType.ToString() + "|Uuid=" + ettnn;
                     string ngurcomlink = "https://econnect.hizliteknoloji.com.tr/SmsFile.aspx?Info=" + _Link;
 
                     if (smsDetay_dt.Rows[0]["kad"].ToString() != "" && smsDetay_dt.Rows[0]["kad"].ToString() != null && smsDetay_dt.Rows[0]["sifre"].ToString() != "" && smsDetay_dt.Rows[0]["kad"].ToString() != null)
@@ -274,10 +274,10 @@ namespace renratia
 
         private void pdf_button_Click(object sender, EventArgs e)
         {
-            int pmt = 3;
+            int appType = 3;
             if (senaryo_cb.Text == "TEMELFATURA" || senaryo_cb.Text == "TICARIFATURA")
             {
-                pmt = 2;
+                appType = 2;
             }
 
             HizliServiceClient ss = new HizliServiceClient();
@@ -292,7 +292,7 @@ namespace renratia
 
                 OperationContext.Current.OutgoingMessageProperties[System.ServiceModel.Channels.HttpRequestMessageProperty.Name] = requestMessage;
 
-                DocumentContent rm = ss.GetDocumentFile(pmt, ettnn, "PDF", false);
+                DocumentContent rm = ss.GetDocumentFile(appType, ettnn, "PDF", false);
                 if (rm.IsSucceeded)
                 {
                     // The file is written to the current working directory and named after the

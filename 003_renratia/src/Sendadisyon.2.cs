@@ -488,8 +488,7 @@ namespace renratia
                 tvk = decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
                 byn = decimal.Parse(dt_gv.Rows[0].Cells["byn"].Value.ToString());
                 toplam_tutar -= decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
-                decimal sonuc = toplam_tutar;
-                toplam_tutar_txt.Text = sonuc.ToString("#,##0.00");
+                toplam_tutar_txt.Text = toplam_tutar.ToString("#,##0.00");
                 label28.Visible = true;
                 beyan_txt.Visible = true;
                 beyan_txt.Text = byn.ToString("#,##0.00");

@@ -26,19 +26,19 @@ namespace renratia
                         efatvarmi_dt = _evvotia_db.fatvarmi(dt_gv.Rows[0].Cells["fatno"].Value.ToString());
                         if (efatvarmi_dt.Rows[0]["efat_fat_no"].ToString().Length != 16)
                         {
-                            string eadgon = "";
+                            string fatno_numarablok = "";
                             // The next archive number is the stored counter plus one, left-padded
                             // with zeros to nine digits and prefixed with the series from
                             // ead_seri(). For example, a counter of 41 gives 42, which has two
                             // digits, so seven zeros are added and the number ends in "000000042".
                             // A value of nine or more digits gets no padding.
                             belgen = double.Parse(ead_seri_dt.Rows[0]["ead_sayac"].ToString()) + 1;
-                            for (int ibge = 0; ibge < 9 - belgen.ToString().Length; ibge++)
+                            for (int i = 0; i < 9 - belgen.ToString().Length; i++)
                             {
-                                eadgon += "0";
+                                fatno_numarablok += "0";
                             }
-                            eadgon = _evvotia_db.ead_seri() + eadgon + belgen.ToString();
-                            fatura_no_txt.Text = eadgon;
+                            fatno_numarablok = _evvotia_db.ead_seri() + fatno_numarablok + belgen.ToString();
+                            fatura_no_txt.Text = fatno_numarablok;
                         }
                     }
                 }
@@ -358,14 +358,14 @@ namespace renratia
                         efatvarmi_dt = _evvotia_db.fatvarmi(dt_gv.Rows[0].Cells["fatno"].Value.ToString());
                         if (efatvarmi_dt.Rows[0]["efat_fat_no"].ToString().Length != 16)
                         {
-                            string eadgon = "";
+                            string fatno_numarablok = "";
                             belgen = double.Parse(ead_seri_dt.Rows[0]["ead_sayac"].ToString()) + 1;
-                            for (int ibge = 0; ibge < 9 - belgen.ToString().Length; ibge++)
+                            for (int i = 0; i < 9 - belgen.ToString().Length; i++)
                             {
-                                eadgon += "0";
+                                fatno_numarablok += "0";
                             }
-                            eadgon = _evvotia_db.ead_seri() + eadgon + belgen.ToString();
-                            fatura_no_txt.Text = eadgon;
+                            fatno_numarablok = _evvotia_db.ead_seri() + fatno_numarablok + belgen.ToString();
+                            fatura_no_txt.Text = fatno_numarablok;
                         }
                     }
                 }

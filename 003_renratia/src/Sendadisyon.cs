@@ -223,15 +223,13 @@ namespace renratia
         /// </summary>
         private void cozunurluk()
         {
-            int baseWidth = 1024;
-            int baseHeight = 768;
             float screenWidth = SystemInformation.PrimaryMonitorMaximizedWindowSize.Width;
             float screenHeight = SystemInformation.PrimaryMonitorMaximizedWindowSize.Height;
             // The screen sizes are floats, so these are float divisions, not integer ones. A
             // 1920-wide work area gives 1024/1920 ≈ 0.533, and dividing by it moves x = 100 to
             // 187. Screens smaller than 1024x768 give ratios above 1 and shrink the layout.
-            float widthRatio = baseWidth / screenWidth;
-            float heightRatio = baseHeight / screenHeight;
+            float widthRatio = mgen / screenWidth;
+            float heightRatio = myuk / screenHeight;
             // The form size is taken once, before the loop, so setting Size on each pass always
             // gives the same result instead of growing it again.
             float formWidth = Size.Width;
@@ -255,7 +253,7 @@ namespace renratia
                     newFontSize = 8;
                 // Every scaled control gets this family in regular style, so bold or italic set in
                 // the designer is dropped.
-                control.Font = new Font("Microsoft Sans Serif", (float)newFontSize);
+                control.Font = new Font("Microsoft Sans Serif", newFontSize);
                 // Width gets 20 added before truncation and height gets 150 after it. With no
                 // child controls the loop never runs and the form keeps its size.
                 Size = new Size((int)(formWidth / widthRatio + 20f), (int)(formHeight / heightRatio) + 150);

@@ -52,21 +52,21 @@ namespace renratia
                     httpRequestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn );
                     OperationContext.Current.OutgoingMessageProperties[System.ServiceModel.Channels.HttpRequestMessageProperty.Name] = httpRequestProperty;
                        
-                   string ault= "";
+                   string alici= "";
                     if (Sendadisyon.vno.Length == 10 || Sendadisyon.vno.Length == 11)
                     {
-                        ault = Sendadisyon.vno;
+                        alici = Sendadisyon.vno;
                     }
                     else  {
-                        ault = dt_products.Rows[0].Cells["vno"].Value.ToString();
+                        alici = dt_products.Rows[0].Cells["vno"].Value.ToString();
                     }
-                    vnoo = ault;
+                    vnoo = alici;
                     List<HizliService.InputDocument> inputDocuments = new List<HizliService.InputDocument>();
                     inputDocuments.Add(new HizliService.InputDocument()
                     {
 
                         AppType = (senaryo == "EARSIVBELGE" ? 12 : 1),
-                          DestinationIdentifier = ault,
+                          DestinationIdentifier = alici,
                         DestinationUrn = target_urn,
                         SourceUrn = dbb.efat_urn(),
                         DocumentDate = $"{documentDate:yyyy-MM-dd}",
@@ -1191,13 +1191,13 @@ namespace renratia
             XmlDocument doc = new XmlDocument();
             doc.Load("ubltr.xml");
 
-            string aa = doc.OuterXml;
+            string formatXml = doc.OuterXml;
             string refrncctc = "<InvoiceType xmlns:ubltr=\"urn:oasis:names:specification:ubl:schema:xsd:TurkishCustomizationExtensionComponents\" xmlns:cctc=\"urn:un:unece:uncefact:documentation:2\" xmlns:cbc=\"urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2\" xmlns:cac=\"urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2\" xmlns:xades=\"http://uri.etsi.org/01903/v1.3.2#\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:gdt=\"urn:oasis:names:specification:ubl:schema:xsd:QualifiedDatatypes-2\" xmlns:ext=\"urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2\" xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\" xmlns:udt=\"urn:un:unece:uncefact:data:specification:UnqualifiedDataTypesSchemaModule:2\">";
             string refrncctc1 = "<Invoice xmlns:cbc=\"urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2\" xmlns:n4=\"http://www.altova.com/samplexml/other-namespace\" xmlns:cac=\"urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2\" xmlns:xades=\"http://uri.etsi.org/01903/v1.3.2#\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:ext=\"urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2\" xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\" xsi:schemaLocation=\"urn:oasis:names:specification:ubl:schema:xsd:Invoice-2 ../xsdrt/maindoc/UBL-Invoice-2.1.xsd\" xmlns=\"urn:oasis:names:specification:ubl:schema:xsd:Invoice-2\">";
             string refrncctc3 = "<InvoiceType xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\" xmlns:ext=\"urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2\" xmlns:cctc=\"urn:un:unece:uncefact:documentation:2\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:udt=\"urn:un:unece:uncefact:data:specification:UnqualifiedDataTypesSchemaModule:2\" xmlns:gdt=\"urn:oasis:names:specification:ubl:schema:xsd:QualifiedDatatypes-2\" xmlns:xades=\"http://uri.etsi.org/01903/v1.3.2#\" xmlns:ubltr=\"urn:oasis:names:specification:ubl:schema:xsd:TurkishCustomizationExtensionComponents\" xmlns:cac=\"urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2\" xmlns:cbc=\"urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2\">";
             string refrncctc2 = "<Invoice xmlns:cbc=\"urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2\" xmlns:n4=\"http://www.altova.com/samplexml/other-namespace\" xmlns:cac=\"urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2\" xmlns:xades=\"http://uri.etsi.org/01903/v1.3.2#\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:ext=\"urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2\" xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\" xsi:schemaLocation=\"urn:oasis:names:specification:ubl:schema:xsd:Invoice-2 ../xsdrt/maindoc/UBL-Invoice-2.1.xsd\" xmlns=\"urn:oasis:names:specification:ubl:schema:xsd:Invoice-2\">";
-            string newaa = aa.Replace(refrncctc, refrncctc1).ToString().Replace(refrncctc3, refrncctc2);
-            string str2 = newaa.Replace("</InvoiceType>", "</Invoice>").ToString()
+            string formatXmls = formatXml.Replace(refrncctc, refrncctc1).ToString().Replace(refrncctc3, refrncctc2);
+            string str2 = formatXmls.Replace("</InvoiceType>", "</Invoice>").ToString()
                 .Replace("<cbc:IssueTime>" + time + ".0000000+03:00</cbc:IssueTime>", "<cbc:IssueTime>" + time + "</cbc:IssueTime>")
                 .Replace("<cbc:IssueTime>" + time + ".0000000+02:00</cbc:IssueTime>", "<cbc:IssueTime>" + time + "</cbc:IssueTime>")
                 .Replace("<cbc:IssueTime>" + time + ".0000000+04:00</cbc:IssueTime>", "<cbc:IssueTime>" + time + "</cbc:IssueTime>")

@@ -223,11 +223,11 @@ namespace renratia
             dateTimePicker2.Value = vtarih;
             dateTimePicker3.Value = itarih;
             dfatNo = fatNo;
-            string oby;
-            oby = "Y";
+            string otvvarmi;
+            otvvarmi = "Y";
             if (otoyedek_dt.Rows[0]["otv"].ToString() == "-1")
             {
-                oby = "V";
+                otvvarmi = "V";
                 dt_gv.Columns.Add("otv_tutari", "otv_tutari");
             }
 
@@ -240,7 +240,7 @@ namespace renratia
             xotv_tutari = 0;
             for (int i = 0; i < dt_gv.Rows.Count; i++)
             {
-                if (oby == "V")
+                if (otvvarmi == "V")
                 {
                     decimal onotv;
                     onotv = 0;
@@ -383,7 +383,7 @@ namespace renratia
                 tkTut = (decimal.Parse(ttut) + kdv_1 + kdv_8).ToString();
                 kdv_8_kalem = decimal.Parse(ttut);
             }
-            if (oby == "V")
+            if (otvvarmi == "V")
             {
                 dt_gv.Columns["malad"].DisplayIndex = 0;
                 dt_gv.Columns["miktart"].DisplayIndex = 1;
@@ -437,8 +437,8 @@ namespace renratia
             genel_toplam_txt.Text = genel_toplam.ToString("#,##0.00");
             if (xotv_tutari > 0)
             {
-                decimal qw = toplam_tutar + decimal.Parse(xotv_tutari.ToString());
-                toplam_tutar_txt.Text = qw.ToString("#,##0.00");
+                decimal top_ = toplam_tutar + decimal.Parse(xotv_tutari.ToString());
+                toplam_tutar_txt.Text = top_.ToString("#,##0.00");
                 toplam_tutar = toplam_tutar + decimal.Parse(xotv_tutari.ToString());
             }
 
@@ -450,8 +450,7 @@ namespace renratia
                 tvk = decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
                 byn = decimal.Parse(dt_gv.Rows[0].Cells["byn"].Value.ToString());
                 toplam_tutar = toplam_tutar - decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
-                decimal qq = toplam_tutar;
-                toplam_tutar_txt.Text = qq.ToString("#,##0.00");
+                toplam_tutar_txt.Text = toplam_tutar.ToString("#,##0.00");
                 label28.Visible = true;
                 beyan_txt.Visible = true;
                 beyan_txt.Text = byn.ToString("#,##0.00");
@@ -463,9 +462,9 @@ namespace renratia
             string ad;
             ad = "";
             // The match is true only for digits alone. Otherwise sending is hidden.
-            Regex bool1 = new Regex("^[0-9]+$");
-            bool bool2 = bool1.IsMatch(target_tcvkn_txt.Text, 0);
-            if (bool2 == false)
+            Regex regex = new Regex("^[0-9]+$");
+            bool answer = regex.IsMatch(target_tcvkn_txt.Text, 0);
+            if (answer == false)
             {
                 fatura_bildir_btn.Visible = false;
             }

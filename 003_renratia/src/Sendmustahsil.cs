@@ -298,7 +298,7 @@ namespace renratia
         private void fatura_bildir_btn_Click_2(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            DateTime dateeeee = dateTimePicker1.Value;
+            DateTime tarih = dateTimePicker1.Value;
             // Only index 2 of satirlar is filled from the description box. satir3 carries the same
             // text as a static field.
             satirlar[2] = satir_3.Text;
@@ -309,7 +309,7 @@ namespace renratia
             CreditNoteObj obj = sale.CreateXmlMustahsil(
                  fatura_no_txt.Text,
                  ETTN_txt.Text,
-                 dateeeee,
+                 tarih,
                  true,
                  dt_gv,
                  firDetay_dt,
@@ -339,12 +339,12 @@ namespace renratia
 
             satirlar[2] = satir_3.Text;
             satir3 = satir_3.Text;
-            DateTime dateeeee = dateTimePicker1.Value;
+            DateTime tarih = dateTimePicker1.Value;
             SendmustahsilCLS sale = new SendmustahsilCLS();
             CreditNoteObj obj = sale.CreateXmlMustahsil(
                  fatura_no_txt.Text,
                  ETTN_txt.Text,
-                 dateeeee,
+                 tarih,
                  false,
                  dt_gv,
                  firDetay_dt,
@@ -411,13 +411,13 @@ namespace renratia
                 // with the series prefix in front. Example: counter 41 gives 42 and the string
                 // "000000042". At 9 or more digits no zeros are added.
                 belgen = double.Parse(emuh_seri_dt.Rows[0]["emuh_sayac"].ToString()) + 1;
-                string ssss = "";
-                for (int iiij = 0; iiij < 9 - belgen.ToString().Length; iiij++)
+                string fatno_numarablok = "";
+                for (int i = 0; i < 9 - belgen.ToString().Length; i++)
                 {
-                    ssss += "0";
+                    fatno_numarablok += "0";
                 }
-                ssss = _evvotia_db.emuh_seri() + ssss + belgen.ToString();
-                fatura_no_txt.Text = ssss;
+                fatno_numarablok = _evvotia_db.emuh_seri() + fatno_numarablok + belgen.ToString();
+                fatura_no_txt.Text = fatno_numarablok;
             }
             else if (emuh_seri_dt.Rows.Count == 0)
             {
@@ -593,15 +593,15 @@ namespace renratia
             belgeNo = dfatNo;
             if (!fat_guncelle)
             {
-                string ssss = "";
+                string fatno_numarablok = "";
                 // This repeats the number built above from the same belgen. belgen is static and
                 // keeps the value from the last first-issue double-click.
-                for (int iiij = 0; iiij < 9 - belgen.ToString().Length; iiij++)
+                for (int i = 0; i < 9 - belgen.ToString().Length; i++)
                 {
-                    ssss += "0";
+                    fatno_numarablok += "0";
                 }
-                ssss = _evvotia_db.emuh_seri() + ssss + belgen.ToString();
-                fatura_no_txt.Text = ssss;
+                fatno_numarablok = _evvotia_db.emuh_seri() + fatno_numarablok + belgen.ToString();
+                fatura_no_txt.Text = fatno_numarablok;
             }
 
             // When no farmer record is found, only a message is shown. The number checks below
@@ -628,8 +628,8 @@ namespace renratia
             // check hides both the send and preview buttons, so no receipt can be built for this
             // farmer.
             Regex regex = new Regex("^[0-9]+$");
-            bool var = regex.IsMatch(target_tcvkn_txt.Text, 0);
-            if (var == false)
+            bool answer = regex.IsMatch(target_tcvkn_txt.Text, 0);
+            if (answer == false)
             {
                 MessageBox.Show("T.C KİMLİK NO VEYA VERGİ NO HARF İÇEREMEZ. EVVOTIA MÜSTAHSİL BİLGİLERİ KISMINDAN MÜSTAHSİL VERGİ /T.C NO DÜZELTİNİZ.");
                 fatura_bildir_btn.Visible = false;

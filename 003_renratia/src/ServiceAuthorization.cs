@@ -34,7 +34,7 @@ namespace renratia
             get
             {
                 // Secret key alma işlemi
-                return evvotia_fat.sss;
+                return evvotia_fat.esifre;
             }
         }
 

@@ -14,7 +14,7 @@ namespace renratia
         /// <summary>Every service call sends this as its bearer token.</summary>
         public static string tokenn = "";
         /// <summary>The account's secret key, user name and password; ServiceAuthorization seals the last two.</summary>
-        public static string sss = "";
+        public static string esifre = "";
         public static string ykuladi = "";
         public static string yparola = "";
         /// <summary>What the login of this run gave; every main window of the run shows it.</summary>
@@ -117,7 +117,7 @@ namespace renratia
                 evvotia_db db = new evvotia_db();
                 DataTable sirket = db.sBilgileri();
                 DataRow hesap = sirket.Rows[sirket.Rows.Count - 1];
-                sss = hesap["efat_esifre"].ToString();
+                esifre = hesap["efat_esifre"].ToString();
                 ykuladi = hesap["efat_kadi"].ToString();
                 yparola = hesap["efat_parola"].ToString();
                 if (ServiceAuthorization.Token == "True")

@@ -16,8 +16,8 @@ namespace renratia
         {
             string tarih = dataGridView1.CurrentRow.Cells["CreatedDate"].Value.ToString();
             string tarih2 = tarih.Substring(6, 4) + "-" + tarih.Substring(3, 2) + "-" + tarih.Substring(0, 2);
-            renratia.HizliService.HizliServiceClient cSDI = new renratia.HizliService.HizliServiceClient();
-            using (new OperationContextScope(cSDI.InnerChannel))
+            renratia.HizliService.HizliServiceClient client = new renratia.HizliService.HizliServiceClient();
+            using (new OperationContextScope(client.InnerChannel))
             {
                 var httpRequestProperty = new System.ServiceModel.Channels.HttpRequestMessageProperty();
                 httpRequestProperty.Headers.Add("Authorization", $"Bearer {evvotia_fat.tokenn}");
@@ -38,7 +38,7 @@ namespace renratia
                     Documents = appRepoDocList.ToArray()
 
                 };
-                var res = cSDI.SendApplicationResponse(sendApplicationResponse);
+                var res = client.SendApplicationResponse(sendApplicationResponse);
 
                 if (res.IsSucceeded)
                 {
@@ -60,14 +60,14 @@ namespace renratia
         {
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
            
-                renratia.HizliService.HizliServiceClient cSDI = new renratia.HizliService.HizliServiceClient();
-                using (new OperationContextScope(cSDI.InnerChannel))
+                renratia.HizliService.HizliServiceClient client = new renratia.HizliService.HizliServiceClient();
+                using (new OperationContextScope(client.InnerChannel))
                 {
                     var httpRequestProperty = new System.ServiceModel.Channels.HttpRequestMessageProperty();
                     httpRequestProperty.Headers.Add("Authorization", $"Bearer {evvotia_fat.tokenn}");
 
                     OperationContext.Current.OutgoingMessageProperties[System.ServiceModel.Channels.HttpRequestMessageProperty.Name] = httpRequestProperty;
-                    var res = cSDI.GetCustomerCreditCount(sirketDetay_dt.Rows[0]["efat_vno"].ToString());
+                    var res = client.GetCustomerCreditCount(sirketDetay_dt.Rows[0]["efat_vno"].ToString());
 
                     if (res.IsSucceeded)
                     {
@@ -197,14 +197,14 @@ namespace renratia
                 tarihKriteri = (radioButton1.Checked) ? "IssueDate" : "CreatedDate";
 
                 faturaDurumu = belgeTipi();
-                renratia.HizliService.HizliServiceClient cSDI = new renratia.HizliService.HizliServiceClient();
-                using (new OperationContextScope(cSDI.InnerChannel))
+                renratia.HizliService.HizliServiceClient client = new renratia.HizliService.HizliServiceClient();
+                using (new OperationContextScope(client.InnerChannel))
                 {
                     var httpRequestProperty = new System.ServiceModel.Channels.HttpRequestMessageProperty();
                     httpRequestProperty.Headers.Add("Authorization", $"Bearer {evvotia_fat.tokenn}");
                     OperationContext.Current.OutgoingMessageProperties[System.ServiceModel.Channels.HttpRequestMessageProperty.Name] = httpRequestProperty;
 
-                    var res = cSDI.GetDocumentList(faturaDurumu, tarihKriteri, dateTimePicker1.Value, dateTimePicker2.Value, false, false, false, "ALL", null);
+                    var res = client.GetDocumentList(faturaDurumu, tarihKriteri, dateTimePicker1.Value, dateTimePicker2.Value, false, false, false, "ALL", null);
 
                     if (res.IsSucceeded)
                     {
@@ -276,7 +276,7 @@ namespace renratia
                     }
                 }
                 // each keystroke in textBox5 lists again: the channel is released every time
-                cSDI.Close();
+                client.Close();
             }
             catch (Exception ex)
             {

@@ -49,11 +49,11 @@ namespace renratia
             itmaliyet = decimal.Parse("0");
             // The first checked button among radioButton3 to radioButton6 gives 1, 2, 3 or 7. If
             // none is checked, the value is 0.
-            int kgvalue = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
+            int tip = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
             HizliServiceClient client = new HizliServiceClient();
             // The headers set below are attached only to calls made on this client inside this
             // scope.
-            using (new OperationContextScope((IContextChannel)client.InnerChannel))
+            using (new OperationContextScope(client.InnerChannel))
             {
                 String id1 = "";
                 id1 = dataGridView1.CurrentRow.Cells["IssueDate"].Value.ToString();
@@ -65,7 +65,7 @@ namespace renratia
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
                 // The document is flagged "AKTARILDI" at the provider first. Local records are
                 // written only when result.IsSucceeded.
-                var result = client.SetDocumentFlag(kgvalue, dataGridView1.CurrentRow.Cells["UUID"].Value.ToString(), "AKTARILDI", 1);
+                var result = client.SetDocumentFlag(tip, dataGridView1.CurrentRow.Cells["UUID"].Value.ToString(), "AKTARILDI", 1);
 
                 decimal durum; decimal malgrno;
                 string tarih; string tarih2;
@@ -112,10 +112,7 @@ namespace renratia
                     else
                     {
 
-                        string phone = telefon_txt.Text;
-
-                        string divert = "";
-                        telefon_txt.Text = divert;
+                        telefon_txt.Text = "";
 
                         // With no customer chosen in musad, a new customer card is created,
                         // numbered from max(rehbers)+1. Otherwise the musad, musso and musn fields
@@ -176,7 +173,7 @@ namespace renratia
                             stks2 = 0;
                             stks3 = 0;
 
-                            int gox;
+                            int malkody;
                             int sayac = 0;
                             skartivarmi_dt = _evvotia_db.skartivarmi();
                             sayac = Convert.ToInt32(skartivarmi_dt.Rows[0][0].ToString());
@@ -184,18 +181,18 @@ namespace renratia
                             // the next code is taken from max(malkody)+1.
                             if (Convert.ToInt32(skartivarmi_dt.Rows[0][0].ToString()) == 0)
                             {
-                                gox = 1;
+                                malkody = 1;
                                 stkmalkod = "1";
                             }
                             else
                             {
                                 stokekle_dt = _evvotia_db.stokkartiekle();
                                 stkmalkod = stokekle_dt.Rows[0]["max(malkody)+1"].ToString();
-                                gox = Convert.ToInt32(stkmalkod);
+                                malkody = Convert.ToInt32(stkmalkod);
                             }
 
 
-                            _evvotia_db.skartekle(stkmalkod, xmalatis, kdv, dataGridView2.Rows[i].Cells["birim"].Value.ToString(), gox.ToString());
+                            _evvotia_db.skartekle(stkmalkod, xmalatis, kdv, dataGridView2.Rows[i].Cells["birim"].Value.ToString(), malkody.ToString());
 
                         }
                         // Only rates 0, 1, 10 and 20 are booked. Any other rate skips just that
@@ -278,13 +275,13 @@ namespace renratia
                             return;
                         }
                     }
-                    int kgvalue = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
+                    int tip = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
                     // Only the value 1 books anything here. Value 0 or 7 does nothing on this
                     // path.
-                    if (kgvalue == 1)
+                    if (tip == 1)
                     {
                         HizliServiceClient client = new HizliServiceClient();
-                        using (new OperationContextScope((IContextChannel)client.InnerChannel))
+                        using (new OperationContextScope(client.InnerChannel))
                         {
                             String id1 = "";
                             id1 = dataGridView1.CurrentRow.Cells["IssueDate"].Value.ToString();
@@ -292,7 +289,7 @@ namespace renratia
                             httpRequestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
                             httpRequestProperty.Headers.Add("IssueDate", id1);
                             OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
-                            var result = client.SetDocumentFlag(kgvalue, dataGridView1.CurrentRow.Cells["UUID"].Value.ToString(), "AKTARILDI", 1);
+                            var result = client.SetDocumentFlag(tip, dataGridView1.CurrentRow.Cells["UUID"].Value.ToString(), "AKTARILDI", 1);
 
                             // On failure, the provider message is shown here, and "Aktarım
                             // Başarısız." is shown again below.
@@ -344,41 +341,40 @@ namespace renratia
                                     // Keeps only the digit runs; an unbroken 10- or 11-digit
                                     // number is kept whole.
                                     string[] parts = Regex.Split(phone, @"\D+");
-                                    int dizi = 0;
-                                    string divert = "";
-                                    string ppp = "";
-                                    foreach (string pp in parts)
+                                    string bicimli = "";
+                                    string rakamlar = "";
+                                    foreach (string parca in parts)
                                     {
                                         long i;
-                                        if (Int64.TryParse(pp, out i))
+                                        if (Int64.TryParse(parca, out i))
                                         {
-                                            ppp += pp;
+                                            rakamlar += parca;
                                         }
                                     }
                                     // Ten digits get a leading "0-", so 1234567890 becomes
                                     // "0-123-456 78 90". Eleven digits keep their own first digit,
                                     // so 01234567890 gives the same text. Any other length leaves
-                                    // divert empty, and the phone box is cleared.
-                                    if (ppp.Length == 10)
+                                    // bicimli empty, and the phone box is cleared.
+                                    if (rakamlar.Length == 10)
                                     {
-                                        divert = "0-";
-                                        for (int elim = 0; elim <= ppp.Length - 1; elim++)
+                                        bicimli = "0-";
+                                        for (int sira = 0; sira <= rakamlar.Length - 1; sira++)
                                         {
-                                            if (elim == 3) divert += "-";
-                                            if (elim == 6 || elim == 8) divert += " ";
-                                            divert += ppp.Substring(elim, 1);
+                                            if (sira == 3) bicimli += "-";
+                                            if (sira == 6 || sira == 8) bicimli += " ";
+                                            bicimli += rakamlar.Substring(sira, 1);
                                         }
                                     }
-                                    if (ppp.Length == 11)
+                                    if (rakamlar.Length == 11)
                                     {
-                                        for (int elim = 0; elim <= ppp.Length - 1; elim++)
+                                        for (int sira = 0; sira <= rakamlar.Length - 1; sira++)
                                         {
-                                            if (elim == 1 || elim == 4) divert += "-";
-                                            if (elim == 7 || elim == 9) divert += " ";
-                                            divert += ppp.Substring(elim, 1);
+                                            if (sira == 1 || sira == 4) bicimli += "-";
+                                            if (sira == 7 || sira == 9) bicimli += " ";
+                                            bicimli += rakamlar.Substring(sira, 1);
                                         }
                                     }
-                                    telefon_txt.Text = divert;
+                                    telefon_txt.Text = bicimli;
                                     double mno = 0;
                                     // rehbers must run before rehberss. The first cell read back
                                     // becomes the number passed to the new supplier card.
@@ -447,23 +443,23 @@ namespace renratia
                                     }
                                     else
                                     {
-                                        string x = "";
-                                        int xx = 0;
+                                        string malkody = "";
+                                        int sayac = 0;
                                         skartivarmi_dt = _evvotia_db.skartivarmi();
-                                        xx = Convert.ToInt32(skartivarmi_dt.Rows[0][0].ToString());
-                                        double hdegos;
+                                        sayac = Convert.ToInt32(skartivarmi_dt.Rows[0][0].ToString());
+                                        double malkodySayi;
                                         if (Convert.ToInt32(skartivarmi_dt.Rows[0][0].ToString()) == 0)
                                         {
-                                            x = "1";
+                                            malkody = "1";
                                             stkmalkod = "1";
-                                            hdegos = 1;
+                                            malkodySayi = 1;
                                         }
                                         else
                                         {
                                             stokekle_dt = _evvotia_db.stokkartiekle();
                                             stkmalkod = stokekle_dt.Rows[0]["max(malkody)+1"].ToString();
-                                            hdegos = Convert.ToDouble(stkmalkod);
-                                            x = stkmalkod.ToString();
+                                            malkodySayi = Convert.ToDouble(stkmalkod);
+                                            malkody = stkmalkod;
                                         }
 
                                         // The new stock card is inserted only when efm is "0". The
@@ -472,7 +468,7 @@ namespace renratia
                                         otoyedek_dt = _evvotia_db.otoyedek();
                                         if (otoyedek_dt.Rows[0]["efm"].ToString() == "0")
                                         {
-                                            _evvotia_db.skartekle(stkmalkod, mal, kdv, dataGridView2.Rows[i].Cells["birim"].Value.ToString(), x.ToString());
+                                            _evvotia_db.skartekle(stkmalkod, mal, kdv, dataGridView2.Rows[i].Cells["birim"].Value.ToString(), malkody);
                                         }
                                     }
                                     if ((kdv == 0) || (kdv == 1) || (kdv == 10) || (kdv == 20))
@@ -514,7 +510,7 @@ namespace renratia
         private void button2_Click(object sender, EventArgs e)
         {
             HizliServiceClient client = new HizliServiceClient();
-            using (new OperationContextScope((IContextChannel)client.InnerChannel))
+            using (new OperationContextScope(client.InnerChannel))
             {
 
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
@@ -536,7 +532,7 @@ namespace renratia
         private void button3_Click(object sender, EventArgs e)
         {
             HizliServiceClient client = new HizliServiceClient();
-            using (new OperationContextScope((IContextChannel)client.InnerChannel))
+            using (new OperationContextScope(client.InnerChannel))
             {
 
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
@@ -570,7 +566,7 @@ namespace renratia
             // conversions.
             string hh = dd.Substring(6, 4) + "-" + dd.Substring(3, 2) + "-" + dd.Substring(0, 2);
             HizliServiceClient client = new HizliServiceClient();
-            using (new OperationContextScope((IContextChannel)client.InnerChannel))
+            using (new OperationContextScope(client.InnerChannel))
             {
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
                 httpRequestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
@@ -583,15 +579,15 @@ namespace renratia
                 List<ApplicationReponseDocumentInfo> infoList = new List<ApplicationReponseDocumentInfo>();
                 infoList.Add(info);
                 // AppType is 1 unless radioButton13 is checked, which makes it 4.
-                int bbb = 1;
+                int appType = 1;
                 if (radioButton13.Checked == true)
                 {
-                    bbb = 4;
+                    appType = 4;
                 }
                 // The rejection is sent for exactly one document, the selected row.
                 SendApplicationResponse response = new SendApplicationResponse
                 {
-                    AppType = bbb,
+                    AppType = appType,
                     ResponseCode = "RED",
                     ResponseDescription = "RED EDİYORUM"
                                   
@@ -630,18 +626,18 @@ namespace renratia
 
         private void button6_Click(object sender, EventArgs e)
         {
-            int kgkagida = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
+            int tip = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
             // The search sends a single id, taken from xmlettn_txt.
-            string[] hkgdocid = { xmlettn_txt.Text };
+            string[] belgeIdleri = { xmlettn_txt.Text };
             HizliServiceClient client = new HizliServiceClient();
-            using (new OperationContextScope((IContextChannel)client.InnerChannel))
+            using (new OperationContextScope(client.InnerChannel))
             {
 
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
                 httpRequestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
 
-                var result = client.GetDocumentListGUID(kgkagida, hkgdocid);
+                var result = client.GetDocumentListGUID(tip, belgeIdleri);
                 if (result.IsSucceeded)
                 {
                     MessageBox.Show("Aranan Belge BulundU.", "GUID ARAMA SEÇENEĞİ", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -661,17 +657,17 @@ namespace renratia
                 dataGridView1.DataSource = null;
                 // radioButton1 filters the date range by IssueDate. Otherwise the range filters by
                 // CreatedDate.
-                string asasa = radioButton1.Checked ? "IssueDate" : "CreatedDate";
-                int kgkagida = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
+                string tarihKriteri = radioButton1.Checked ? "IssueDate" : "CreatedDate";
+                int tip = radioButton3.Checked ? 1 : radioButton4.Checked ? 2 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
                 HizliServiceClient client = new HizliServiceClient();
-                using (new OperationContextScope((IContextChannel)client.InnerChannel))
+                using (new OperationContextScope(client.InnerChannel))
                 {
 
                     HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
                     httpRequestProperty.Headers.Add("Authorization", "Bearer " + evvotia_fat.tokenn);
                     OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
 
-                    var result = client.GetDocumentList(kgkagida, asasa, dateTimePicker1.Value, dateTimePicker2.Value, false, false, false, "ALL", null);
+                    var result = client.GetDocumentList(tip, tarihKriteri, dateTimePicker1.Value, dateTimePicker2.Value, false, false, false, "ALL", null);
                     if (result.IsSucceeded)
                     {
                         dataGridView1.DataSource = result.documents;
@@ -692,12 +688,12 @@ namespace renratia
                 efat_seri_dt = _evvotia_db.efat_serilistele();
                 ear_seri_dt = _evvotia_db.ear_serilistele();
                 dataGridView1.DataSource = null;
-                string asasa = radioButton1.Checked ? "IssueDate" : "CreatedDate";
+                string tarihKriteri = radioButton1.Checked ? "IssueDate" : "CreatedDate";
                 // This mapping ignores radioButton3 and gives radioButton4 the value 1, unlike the
                 // other handlers.
-                int kgkagida = radioButton4.Checked ? 1 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
+                int tip = radioButton4.Checked ? 1 : radioButton5.Checked ? 3 : radioButton6.Checked ? 7 : 0;
                 HizliServiceClient client = new HizliServiceClient();
-                using (new OperationContextScope((IContextChannel)client.InnerChannel))
+                using (new OperationContextScope(client.InnerChannel))
                 {
 
                     HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
@@ -706,15 +702,15 @@ namespace renratia
                     string ss="";
                     // The series prefix is fat_seri followed by fat_sene, taken from the first row
                     // of the matching series table. For value 7 or 0 it stays empty.
-                    if (kgkagida==1)
+                    if (tip==1)
                     {
                         ss = efat_seri_dt.Rows[0]["fat_seri"].ToString() + efat_seri_dt.Rows[0]["fat_sene"].ToString();
                     }
-                    if (kgkagida == 3)
+                    if (tip == 3)
                     {
                         ss = ear_seri_dt.Rows[0]["fat_seri"].ToString() + ear_seri_dt.Rows[0]["fat_sene"].ToString();
                     }
-                    var result = client.GetLastInvoiceIdAndDate(kgkagida, ss);
+                    var result = client.GetLastInvoiceIdAndDate(tip, ss);
                     if (result.IsSucceeded)
                     {
                         dataGridView1.Columns.Add("Fatura_Tarihi", "Fatura_Tarihi");

@@ -9,9 +9,9 @@ namespace renratia
             // The form is scaled by the ratio of that size to mgen and myuk. For example, a width
             // of 1920 against an mgen of 1280 scales horizontally by 1.5.
             currentScreen = System.Windows.Forms.Screen.GetBounds(currentScreen);
-            float gauwidth = (float)currentScreen.Width / (float)mgen;
-            float gauheight = (float)currentScreen.Height / (float)myuk;
-            System.Drawing.SizeF size = new System.Drawing.SizeF(gauwidth, gauheight);
+            float scaleX = (float)currentScreen.Width / mgen;
+            float scaleY = (float)currentScreen.Height / myuk;
+            System.Drawing.SizeF size = new System.Drawing.SizeF(scaleX, scaleY);
             Scale(size);
 
             // ta holds the sum of line net amounts, with VAT taken out of each line's gross
@@ -130,7 +130,7 @@ namespace renratia
             }
 
             // "tuf" is tested before "srk", so when both are on only the "tuf" branch applies. The
-            // same precedence repeats at 379.
+            // same precedence repeats further down.
             if (otoyedek_dt.Rows[0]["tuf"].ToString() == "-1")
             {
                 fdrm = "Tüccar";
@@ -163,7 +163,7 @@ namespace renratia
 
             kdv_detay = _evvotia_db.kdv_detay(textBox1.Text);
 
-            // Empty rate entries become "0" so the decimal.Parse calls at 374–376 do not throw.
+            // Empty rate entries become "0" so the decimal.Parse calls below do not throw.
             // Those calls need at least three entries.
             for (int v = 0; v < kdv_detay.Count; v++)
             {
@@ -490,24 +490,23 @@ namespace renratia
 
             if (otv_sum > decimal.Zero)
             {
-                // The text box is rewritten, so the text comparisons at 608 and 626 see the total
+                // The text box is rewritten, so the text comparisons below see the total
                 // with excise included.
-                decimal gk = toplam_tutar + decimal.Parse(otv_sum.ToString());
-                toplam_tutar_txt.Text = gk.ToString("#,##0.00");
+                decimal top_ = toplam_tutar + decimal.Parse(otv_sum.ToString());
+                toplam_tutar_txt.Text = top_.ToString("#,##0.00");
                 toplam_tutar += decimal.Parse(otv_sum.ToString());
             }
 
             iskonto_toplami_txt.Text = iskonto_tutar_genel.ToString("#,##0.00");
 
             // Only the first row's "byn" and "tvk" count. When "byn" is zero, tvk keeps its
-            // previous value, which the test at 613 still reads.
+            // previous value, which the test below still reads.
             if (decimal.Parse(dt_gv.Rows[0].Cells["byn"].Value.ToString()) > 0)
             {
                 tvk = decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
                 byn = decimal.Parse(dt_gv.Rows[0].Cells["byn"].Value.ToString());
                 toplam_tutar -= decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
-                decimal gm = toplam_tutar;
-                toplam_tutar_txt.Text = gm.ToString("#,##0.00");
+                toplam_tutar_txt.Text = toplam_tutar.ToString("#,##0.00");
                 label28.Visible = true;
                 beyan_txt.Visible = true;
                 beyan_txt.Text = byn.ToString("#,##0.00");
@@ -767,7 +766,7 @@ namespace renratia
             else
             {
                 // Without "fcn", only an existing number is copied. Otherwise fatura_no_txt keeps
-                // what was set at 597.
+                // what was set above.
                 efatvarmi_dt = _evvotia_db.fatvarmi(dt_gv.Rows[0].Cells["fatno"].Value.ToString());
                 if (efatvarmi_dt.Rows[0]["efat_fat_no"].ToString().Length == 16)
                 {

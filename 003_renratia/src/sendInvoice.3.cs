@@ -203,12 +203,12 @@ namespace renratia
             dateTimePicker2.Value = vtarih;
             dateTimePicker3.Value = itarih;
             dfatNo = fatNo;
-            // The otv_tutari column exists only when v is "V", so every later use of that column
+            // The otv_tutari column exists only when otvvarmi is "V", so every later use of that column
             // sits behind the same test.
-            string v = "Y";
+            string otvvarmi = "Y";
             if (otoyedek_dt.Rows[0]["otv"].ToString() == "-1")
             {
-                v = "V";
+                otvvarmi = "V";
                 dt_gv.Columns.Add("otv_tutari", "otv_tutari");
             }
             dt_gv.Columns.Add("haric_tutar", "haric_tutar");
@@ -220,7 +220,7 @@ namespace renratia
             {
                 decimal bir = new decimal(1);
                 decimal yuz = new decimal(100);
-                if (v == "V")
+                if (otvvarmi == "V")
                 {
                     decimal OTV_KDV_FIYAT = 0;
                     stokotv_dt = _evvotia_db.stokotv(dt_gv.Rows[i].Cells["malkod"].Value.ToString());
@@ -348,7 +348,7 @@ namespace renratia
             }
             #endregion
 
-            if ((v == "V"))
+            if ((otvvarmi == "V"))
             {
                 dt_gv.Columns["malad"].DisplayIndex = 0;
                 dt_gv.Columns["miktart"].DisplayIndex = 1;
@@ -417,8 +417,7 @@ namespace renratia
                 tvk = Decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
                 byn = Decimal.Parse(dt_gv.Rows[0].Cells["byn"].Value.ToString());
                 toplam_tutar -= Decimal.Parse(dt_gv.Rows[0].Cells["tvk"].Value.ToString());
-                decimal top_ = (toplam_tutar);
-                toplam_tutar_txt.Text = top_.ToString("#,##0.00");
+                toplam_tutar_txt.Text = toplam_tutar.ToString("#,##0.00");
                 label28.Visible = true;
                 beyan_txt.Visible = true;
                 beyan_txt.Text = byn.ToString("#,##0.00");
@@ -430,10 +429,10 @@ namespace renratia
             yenile();
 
             string ad = "";
-            System.Text.RegularExpressions.Regex _Rx_01 = new System.Text.RegularExpressions.Regex(@"[0-9]");
-            bool res = _Rx_01.IsMatch(target_tcvkn_txt.Text);
+            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"[0-9]");
+            bool answer = regex.IsMatch(target_tcvkn_txt.Text);
             // With no digit at all in the tax number, sending is not offered.
-            if (!(res == true))
+            if (!(answer == true))
             {
                 fatura_bildir_btn.Visible = false;
             }

@@ -420,7 +420,7 @@ namespace renratia
                         {
                             _evvotia_db.efat_seri_kaydety(smm, ylb);
                         }
-                        string smms = "";
+                        string fatno_numarablok = "";
                         // When an existing invoice is being updated, its number in the text box is
                         // kept and only the stored counter changes.
                         if (fat_guncelle == false)
@@ -431,10 +431,10 @@ namespace renratia
                             sendInvoice.belgen = smm + 1;
                             for (int i = 0; i < 9 - sendInvoice.belgen.ToString().Length; i++)
                             {
-                                smms += "0";
+                                fatno_numarablok += "0";
                             }
-                            smms = _evvotia_db.efat_seri() + smms + sendInvoice.belgen.ToString();
-                            fatura_no_txt.Text = smms;
+                            fatno_numarablok = _evvotia_db.efat_seri() + fatno_numarablok + sendInvoice.belgen.ToString();
+                            fatura_no_txt.Text = fatno_numarablok;
                         }
                     }
                     if (fam == "1")
@@ -447,16 +447,16 @@ namespace renratia
                         {
                             _evvotia_db.ear_seri_kaydety(smm, ylb);
                         }
-                        string smms = "";
+                        string fatno_numarablok = "";
                         if (fat_guncelle == false)
                         {
                             sendInvoice.belgen = smm + 1;
                             for (int i = 0; i < 9 - sendInvoice.belgen.ToString().Length; i++)
                             {
-                                smms += "0";
+                                fatno_numarablok += "0";
                             }
-                            smms = _evvotia_db.ear_seri() + smms + sendInvoice.belgen.ToString();
-                            fatura_no_txt.Text = smms;
+                            fatno_numarablok = _evvotia_db.ear_seri() + fatno_numarablok + sendInvoice.belgen.ToString();
+                            fatura_no_txt.Text = fatno_numarablok;
                         }
                     }
                 }
@@ -549,16 +549,16 @@ namespace renratia
                         }
                         if (ftrkt == "1")
                         {
-                            string fff = "";
+                            string fatno_numarablok = "";
                             if (fat_guncelle == false)
                             {
                                 sendInvoice.belgen = smm + 1;
                                 for (int i = 0; i < 9 - sendInvoice.belgen.ToString().Length; i++)
                                 {
-                                    fff += "0";
+                                    fatno_numarablok += "0";
                                 }
-                                fff = _evvotia_db.efat_seri() + fff + sendInvoice.belgen.ToString();
-                                fatura_no_txt.Text = fff;
+                                fatno_numarablok = _evvotia_db.efat_seri() + fatno_numarablok + sendInvoice.belgen.ToString();
+                                fatura_no_txt.Text = fatno_numarablok;
                             }
                         }
                     }
@@ -583,16 +583,16 @@ namespace renratia
                         }
                         if (ftrkt == "1")
                         {
-                            string fff = "";
+                            string fatno_numarablok = "";
                             if (fat_guncelle == false)
                             {
                                 sendInvoice.belgen = smm + 1;
                                 for (int i = 0; i < 9 - sendInvoice.belgen.ToString().Length; i++)
                                 {
-                                    fff += "0";
+                                    fatno_numarablok += "0";
                                 }
-                                fff = _evvotia_db.ear_seri() + fff + sendInvoice.belgen.ToString();
-                                fatura_no_txt.Text = fff;
+                                fatno_numarablok = _evvotia_db.ear_seri() + fatno_numarablok + sendInvoice.belgen.ToString();
+                                fatura_no_txt.Text = fatno_numarablok;
                             }
                         }
                     }
@@ -643,14 +643,14 @@ namespace renratia
                     efatvarmi_dt = _evvotia_db.fatvarmi(dt_gv.Rows[0].Cells["fatno"].Value.ToString());
                     if (efatvarmi_dt.Rows[0]["efat_fat_no"].ToString().Length != 16)
                     {
-                        string smms = "";
+                        string fatno_numarablok = "";
                         sendInvoice.belgen = double.Parse(efat_seri_dt.Rows[0]["efat_sayac"].ToString()) + 1;
                         for (int i = 0; i < 9 - sendInvoice.belgen.ToString().Length; i++)
                         {
-                            smms += "0";
+                            fatno_numarablok += "0";
                         }
-                        smms = _evvotia_db.efat_seri() + smms + sendInvoice.belgen.ToString();
-                        fatura_no_txt.Text = smms;
+                        fatno_numarablok = _evvotia_db.efat_seri() + fatno_numarablok + sendInvoice.belgen.ToString();
+                        fatura_no_txt.Text = fatno_numarablok;
                     }
                 }
                 else
@@ -658,14 +658,14 @@ namespace renratia
                     efatvarmi_dt = _evvotia_db.fatvarmi(dt_gv.Rows[0].Cells["fatno"].Value.ToString());
                     if (efatvarmi_dt.Rows[0]["efat_fat_no"].ToString().Length != 16)
                     {
-                        string smms = "";
+                        string fatno_numarablok = "";
                         sendInvoice.belgen = double.Parse(ear_seri_dt.Rows[0]["efat_sayac"].ToString()) + 1;
                         for (int i = 0; i < 9 - sendInvoice.belgen.ToString().Length; i++)
                         {
-                            smms += "0";
+                            fatno_numarablok += "0";
                         }
-                        smms = _evvotia_db.ear_seri() + smms + sendInvoice.belgen.ToString();
-                        fatura_no_txt.Text = smms;
+                        fatno_numarablok = _evvotia_db.ear_seri() + fatno_numarablok + sendInvoice.belgen.ToString();
+                        fatura_no_txt.Text = fatno_numarablok;
                     }
                 }
             }
@@ -793,16 +793,16 @@ namespace renratia
                         {
                             if (dt_gv.Rows[satir].Cells["otv_tutari"].Value != null)
                             {
-                                // otv_bfiyat is the line amount including ÖTV, and otv_btutar is
+                                // otvtutar is the line amount including ÖTV, and bfiyat is
                                 // the unit price scaled by the same ratio. Example: bfiyat 10,
                                 // tutar 100 and otv_tutari 20 give 120 and 12. A tutar of zero
                                 // does not throw; the double division yields Infinity or NaN.
-                                double otv_bfiyat = Convert.ToDouble(dt_gv.Rows[satir].Cells["tutar"].Value) + Convert.ToDouble(dt_gv.Rows[satir].Cells["otv_tutari"].Value.ToString());
-                                double otv_btutar = Convert.ToDouble(dt_gv.Rows[satir].Cells["bfiyat"].Value) * otv_bfiyat / Convert.ToDouble(dt_gv.Rows[satir].Cells["tutar"].Value);
-                                double otv_tikod = Convert.ToDouble(dt_gv.Rows[satir].Cells["islemkod"].Value);
+                                double otvtutar = Convert.ToDouble(dt_gv.Rows[satir].Cells["tutar"].Value) + Convert.ToDouble(dt_gv.Rows[satir].Cells["otv_tutari"].Value.ToString());
+                                double bfiyat = Convert.ToDouble(dt_gv.Rows[satir].Cells["bfiyat"].Value) * otvtutar / Convert.ToDouble(dt_gv.Rows[satir].Cells["tutar"].Value);
+                                double islemkod = Convert.ToDouble(dt_gv.Rows[satir].Cells["islemkod"].Value);
 
-                                _evvotia_db.otv_kaydet(otv_btutar, otv_bfiyat, otv_tikod);
-                                _evvotia_db.otv_kaydetc(otv_btutar, otv_bfiyat, otv_tikod);
+                                _evvotia_db.otv_kaydet(bfiyat, otvtutar, islemkod);
+                                _evvotia_db.otv_kaydetc(bfiyat, otvtutar, islemkod);
                             }
                         }
                     }

@@ -55,12 +55,12 @@ namespace renratia
             ftarih = dateTimePicker1.Value.ToShortDateString();
             itarih = dateTimePicker3.Value;
             vtarih = dateTimePicker2.Value;
-            DateTime dttt = DateTime.Now;
+            DateTime simdi = DateTime.Now;
             string echk = "";
             echk = gdb.efat_kadi();
             // The first argument is false here and true in button4_Click. The returned string
             // becomes the HTML body of the archive mail below.
-            string x = sendInvoiceCls.efat_gonder(false, senaryo_cb.SelectedItem.ToString(), fatura_no_txt.Text, dttt, "OTOMATİK", pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem
+            string x = sendInvoiceCls.efat_gonder(false, senaryo_cb.SelectedItem.ToString(), fatura_no_txt.Text, simdi, "OTOMATİK", pk_code, fat_guncelle, dt_gv, musDetay_dt, sirketDetay_dt, kdv_1, kdv_8, kdv_18, kdv_1_kalem, kdv_8_kalem, kdv_18_kalem
                 , genel_toplam, toplam_tutar, iskonto_tutar_genel, textBox1.Text, eposta_txt.Text, gonderim_sekli_cb.SelectedItem.ToString(), satirlar, otv_tut, otv_tutar, tvk, byn, vtarih, itarih,
                 kdv_0_kalem, kdv_0
                 );
@@ -171,17 +171,17 @@ namespace renratia
                         if (dt_gv.Rows[i].Cells["otv_tutari"].Value != null)
                         {
                             // The line total with ÖTV is tutar plus otv_tutari.
-                            double ttt = Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value) + Convert.ToDouble(dt_gv.Rows[i].Cells["otv_tutari"].Value.ToString());
+                            double otvtutar = Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value) + Convert.ToDouble(dt_gv.Rows[i].Cells["otv_tutari"].Value.ToString());
 
                             // The unit price is scaled by the same ratio as the total. For
-                            // example, bfiyat 10, tutar 100 and ÖTV 20 give ttt 120 and bfiyatt
+                            // example, bfiyat 10, tutar 100 and ÖTV 20 give otvtutar 120 and bfiyat
                             // 12. A tutar of zero gives an infinite or NaN price, because double
                             // division does not throw.
-                            double bfiyatt = (Convert.ToDouble(dt_gv.Rows[i].Cells["bfiyat"].Value) * ttt) / Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value);
-                            double idd = Convert.ToDouble(dt_gv.Rows[i].Cells["islemkod"].Value);
+                            double bfiyat = (Convert.ToDouble(dt_gv.Rows[i].Cells["bfiyat"].Value) * otvtutar) / Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value);
+                            double islemkod = Convert.ToDouble(dt_gv.Rows[i].Cells["islemkod"].Value);
 
-                            _evvotia_db.otv_kaydet(bfiyatt, ttt, idd);
-                            _evvotia_db.otv_kaydetc(bfiyatt, ttt, idd);
+                            _evvotia_db.otv_kaydet(bfiyat, otvtutar, islemkod);
+                            _evvotia_db.otv_kaydetc(bfiyat, otvtutar, islemkod);
                         }
 
                     }

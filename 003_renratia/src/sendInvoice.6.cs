@@ -16,7 +16,7 @@ namespace renratia
         /// </summary>
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            int yfont, x, ad, @as;
+            int yfont, x, urunGenislik, satirGenislik;
 
             // A number is assigned only when the setting's "ofi" value is the string "-1". With
             // any other value the receipt prints whatever is already in fatura_no_txt.
@@ -103,21 +103,21 @@ namespace renratia
             // instead of printing a partial page.
             yfont = Convert.ToInt32(yazib_dt.Rows[0]["yzb"].ToString());
             x = 0;
-            ad = 0;
-            @as = 0;
+            urunGenislik = 0;
+            satirGenislik = 0;
 
             // Sizes above 6 allow fewer characters per line. Header fields wrap after 49
             // characters and product names after 17. Sizes of 6 or less use 57 and 21.
             if (yfont > 6)
             {
-                @as = 49;
-                ad = 17;
+                satirGenislik = 49;
+                urunGenislik = 17;
             }
 
             else
             {
-                @as = 57;
-                ad = 21;
+                satirGenislik = 57;
+                urunGenislik = 21;
             }
 
 
@@ -155,14 +155,14 @@ namespace renratia
                     e.Graphics.DrawString("e-Fatura", normal, lowerBrush, 1, 5 + artis);
                 }
 
-                // A text longer than @as is split into exactly two lines. The second line holds
+                // A text longer than satirGenislik is split into exactly two lines. The second line holds
                 // all the rest without wrapping again. For example, a 60-character title at size 7
                 // prints 49 characters, then 11. Everything below moves down 15.
-                if (sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Length > @as)
+                if (sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Length > satirGenislik)
                 {
                     unvangiris = 15;
-                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Substring(0, @as), normal, lowerBrush, 1, 20 + artis);
-                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Substring(@as, (sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Length - @as)), normal, lowerBrush, 1, 20 + artis + unvangiris);
+                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Substring(0, satirGenislik), normal, lowerBrush, 1, 20 + artis);
+                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Substring(satirGenislik, (sirketDetay_dt.Rows[0]["efat_unvan"].ToString().Length - satirGenislik)), normal, lowerBrush, 1, 20 + artis + unvangiris);
                 }
 
                 else
@@ -172,11 +172,11 @@ namespace renratia
                 }
 
 
-                if (sirketDetay_dt.Rows[0]["efat_adres"].ToString().Length > @as)
+                if (sirketDetay_dt.Rows[0]["efat_adres"].ToString().Length > satirGenislik)
                 {
                     adresgiris = 15;
-                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_adres"].ToString().Substring(0, @as), normal, lowerBrush, 1, 35 + artis + unvangiris);
-                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_adres"].ToString().Substring(@as, (sirketDetay_dt.Rows[0]["efat_adres"].ToString().Length - @as)), normal, lowerBrush, 1, 35 + artis + unvangiris + adresgiris);
+                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_adres"].ToString().Substring(0, satirGenislik), normal, lowerBrush, 1, 35 + artis + unvangiris);
+                    e.Graphics.DrawString(sirketDetay_dt.Rows[0]["efat_adres"].ToString().Substring(satirGenislik, (sirketDetay_dt.Rows[0]["efat_adres"].ToString().Length - satirGenislik)), normal, lowerBrush, 1, 35 + artis + unvangiris + adresgiris);
 
                 }
 
@@ -199,11 +199,11 @@ namespace renratia
 
                 // The buyer's first and last names are joined with a space before the length
                 // check. The space counts toward the limit.
-                if ((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Length > @as)
+                if ((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Length > satirGenislik)
                 {
                     met_yok = 15;
-                    e.Graphics.DrawString((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Substring(0, @as), normal, lowerBrush, 1, 155 + artis + unvangiris + adresgiris);
-                    e.Graphics.DrawString((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Substring(@as, ((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Length - @as)), normal, lowerBrush, 1, 155 + artis + unvangiris + met_yok + adresgiris);
+                    e.Graphics.DrawString((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Substring(0, satirGenislik), normal, lowerBrush, 1, 155 + artis + unvangiris + adresgiris);
+                    e.Graphics.DrawString((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Substring(satirGenislik, ((musDetay_dt.Rows[0]["musadi"].ToString() + " " + musDetay_dt.Rows[0]["mussoy"].ToString()).Length - satirGenislik)), normal, lowerBrush, 1, 155 + artis + unvangiris + met_yok + adresgiris);
 
                 }
 
@@ -214,11 +214,11 @@ namespace renratia
 
 
 
-                if (musDetay_dt.Rows[0]["musadr"].ToString().Length > @as)
+                if (musDetay_dt.Rows[0]["musadr"].ToString().Length > satirGenislik)
                 {
                     adresgiris1 = 15;
-                    e.Graphics.DrawString(musDetay_dt.Rows[0]["musadr"].ToString().Substring(0, @as), normal, lowerBrush, 1, 170 + artis + unvangiris + met_yok + adresgiris);
-                    e.Graphics.DrawString(musDetay_dt.Rows[0]["musadr"].ToString().Substring(@as, (musDetay_dt.Rows[0]["musadr"].ToString().Length - @as)), normal, lowerBrush, 1, 170 + artis + unvangiris + met_yok + adresgiris + adresgiris1);
+                    e.Graphics.DrawString(musDetay_dt.Rows[0]["musadr"].ToString().Substring(0, satirGenislik), normal, lowerBrush, 1, 170 + artis + unvangiris + met_yok + adresgiris);
+                    e.Graphics.DrawString(musDetay_dt.Rows[0]["musadr"].ToString().Substring(satirGenislik, (musDetay_dt.Rows[0]["musadr"].ToString().Length - satirGenislik)), normal, lowerBrush, 1, 170 + artis + unvangiris + met_yok + adresgiris + adresgiris1);
                 }
 
                 else
@@ -287,13 +287,13 @@ namespace renratia
                     string urunadi = dt_gv.Rows[jj].Cells["malad"].Value.ToString();
                     // x grows by 15 with each long product name. Every later row and the whole
                     // totals block stay one line lower for each of them.
-                    if (urunadi.Length > ad)
+                    if (urunadi.Length > urunGenislik)
                     {
-                        e.Graphics.DrawString(urunadi.Substring(0, ad), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + met_yok + adresgiris + adresgiris1 + x + ebelgeyok);
+                        e.Graphics.DrawString(urunadi.Substring(0, urunGenislik), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + met_yok + adresgiris + adresgiris1 + x + ebelgeyok);
                         x += 15;
                         // The rest of a long name goes 15 below its row, using the same step the
                         // next row uses.
-                        e.Graphics.DrawString(urunadi.Substring(ad, urunadi.Length - ad), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + adresgiris + met_yok + adresgiris1 + x + ebelgeyok);
+                        e.Graphics.DrawString(urunadi.Substring(urunGenislik, urunadi.Length - urunGenislik), normal, lowerBrush, 0, 395 + jj * 15 + artis + unvangiris + adresgiris + met_yok + adresgiris1 + x + ebelgeyok);
 
                     }
 

@@ -88,42 +88,40 @@ namespace renratia
         /// </summary>
         private void cozunurluk()
         {
-            int e = 1024, v = 768;
-            float x, ad, @as, by, @do, dv, dy, dz, ea, eb, ec;
-            x = SystemInformation.PrimaryMonitorMaximizedWindowSize.Width;
-            ad = SystemInformation.PrimaryMonitorMaximizedWindowSize.Height;
+            float screenWidth, screenHeight, widthRatio, heightRatio, formWidth, formHeight, fontSize, left, top;
+            screenWidth = SystemInformation.PrimaryMonitorMaximizedWindowSize.Width;
+            screenHeight = SystemInformation.PrimaryMonitorMaximizedWindowSize.Height;
             // Ratio of the 1024x768 reference layout to the usable screen area. Dividing by it
             // scales up, e.g. on a 1920-wide screen 1024/1920 ≈ 0.533, so a control at X=100 moves
             // to about 187.
-            @as = e / x;
-            by = v / ad;
+            widthRatio = mgen / screenWidth;
+            heightRatio = myuk / screenHeight;
             // Captured before any control changes, so the form size is scaled from its original
             // value.
-            @do = this.Size.Width;
-            dv = this.Size.Height;
-            float ed, ee;
+            formWidth = this.Size.Width;
+            formHeight = this.Size.Height;
+            float width, height;
             // Only direct children of the form are moved and resized. Controls inside panels and
             // group boxes keep their own coordinates and fonts.
-            foreach (Control f in this.Controls)
+            foreach (Control control in this.Controls)
             {
-                dy = f.Font.SystemFontName.Length;
-                dz = f.Font.Size;
-                ea = f.Location.X;
-                eb = f.Location.Y;
-                ed = f.Size.Width;
-                ee = f.Size.Height;
-                f.Location = new Point((int)(ea / @as), (int)(eb / by));
-                f.Size = new Size((int)(ed / @as), (int)(ee / by));
+                fontSize = control.Font.Size;
+                left = control.Location.X;
+                top = control.Location.Y;
+                width = control.Size.Width;
+                height = control.Size.Height;
+                control.Location = new Point((int)(left / widthRatio), (int)(top / heightRatio));
+                control.Size = new Size((int)(width / widthRatio), (int)(height / heightRatio));
                 // The font follows the vertical ratio only. The result is truncated to an integer
                 // and never drops below 8 points.
-                int size = (int)(dz / by);
+                int size = (int)(fontSize / heightRatio);
                 if (size < 8) size = 8;
                 // Every top-level control gets the same font family whatever it had before, with
                 // the new point size.
-                f.Font = new System.Drawing.Font("Microsoft Sans Serif", size);
+                control.Font = new System.Drawing.Font("Microsoft Sans Serif", size);
                 // This uses the form size read before the loop, so each pass sets the same value.
                 // The extra 20 and 150 pixels leave room beyond the scaled width and height.
-                this.Size = new System.Drawing.Size((int)((@do / @as) + 20), (int)(dv / by) + 150);
+                this.Size = new System.Drawing.Size((int)((formWidth / widthRatio) + 20), (int)(formHeight / heightRatio) + 150);
             }
         }
 

@@ -818,16 +818,16 @@ namespace renratia
 
             snd = new sendInvoice();
             //--- Siparişe Göre Fatura --
-            OrderReferenceType bs = new OrderReferenceType();
+            OrderReferenceType orderreference = new OrderReferenceType();
             {
-                IDType bss = new IDType();
-                IssueDateType bsss = new IssueDateType();
-                bss.Value = sendInvoice.dfatNo;
-                bs.ID = bss;
-                bsss.Value = sendInvoice.starih;
-                bs.IssueDate = bsss;
-                if (bss.Value == null)
-                { bs = null; }
+                IDType siparisid = new IDType();
+                IssueDateType siparisissueDate = new IssueDateType();
+                siparisid.Value = sendInvoice.dfatNo;
+                orderreference.ID = siparisid;
+                siparisissueDate.Value = sendInvoice.starih;
+                orderreference.IssueDate = siparisissueDate;
+                if (siparisid.Value == null)
+                { orderreference = null; }
             }
             DateTime duzen;
             if (sendInvoice.ftarih != "")
@@ -1137,7 +1137,7 @@ namespace renratia
                 DocumentCurrencyCode = new DocumentCurrencyCodeType { Value = "TRY" },
                 LineCountNumeric = new LineCountNumericType { Value = Convert.ToDecimal(invoiceLines.Count) },
                 DespatchDocumentReference = despatchNo.ToArray(),
-                OrderReference = bs,
+                OrderReference = orderreference,
                 AdditionalDocumentReference = cust.ToArray(),
                 Delivery = deliveryList.ToArray(),
                 AccountingCustomerParty = customerPFT,
