@@ -1,4 +1,4 @@
--- The shared database of TalmeLin, 003_renratia and 004_zendeza (the DSN "enterprise" in bag.mdb).
+-- The shared database of TalmeLin, renratia and 004_zendeza (the DSN "enterprise" in bag.mdb).
 -- Loaded by scripts/services.sh at every start: tables are created when missing, and the rows that
 -- the programs read at start are added when their table is empty.
 CREATE DATABASE IF NOT EXISTS enterprise CHARACTER SET utf8mb4 COLLATE utf8mb4_turkish_ci;
@@ -59,7 +59,7 @@ CREATE TABLE IF NOT EXISTS mab (
   fkod VARCHAR(50) DEFAULT '', reyon VARCHAR(50) DEFAULT '', urt VARCHAR(100) DEFAULT '', zar VARCHAR(50) DEFAULT '',
   bakl VARCHAR(50) DEFAULT '', formul VARCHAR(100) DEFAULT '', krtk VARCHAR(5) DEFAULT '', ksf VARCHAR(5) DEFAULT '',
   dr VARCHAR(5) DEFAULT '', alfiy DOUBLE DEFAULT 0, otv VARCHAR(20) DEFAULT '0',
-  -- the product's name on e-invoices, mapped to this card (003_renratia rapor)
+  -- the product's name on e-invoices, mapped to this card (renratia rapor)
   maladiy VARCHAR(200) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT IGNORE INTO mab (malkod, barkod, malad, s1, s2, grub, kdv, birim1) VALUES
@@ -88,7 +88,7 @@ CREATE TABLE IF NOT EXISTS satmal (
   kggtutar DOUBLE, kggodsek VARCHAR(20), kggvadet DATETIME, kggpesin DOUBLE, durum VARCHAR(5),
   kggsatno INT, acik VARCHAR(100), saat DATETIME, fiyn VARCHAR(5), ozkod VARCHAR(20),
   kulkod VARCHAR(20), depo VARCHAR(20), faturano VARCHAR(50) DEFAULT '',
-  -- a sale booked from an e-document (003_renratia rapor): its number, unit and VAT rate
+  -- a sale booked from an e-document (renratia rapor): its number, unit and VAT rate
   kgghalno VARCHAR(50) DEFAULT '', kggbirim VARCHAR(20) DEFAULT '', kggkdv DOUBLE DEFAULT 0
 ) ENGINE=InnoDB;
 CREATE TABLE IF NOT EXISTS carit (
@@ -111,7 +111,7 @@ CREATE TABLE IF NOT EXISTS fatura (
   kdv DOUBLE, bfiyat DOUBLE, tutar DOUBLE, ttut DOUBLE, kdvtop DOUBLE, tktut DOUBLE,
   islemkod VARCHAR(20), miktart DOUBLE, birim VARCHAR(20), vd VARCHAR(100), vno VARCHAR(20),
   kulkod VARCHAR(20), vtarih DATETIME, itarih DATETIME,
-  -- e-document state (003_renratia)
+  -- e-document state (renratia)
   efat_zarf VARCHAR(100) DEFAULT '0', efat_fat_no VARCHAR(50) DEFAULT '', efat_ears VARCHAR(5) DEFAULT '',
   ears_iptal VARCHAR(5) DEFAULT '', eirs_irs_no VARCHAR(50) DEFAULT '', eirs_zarf VARCHAR(100) DEFAULT '0',
   eirs_drm VARCHAR(30) DEFAULT '', irsno VARCHAR(50) DEFAULT '', tc VARCHAR(20) DEFAULT '', kunye VARCHAR(100) DEFAULT '',
@@ -123,7 +123,7 @@ INSERT INTO fatura (fatno, belno, ftarih, mno, mad, soyad, adres, ilce, malkod, 
                  SELECT '2', '2', '2026-12-02 11:00:00', '3', 'AYŞE', 'KAYA', 'MODA CD. 5', 'KADIKÖY / İSTANBUL', 'M002', 'SÜT 1L', 1, 35, 70, 70.7, 0.7, 70.7, '2', 2, 'ADET', 'KADIKÖY', '2345678901', '1', '2026-12-02', '2026-12-02') t
   WHERE NOT EXISTS (SELECT 1 FROM fatura);
 
--- the company's e-document account and settings (003_renratia); the account is the integrator
+-- the company's e-document account and settings (renratia); the account is the integrator
 -- stand-in's (stubs/entegrator/veri.json)
 CREATE TABLE IF NOT EXISTS efat_sirket (
   efat_unvan VARCHAR(200), efat_vno VARCHAR(20), efat_vf VARCHAR(100), efat_tel_no VARCHAR(30), efat_fax_no VARCHAR(30),
@@ -144,7 +144,7 @@ CREATE TABLE IF NOT EXISTS ead_seri (fat_seri VARCHAR(10) DEFAULT '' NOT NULL, f
 INSERT INTO ead_seri SELECT 'EAD', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM ead_seri);
 CREATE TABLE IF NOT EXISTS eirs_seri (fat_seri VARCHAR(10), fat_sene VARCHAR(10), eirs_sayac DOUBLE) ENGINE=InnoDB;
 INSERT INTO eirs_seri SELECT 'IRS', '2026', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM eirs_seri);
--- the carriers of e-İrsaliye (003_renratia Sendirsaliye): title, tax number, driver, plates
+-- the carriers of e-İrsaliye (renratia Sendirsaliye): title, tax number, driver, plates
 CREATE TABLE IF NOT EXISTS tasiyici (
   id INT AUTO_INCREMENT PRIMARY KEY, unvan VARCHAR(200) DEFAULT '', vno VARCHAR(20) DEFAULT '', sad VARCHAR(100) DEFAULT '',
   ssoyad VARCHAR(100) DEFAULT '', stc VARCHAR(20) DEFAULT '', aplaka VARCHAR(20) DEFAULT '', dplaka VARCHAR(20) DEFAULT ''
@@ -224,13 +224,13 @@ CREATE TABLE IF NOT EXISTS firmag (
   firnot VARCHAR(255) DEFAULT '', web VARCHAR(100) DEFAULT '', resim VARCHAR(255) DEFAULT '', kso VARCHAR(20) DEFAULT '',
   ilk VARCHAR(20) DEFAULT '', ilcek VARCHAR(20) DEFAULT '', beldek VARCHAR(20) DEFAULT '', yer VARCHAR(50) DEFAULT '',
   kod VARCHAR(50) DEFAULT '', muhg VARCHAR(50) DEFAULT '',
-  -- the supplier's name on e-invoices, mapped to this card (003_renratia rapor)
+  -- the supplier's name on e-invoices, mapped to this card (renratia rapor)
   firadiy VARCHAR(200) DEFAULT ''
 ) ENGINE=InnoDB;
 INSERT INTO firmag (firmakod, firadi, firadr, firsemt, firsehir, firtlf, firvergd, firvergn, grup1)
   SELECT 'F101', 'ALİ ÇİFTÇİ', 'KÖY YOLU 5', 'MERKEZ', 'ADANA', '0-532-555 66 77', 'SEYHAN', '11223344556', 'SEYHAN' FROM DUAL
   WHERE NOT EXISTS (SELECT 1 FROM firmag WHERE firadi = 'ALİ ÇİFTÇİ');
--- invoice lines sent while the cash register option (otoyedek.oyz) is on (003_renratia)
+-- invoice lines sent while the cash register option (otoyedek.oyz) is on (renratia)
 CREATE TABLE IF NOT EXISTS yazarurun (
   faturano VARCHAR(50), faturatarih DATE, musteritc VARCHAR(20), faturatur VARCHAR(30), satisid VARCHAR(20)
 ) ENGINE=InnoDB;
@@ -240,7 +240,7 @@ CREATE TABLE IF NOT EXISTS almal (
   isk2 DOUBLE, durum VARCHAR(5), kctutar DOUBLE, mevcutmik DOUBLE, acik VARCHAR(200), vtarih DATETIME,
   seri VARCHAR(100), kcbarkod VARCHAR(50), fiy1 DOUBLE, fiy2 DOUBLE, fiy3 DOUBLE, kcgrubu VARCHAR(50),
   sarjn VARCHAR(100) DEFAULT '',
-  -- the purchase from a farmer and its e-Müstahsil receipt (003_renratia Sendmustahsil): prices, second
+  -- the purchase from a farmer and its e-Müstahsil receipt (renratia Sendmustahsil): prices, second
   -- unit, tag (künye), deduction rates (mera, stopaj, SGK, borsa, komisyon and its KDV) and the receipt
   doviz VARCHAR(10) DEFAULT '', dovtutar DOUBLE DEFAULT 0, sembol VARCHAR(10) DEFAULT '', kur DOUBLE DEFAULT 0,
   bfiyats DOUBLE DEFAULT 0, miktar2 DOUBLE DEFAULT 0, birim2 VARCHAR(20) DEFAULT '', kod VARCHAR(20) DEFAULT '',
