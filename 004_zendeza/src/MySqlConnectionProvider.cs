@@ -20,17 +20,17 @@ namespace zendeza
         /// </summary>
         public MySqlConnection CreateConnection()
         {
-            string sagan = "";
+            string dsnAdi = "";
             MySqlConnection myconn = new MySqlConnection();
             string calisan = AppDomain.CurrentDomain.BaseDirectory;
-            string biak = Path.Combine(calisan, "bag.mdb");
-            string baglantii = $@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={biak};";
+            string mdbYolu = Path.Combine(calisan, "bag.mdb");
+            string mdbBaglanti = $@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={mdbYolu};";
             string sqlSorgusu = "SELECT TOP 1 * FROM alan";
 
 
             try
             {
-                using (OleDbConnection baglanti = new OleDbConnection(baglantii))
+                using (OleDbConnection baglanti = new OleDbConnection(mdbBaglanti))
                 {
                     baglanti.Open();
                     using (OleDbCommand command = new OleDbCommand(sqlSorgusu, baglanti))
@@ -40,8 +40,7 @@ namespace zendeza
                             // Only the first column of the first row is used as the DSN name.
                             if (reader.Read())
                             {
-                                string gelen = reader[0].ToString();
-                                sagan = (gelen);
+                                dsnAdi = reader[0].ToString();
 
                             }
                         }
@@ -57,8 +56,8 @@ namespace zendeza
 
 
 
-            string userDSN = $@"Software\ODBC\ODBC.INI\" + sagan;
-            string systemDSN = $@"SOFTWARE\ODBC\ODBC.INI\" + sagan;
+            string userDSN = $@"Software\ODBC\ODBC.INI\" + dsnAdi;
+            string systemDSN = $@"SOFTWARE\ODBC\ODBC.INI\" + dsnAdi;
 
             RegistryKey dsnKey = null;
             // A user DSN takes precedence over a system DSN of the same name.
@@ -70,12 +69,10 @@ namespace zendeza
 
 
             // an empty name would open the ODBC.INI key itself
-            if (dsnKey != null && sagan != "")
+            if (dsnKey != null && dsnAdi != "")
             {
                 string sunucu = dsnKey.GetValue("Server")?.ToString();
                 string databaseal = dsnKey.GetValue("Database")?.ToString();
-                string surucu = dsnKey.GetValue("Driver")?.ToString();
-                string adiniz = dsnKey.GetValue("Description")?.ToString();
                 string uid = dsnKey.GetValue("UID")?.ToString();
                 string pwd = dsnKey.GetValue("PWD")?.ToString();
                 string port = dsnKey.GetValue("PORT")?.ToString();

@@ -346,7 +346,7 @@ namespace zendeza
                     // The merged line keeps the unit price already on its grid row, not the fiyat
                     // passed in, so switching the price list later does not reprice lines that are
                     // already on the receipt.
-                    double miktar = Convert.ToDouble(Convert.ToDouble(Convert.ToDouble(dataGridViewSat.Rows[nor].Cells["miktar"].Value) + mik).ToString("0.000"));
+                    double miktar = Convert.ToDouble((Convert.ToDouble(dataGridViewSat.Rows[nor].Cells["miktar"].Value) + mik).ToString("0.000"));
                     // Example: 2 already on the row plus 1 more makes miktar 3, and at 4.50 this
                     // gives tutar 13.50. The database gets this rounded to two places. The grid
                     // cell gets it as computed.

@@ -437,16 +437,16 @@ namespace zendeza
             dataGridViewParcali.DataSource = splitTableTwo;
             dataGridViewSat.DataSource = salesTableTwo;
 
-            double os = 0;
+            double toplam = 0;
             for (int t = 0; t < dataGridViewSat.RowCount; t++)
             {
-                os = os + Convert.ToDouble(dataGridViewSat.Rows[t].Cells["tutar"].Value.ToString());
+                toplam = toplam + Convert.ToDouble(dataGridViewSat.Rows[t].Cells["tutar"].Value.ToString());
             }
 
 
             // For example, 12.5 + 7.25 shows as "19.75". "#,0.00" adds group separators, which
             // follow the current culture.
-            toplamtutarLbl.Text = os.ToString("#,0.00");
+            toplamtutarLbl.Text = toplam.ToString("#,0.00");
             kayitsayisiLbl.Text = "Kayıt Sayısı: " + dataGridViewSat.RowCount.ToString();
             // Hiding and showing the split panel again redraws it with splitTableTwo.
             if (parcalipanel.Visible == true)
