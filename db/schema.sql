@@ -1,4 +1,4 @@
--- The shared database of TalmeLin, renratia and 004_zendeza (the DSN "enterprise" in bag.mdb).
+-- The shared database of TalmeLin, renratia and zendeza (the DSN "enterprise" in bag.mdb).
 -- Loaded by scripts/services.sh at every start: tables are created when missing, and the rows that
 -- the programs read at start are added when their table is empty.
 CREATE DATABASE IF NOT EXISTS enterprise CHARACTER SET utf8mb4 COLLATE utf8mb4_turkish_ci;

@@ -32,7 +32,7 @@ mariadb-admin --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD ping >/dev/null
 mariadb --socket="$RUN/mysqld.sock" -uroot -pYOUR_PASSWORD --default-character-set=utf8mb4 < "$ROOT/db/schema.sql"
 
 # The DSN "enterprise" (named in bag.mdb) in Mono's registry (HKCU\Software\ODBC\ODBC.INI), read by
-# 004's MySqlConnectionProvider. Mono lower-cases key names with the current culture: under tr_TR
+# zendeza's MySqlConnectionProvider. Mono lower-cases key names with the current culture: under tr_TR
 # "ODBC.INI" becomes "odbc.ını", so the key is written under both spellings.
 for ini in odbc.ini odbc.ını; do
   dsn="$HOME/.mono/registry/CurrentUser/software/odbc/$ini/enterprise"

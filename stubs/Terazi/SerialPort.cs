@@ -1,5 +1,5 @@
 // Stand-in for System.IO.Ports.SerialPort and the scale on it: Mono never raises DataReceived and
-// can't open a pty as a serial port. Compiled as source into 004_zendeza, so these types win over
+// can't open a pty as a serial port. Compiled as source into zendeza, so these types win over
 // Mono's (warning CS0436). Each port is a file named after it (COM1, COM3 …) in the folder that
 // TERAZI_PORTLARI names: what is appended to that file is what the scale sends. Open follows the
 // file from its end and raises DataReceived for each new piece of data, on a worker thread as the
