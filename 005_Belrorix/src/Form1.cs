@@ -59,8 +59,7 @@ namespace Belrorix
         {
             WebClient client = new WebClient();
             // This call blocks the UI thread, and Trim drops the trailing newline of the reply.
-            string ip = client.DownloadString("http://icanhazip.com").Trim();
-            return ip;
+            return client.DownloadString("http://icanhazip.com").Trim();
         }
 
         /// <summary>
@@ -69,12 +68,9 @@ namespace Belrorix
         private void Form1_Load(object sender, EventArgs e)
         {
             pcadilbl.Text = System.Environment.MachineName;
-            string localIP = GetLocalIPAddress();
-            lokaliplbl.Text = localIP;
-            string macAddress = GetMacAddress();
-            maclbl.Text = macAddress;
-            string internetIP = GetInternetIPAddress();
-            disiplbl.Text = internetIP;
+            lokaliplbl.Text = GetLocalIPAddress();
+            maclbl.Text = GetMacAddress();
+            disiplbl.Text = GetInternetIPAddress();
         }
 
         /// <summary>
@@ -86,7 +82,7 @@ namespace Belrorix
 
             string connectionString = "server=localhost;user=root;database=musteri;port=3306;password=YOUR_PASSWORD;";
             string yeniSifre = "YOUR_NEW_PASSWORD";
-            string kullancı = "root";
+            string kullanici = "root";
 
 
 
@@ -103,7 +99,7 @@ namespace Belrorix
                 }
 
                 // Şifre güncelleme sorgusu
-                string query = "ALTER USER '" + MySqlHelper.EscapeString(kullancı) + "'@'localhost' IDENTIFIED BY '" + MySqlHelper.EscapeString(yeniSifre) + "';";
+                string query = "ALTER USER '" + MySqlHelper.EscapeString(kullanici) + "'@'localhost' IDENTIFIED BY '" + MySqlHelper.EscapeString(yeniSifre) + "';";
 
                 // SQL sorgusu oluşturun
                 MySqlCommand cmd = new MySqlCommand(query, baglanti);
