@@ -82,16 +82,16 @@ namespace renratia
                     {
                         if (dt_gv.Rows[i].Cells["otv_tutari"].Value != null)
                         {
-                            double toplam_tutar = Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value) + Convert.ToDouble(dt_gv.Rows[i].Cells["otv_tutari"].Value.ToString());
+                            double otvtutar = Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value) + Convert.ToDouble(dt_gv.Rows[i].Cells["otv_tutari"].Value.ToString());
                             // Scales the unit price by the ratio (tutar + otv) / tutar so it
                             // includes the tax. Example: bfiyat 10, tutar 100, otv_tutari 20 gives
-                            // toplam_tutar 120 and bfiyat 12. A row whose tutar is 0 makes this
+                            // otvtutar 120 and bfiyat 12. A row whose tutar is 0 makes this
                             // ratio non-finite.
-                            double bfiyat = (Convert.ToDouble(dt_gv.Rows[i].Cells["bfiyat"].Value) * toplam_tutar) / Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value);
-                            var cod = Convert.ToDouble(dt_gv.Rows[i].Cells["islemkod"].Value);
+                            double bfiyat = (Convert.ToDouble(dt_gv.Rows[i].Cells["bfiyat"].Value) * otvtutar) / Convert.ToDouble(dt_gv.Rows[i].Cells["tutar"].Value);
+                            var islemkod = Convert.ToDouble(dt_gv.Rows[i].Cells["islemkod"].Value);
                             // Both calls receive the same price, total and line code.
-                            _evvotia_db.otv_kaydet(bfiyat, toplam_tutar, cod);
-                            _evvotia_db.otv_kaydetc(bfiyat, toplam_tutar, cod);
+                            _evvotia_db.otv_kaydet(bfiyat, otvtutar, islemkod);
+                            _evvotia_db.otv_kaydetc(bfiyat, otvtutar, islemkod);
                         }
                     }
                 }
